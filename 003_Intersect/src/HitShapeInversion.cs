@@ -1,0 +1,16 @@
+using System;
+
+/// <summary>
+/// Axes are single bits, so combinations can be tested with a bitwise AND; XYZ is 7.
+/// </summary>
+[Flags]
+public enum HitShapeInversion {
+	None = 0,
+	X = 1,
+	Y = 2,
+	XY = (int)(X | Y),
+	Z = 4,
+	XZ = (int)(X | Z),
+	YZ = (int)(Y | Z),
+	XYZ = (int)(XY | YZ)
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Facepunch.Sky
+{
+	[Facepunch.Build.UniqueBundleScriptableObject]
+	public class SkyObject : ScriptableObject {}
+}

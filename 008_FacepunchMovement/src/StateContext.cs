@@ -1,0 +1,221 @@
+using UnityEngine;
+
+namespace Facepunch.Movement
+{
+    /// <summary>
+    /// Holds the animation states and running weights for one group's state. Headings that fail to
+    /// resolve are left null.
+    /// </summary>
+    public sealed class StateContext
+    {
+        public AnimationState north;
+        public AnimationState east;
+        public AnimationState south;
+        public AnimationState west;
+        public AnimationState idle;
+        public AnimationState idleJump;
+        public AnimationState runningJump;
+        public Weights normalizedWeights;
+        public float normalizedNESWWeight;
+        public float normalizedRunningJumpWeight;
+        public float normalizedIdleJumpWeight;
+        public Vector4 aimCalculation;
+        public float upperBodyCalculation;
+        private bool canAim;
+        public AnimationState aimUp;
+        public AnimationState aimDown;
+        public AnimationState upperBody;
+        public bool hasUpperBody;
+        public GroupContext group;
+        public float weight;
+        public float normalizedWeight;
+        public float aimWeight;
+        public float normalizedAimWeight;
+        public float upperBodyWeight;
+        public float normalizedUpperBodyWeight;
+        public readonly State state;
+        public readonly StateConfiguration configuration;
+        /// <summary>
+        /// An empty context used when no fallback is given. All of its states are null, so nothing
+        /// is borrowed from it.
+        /// </summary>
+        private static readonly StateContext none = new StateContext();
+
+        public bool aim
+        {
+            get
+            {
+                return this.configuration.aim;
+            }
+        }
+
+        public bool isStale
+        {
+            get
+            {
+                if (this.configuration == null)
+                    return true;
+                return this.configuration.version.STALE;
+            }
+        }
+
+        private StateContext()
+        {
+        }
+
+        /// <summary>
+        /// Builds the state with no fallback.
+        /// </summary>
+        internal StateContext(GroupContext group, StateConfiguration configuration, ref CreationContext create, State state)
+            : this(group, configuration, ref create, state, StateContext.none)
+        {
+            this.configuration = configuration;
+        }
+
+        /// <summary>
+        /// A heading with no name, or with a name the Animation lacks, takes the fallback's state
+        /// for that heading. The layers set here are later remapped by CreationContext.Solidify.
+        /// </summary>
+        internal StateContext(GroupContext group, StateConfiguration configuration, ref CreationContext create, State state, StateContext fallback)
+        {
+            this.configuration = configuration;
+            this.state = state;
+            this.group = group;
+            Animation animation = create.animation;
+            fallback = fallback ?? StateContext.none;
+            if (StateContext.Fill(out this.north, animation, configuration.north, fallback.north, group.group, state, Role.North))
+            {
+                // Direction clips have speed 0, so they do not play on their own; their time is
+                // left to the code that drives them.
+                this.north.wrapMode = WrapMode.Loop;
+                this.north.layer = 2;
+                this.north.blendMode = AnimationBlendMode.Blend;
+                this.north.speed = 0.0f;
+            }
+            if (StateContext.Fill(out this.east, animation, configuration.east, fallback.east, group.group, state, Role.East))
+            {
+                this.east.wrapMode = WrapMode.Loop;
+                this.east.layer = 3;
+                this.east.blendMode = AnimationBlendMode.Blend;
+                this.east.speed = 0.0f;
+            }
+            if (StateContext.Fill(out this.south, animation, configuration.south, fallback.south, group.group, state, Role.South))
+            {
+                this.south.wrapMode = WrapMode.Loop;
+                this.south.layer = 4;
+                this.south.blendMode = AnimationBlendMode.Blend;
+                this.south.speed = 0.0f;
+            }
+            if (StateContext.Fill(out this.west, animation, configuration.west, fallback.west, group.group, state, Role.West))
+            {
+                this.west.wrapMode = WrapMode.Loop;
+                this.west.layer = 5;
+                this.west.blendMode = AnimationBlendMode.Blend;
+                this.west.speed = 0.0f;
+            }
+            if (StateContext.Fill(out this.idle, animation, configuration.idle, fallback.idle, group.group, state, Role.Idle))
+            {
+                this.idle.wrapMode = WrapMode.Loop;
+                this.idle.blendMode = AnimationBlendMode.Blend;
+                this.idle.layer = 1;
+            }
+            if (StateContext.Fill(out this.idleJump, animation, configuration.idleJump, fallback.idleJump, group.group, state, Role.IdleJump))
+            {
+                this.idleJump.wrapMode = WrapMode.PingPong;
+                this.idleJump.blendMode = AnimationBlendMode.Blend;
+                this.idleJump.layer = 8;
+            }
+            if (StateContext.Fill(out this.runningJump, animation, configuration.runningJump, fallback.runningJump, group.group, state, Role.RunningJump))
+            {
+                this.runningJump.wrapMode = WrapMode.PingPong;
+                this.runningJump.blendMode = AnimationBlendMode.Blend;
+                this.runningJump.layer = 9;
+            }
+            // Aiming needs both aimUp and aimDown. If either is missing, canAim is cleared and
+            // aimUp is set back to null, so only a working pair is ever kept.
+            if (this.canAim = configuration.aim)
+            {
+                if (!StateContext.Fill(out this.aimUp, animation, configuration.aimUp, fallback.aimUp, group.group, state, Role.AimUp))
+                {
+                    Debug.LogError((object)(group.ToString() + "." + (object)state + " will not aim due to missing aimUp ( aimDown may be missing as well )"));
+                    this.canAim = false;
+                }
+                else if (!Fill(out this.aimDown, animation, configuration.aimDown, fallback.aimDown, group.group, state, Role.AimDown))
+                {
+                    Debug.LogError((object)(group.ToString() + "." + (object)state + " will not aim due to missing aimDown ( aimUp however is not missing )"));
+                    this.aimUp = (AnimationState)null;
+                    this.canAim = false;
+                }
+                else
+                {
+                    // The upper body is only tried when aiming works. Its time is fixed at the
+                    // configured normalized time, because its speed is 0.
+                    if (configuration.hasUpperBody)
+                    {
+                        if (!StateContext.Fill(out this.upperBody, animation, configuration.upperBody, fallback.upperBody, group.group, state, Role.UpperBody))
+                        {
+                            Debug.LogError((object)(group.ToString() + "." + (object)state + " will not use upper body due to missing upperBody"));
+                            this.hasUpperBody = false;
+                        }
+                        else
+                        {
+                            this.upperBody.layer = 10;
+                            this.upperBody.wrapMode = WrapMode.PingPong;
+                            this.upperBody.blendMode = AnimationBlendMode.Additive;
+                            this.upperBody.speed = 0.0f;
+                            this.upperBody.normalizedTime = configuration.upperBodyNormalizedTime;
+                            this.hasUpperBody = true;
+                        }
+                    }
+                    // The aim clips are additive and frozen, with speed 0, on layers 6 and 7.
+                    this.aimUp.wrapMode = WrapMode.PingPong;
+                    this.aimDown.wrapMode = WrapMode.PingPong;
+                    this.aimUp.blendMode = AnimationBlendMode.Additive;
+                    this.aimDown.blendMode = AnimationBlendMode.Additive;
+                    this.aimUp.speed = 0.0f;
+                    this.aimDown.speed = 0.0f;
+                    this.aimUp.layer = 6;
+                    this.aimDown.layer = 7;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Resolves a heading in this order: the named state, then the fallback, then null with an
+        /// error. It returns false only when the result is null.
+        /// </summary>
+        private static bool Fill(out AnimationState member, Animation animation, string name, AnimationState fallback, int group, State state, Role heading)
+        {
+            if (name == null || name.Length == 0)
+            {
+                if ((UnityEngine.TrackedReference)fallback != (UnityEngine.TrackedReference)null)
+                {
+                    member = fallback;
+                }
+                else
+                {
+                    Debug.LogError((object)string.Format("{0}.{1}.{2} is missing, there was no fallback.", (object)group, (object)state, (object)heading));
+                    member = (AnimationState)null;
+                    return false;
+                }
+            }
+            else if ((UnityEngine.TrackedReference)(member = animation[name]) == (UnityEngine.TrackedReference)null)
+            {
+                if ((UnityEngine.TrackedReference)fallback != (UnityEngine.TrackedReference)null)
+                {
+                    // Using the fallback here means the same state can end up in more than one
+                    // slot.
+                    Debug.LogWarning((object)string.Format("{0}.{1}.{2} did not use \"{3}\" because it does not exist on {4}\r\n \"{5}\" will be used as fallback ensure \"{5}\" is only used with {1}.{2}", (object)group, (object)state, (object)heading, (object)name, (object)animation, (object)fallback.name), (UnityEngine.Object)animation);
+                    member = fallback;
+                }
+                else
+                {
+                    Debug.LogError((object)string.Format("{0}.{1}.{2} is missing. \"{3}\" is not a existing animation state on {4}", (object)group, (object)state, (object)heading, (object)name, (object)animation), (UnityEngine.Object)animation);
+                    member = (AnimationState)null;
+                    return false;
+                }
+            }
+            return true;
+        }
+    }
+}

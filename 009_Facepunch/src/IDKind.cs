@@ -1,0 +1,12 @@
+/// <summary>
+/// Stored as a byte. Invalid is 0, so a default value is never a valid kind.
+/// </summary>
+public enum IDKind : byte
+{
+    Invalid,
+    Main,
+    Local,
+    Remote,
+    Unspecified,
+    UnspecifiedNet
+}

@@ -1,0 +1,23 @@
+#region Header
+/**
+ * Binary.cs
+ *   Constant values for standard binary encoding.
+ **/
+#endregion
+
+using System;
+using System.Text;
+
+namespace LitJson.Binary
+{
+    static class Binary
+    {
+		/// <summary>
+		/// Number of bits used to encode a token kind; JsonToken values 0 to 11 do not all fit in 3
+		/// bits.
+		/// </summary>
+		public const Int32 TokenBits = 3;
+		
+        public static Encoding DefaultEncoding { get { return Encoding.UTF8; } }
+	}
+}

@@ -1101,11 +1101,17 @@ namespace LitJson
 		#endregion
 
         /// <summary>
-        /// A None value writes nothing at all. Object properties are written in the dictionary's
+        /// A null or None value writes null. Object properties are written in the dictionary's
         /// enumeration order.
         /// </summary>
         private static void WriteJson(JsonData obj, JsonWriter writer)
         {
+            if (obj == null || obj.inst.Type == JsonType.None)
+            {
+                writer.WriteNull();
+                return;
+            }
+
             if (obj.IsString)
             {
                 writer.Write(obj.inst.Z);
@@ -1218,10 +1224,10 @@ namespace LitJson
             switch (type)
             {
 			case JsonType.Object:
-				inst.ObjectValue = new Dictionary<string, JsonData> ();
+				inst.ObjectValue = new JsonDict ();
 				break;
 			case JsonType.Array:
-				inst.ObjectValue = new List<JsonData> ();
+				inst.ObjectValue = new JsonArray ();
 				break;
 			case JsonType.String:
 					inst.ObjectValue = null;
@@ -1447,7 +1453,7 @@ namespace LitJson
 				case JsonType.Array:
 					return (JsonData)((IList<JsonData>)inst.ObjectValue)[index];
 				case JsonType.Object:
-					return ((IList<JsonData>)this)[index];
+					return System.Linq.Enumerable.ElementAt(((JsonDict)inst.ObjectValue).Values, index);
 				case JsonType.None:
 					throw new IndexOutOfRangeException();
 				}
@@ -1459,7 +1465,8 @@ namespace LitJson
 						((IList<JsonData>)inst.ObjectValue)[index] = value;
 					break;
 				case JsonType.Object:
-					((IList<JsonData>)this)[index] = value;
+					var dict = (JsonDict)inst.ObjectValue;
+					dict[System.Linq.Enumerable.ElementAt(dict.Keys, index)] = value;
 					break;
 				case JsonType.None:
 					throw new IndexOutOfRangeException();
@@ -1515,7 +1522,7 @@ namespace LitJson
                 var obj = JsonMapper.ToObject(reader);
                 // On the closing call obj is whatever ToObject returned at ArrayEnd and is never
                 // stored. Only the count gathered so far sizes the list.
-                if (reader.Token == JsonToken.ArrayEnd)
+                if (obj == null && reader.Token == JsonToken.ArrayEnd)
 				{
 					data = new JsonData();
 					data.inst.Type = JsonType.Array;

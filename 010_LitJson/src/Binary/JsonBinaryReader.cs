@@ -1762,6 +1762,7 @@ namespace LitJson.Binary
             {
                 end_of_json = false;
                 automaton_stack.Reset(InBlank);
+                read_started = false;
             }
             
             token = JsonToken.None;

@@ -53,7 +53,7 @@ namespace LitJson
 		public UInt16 US0;
 		[CLSCompliant (false), FieldOffset (2)]
 		public UInt16 US1;
-		[FieldOffset (1)]
+		[FieldOffset (0)]
 		public Int16 SS0;
 		[FieldOffset (2)]
 		public Int16 SS1;

@@ -137,7 +137,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Copies serialized fields, remaps references into the cloned hierarchy, then wakes the copy.</summary>
-		static class Cloner
+		internal static class Cloner
 		{
 			public static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
 			{
@@ -216,9 +216,12 @@ namespace UnityEngine
 				}
 			}
 
-			internal static bool Serialized(FieldInfo f)
+			public static bool Serialized(FieldInfo f)
 			{
-				if (f.IsStatic || f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
+#pragma warning disable SYSLIB0050 // [NonSerialized] is what the engine reads
+
+				if (f.IsStatic || f.IsInitOnly || f.IsNotSerialized) return false;
+#pragma warning restore SYSLIB0050
 				if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) return false;
 				var ft = f.FieldType;
 				if (ft.IsArray) ft = ft.GetElementType();

@@ -87,6 +87,16 @@ namespace UnityEngine
 		public void ResetWorldToCameraMatrix() { worldToCameraField = null; }
 
 		public Matrix4x4 cameraToWorldMatrix { get { return worldToCameraMatrix.inverse; } }
+
+		/// <summary>The point at viewport (x, y) (0..1 across the view) and z units in front of the camera.</summary>
+		public Vector3 ViewportToWorldPoint(Vector3 position)
+		{
+			var inverse = projectionMatrix.inverse;
+			var near = inverse.MultiplyPoint(new Vector3(2f * position.x - 1f, 2f * position.y - 1f, -1f));
+			// Camera space looks down -z: scale the ray through the near point (or move along it when orthographic).
+			var local = orthographic ? new Vector3(near.x, near.y, -position.z) : near * (position.z / -near.z);
+			return cameraToWorldMatrix.MultiplyPoint3x4(local);
+		}
 	}
 
 	/// <summary>The stand-in's screen size, settable by Example or tests.</summary>

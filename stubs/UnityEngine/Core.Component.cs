@@ -77,6 +77,12 @@ namespace UnityEngine
 			gameObjectField.components.Remove(this);
 		}
 
+		// The engine's older shortcuts to a sibling component.
+		public Collider collider { get { return gameObject.collider; } }
+		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
+		public Renderer renderer { get { return gameObject.renderer; } }
+		public Camera camera { get { return gameObject.camera; } }
+
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }

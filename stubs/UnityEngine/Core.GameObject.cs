@@ -31,6 +31,12 @@ namespace UnityEngine
 
 		public int layer { get; set; }
 
+		// The engine's older shortcuts to a component of this object.
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
+
 		public string tag
 		{
 			get { return tagField; }

@@ -98,27 +98,30 @@ namespace UnityEngine
 			get
 			{
 				Quaternion q = Normalize(this);
-				float m02 = 2f * (q.x * q.z + q.w * q.y);
-				float m22 = 1f - 2f * (q.x * q.x + q.y * q.y);
-				float m12 = 2f * (q.y * q.z - q.w * q.x);
-				float m10 = 2f * (q.x * q.y + q.w * q.z);
-				float m11 = 1f - 2f * (q.x * q.x + q.z * q.z);
-				float m00 = 1f - 2f * (q.y * q.y + q.z * q.z);
-				float m20 = 2f * (q.x * q.z - q.w * q.y);
-				float ex, ey, ez;
-				if (Math.Abs(m12) < 0.99999f)
+				double qx = q.x, qy = q.y, qz = q.z, qw = q.w;
+				double m02 = 2.0 * (qx * qz + qw * qy);
+				double m22 = 1.0 - 2.0 * (qx * qx + qy * qy);
+				double m12 = 2.0 * (qy * qz - qw * qx);
+				double m10 = 2.0 * (qx * qy + qw * qz);
+				double m11 = 1.0 - 2.0 * (qx * qx + qz * qz);
+				double m00 = 1.0 - 2.0 * (qy * qy + qz * qz);
+				double m20 = 2.0 * (qx * qz - qw * qy);
+				double ex, ey, ez;
+				if (Math.Abs(m12) < 1.0 - 1e-9)
 				{
-					ex = (float)Math.Asin(-m12);
-					ey = (float)Math.Atan2(m02, m22);
-					ez = (float)Math.Atan2(m10, m11);
+					ex = Math.Asin(-m12);
+					ey = Math.Atan2(m02, m22);
+					ez = Math.Atan2(m10, m11);
 				}
 				else
 				{
-					ex = m12 < 0f ? (float)Math.PI * 0.5f : -(float)Math.PI * 0.5f;
-					ey = (float)Math.Atan2(-m20, m00);
-					ez = 0f;
+					// looking straight up or down: y and z turn about the same axis, z is taken as 0
+					ex = m12 < 0.0 ? Math.PI * 0.5 : -Math.PI * 0.5;
+					ey = Math.Atan2(-m20, m00);
+					ez = 0.0;
 				}
-				return new Vector3(Wrap360(ex * Mathf.Rad2Deg), Wrap360(ey * Mathf.Rad2Deg), Wrap360(ez * Mathf.Rad2Deg));
+				const double toDeg = 180.0 / Math.PI;
+				return new Vector3(Wrap360((float)(ex * toDeg)), Wrap360((float)(ey * toDeg)), Wrap360((float)(ez * toDeg)));
 			}
 			set { this = Euler(value); }
 		}

@@ -33,8 +33,6 @@ namespace UnityEngine
 		public static Color magenta => new Color(1f, 0f, 1f, 1f);
 
 		public float grayscale => 0.299f * r + 0.587f * g + 0.114f * b;
-		public Color linear => new Color(Mathf.GammaToLinearSpace(r), Mathf.GammaToLinearSpace(g), Mathf.GammaToLinearSpace(b), a);
-		public Color gamma => new Color(Mathf.LinearToGammaSpace(r), Mathf.LinearToGammaSpace(g), Mathf.LinearToGammaSpace(b), a);
 
 		public static Color Lerp(Color a, Color b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
 		public static Color LerpUnclamped(Color a, Color b, float t) =>

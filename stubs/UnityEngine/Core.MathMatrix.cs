@@ -194,8 +194,6 @@ namespace UnityEngine
 			return r;
 		}
 
-		public void SetTRS(Vector3 pos, Quaternion q, Vector3 s) { this = TRS(pos, q, s); }
-
 		public static Matrix4x4 Ortho(float left, float right, float bottom, float top, float zNear, float zFar)
 		{
 			Matrix4x4 r = identity;

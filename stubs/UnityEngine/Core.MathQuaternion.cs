@@ -145,9 +145,6 @@ namespace UnityEngine
 			return FromBasis(r, u, f);
 		}
 
-		public void SetLookRotation(Vector3 view) { this = LookRotation(view); }
-		public void SetLookRotation(Vector3 view, Vector3 up) { this = LookRotation(view, up); }
-
 		/// <summary>Rotation whose matrix has the columns r, u, f (orthonormal).</summary>
 		internal static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
 		{
@@ -193,7 +190,6 @@ namespace UnityEngine
 			Vector3 c = Vector3.Cross(a, b);
 			return Normalize(new Quaternion(c.x, c.y, c.z, 1f + dot));
 		}
-		public void SetFromToRotation(Vector3 fromDirection, Vector3 toDirection) { this = FromToRotation(fromDirection, toDirection); }
 
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => SlerpUnclamped(a, b, Mathf.Clamp01(t));
 		public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)

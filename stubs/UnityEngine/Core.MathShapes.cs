@@ -111,13 +111,8 @@ namespace UnityEngine
 		public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
 		public float distance { get { return m_Distance; } set { m_Distance = value; } }
 
-		public void SetNormalAndPosition(Vector3 inNormal, Vector3 inPoint) { this = new Plane(inNormal, inPoint); }
-		public void Set3Points(Vector3 a, Vector3 b, Vector3 c) { this = new Plane(a, b, c); }
-
 		public float GetDistanceToPoint(Vector3 point) => Vector3.Dot(m_Normal, point) + m_Distance;
 		public bool GetSide(Vector3 point) => GetDistanceToPoint(point) > 0f;
-		public bool SameSide(Vector3 a, Vector3 b) => GetSide(a) == GetSide(b);
-		public Vector3 ClosestPointOnPlane(Vector3 point) => point - m_Normal * GetDistanceToPoint(point);
 
 		/// <summary>enter is the distance along the ray to the plane (0 when parallel); true when ahead.</summary>
 		public bool Raycast(Ray ray, out float enter)
@@ -142,8 +137,6 @@ namespace UnityEngine
 		public Rect(float x, float y, float width, float height) { m_XMin = x; m_YMin = y; m_Width = width; m_Height = height; }
 		public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y) { }
 
-		public static Rect MinMaxRect(float xmin, float ymin, float xmax, float ymax) => new Rect(xmin, ymin, xmax - xmin, ymax - ymin);
-
 		public float x { get { return m_XMin; } set { m_XMin = value; } }
 		public float y { get { return m_YMin; } set { m_YMin = value; } }
 		public float width { get { return m_Width; } set { m_Width = value; } }
@@ -158,7 +151,6 @@ namespace UnityEngine
 
 		public bool Contains(Vector2 point) => point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
 		public bool Contains(Vector3 point) => Contains((Vector2)point);
-		public bool Overlaps(Rect other) => other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
 
 		public static bool operator ==(Rect a, Rect b) => a.Equals(b);
 		public static bool operator !=(Rect a, Rect b) => !a.Equals(b);

@@ -237,7 +237,6 @@ namespace UnityEngine
 			if (m <= maxDistanceDelta || m == 0f) return target;
 			return current + d / m * maxDistanceDelta;
 		}
-		public static Vector4 Project(Vector4 a, Vector4 b) => b * (Dot(a, b) / Dot(b, b));
 
 		public static Vector4 operator +(Vector4 a, Vector4 b) => new Vector4(a.x + b.x, a.y + b.y, a.z + b.z, a.w + b.w);
 		public static Vector4 operator -(Vector4 a, Vector4 b) => new Vector4(a.x - b.x, a.y - b.y, a.z - b.z, a.w - b.w);

@@ -62,8 +62,6 @@ namespace UnityEngine
 			set { aspectField = value; }
 		}
 
-		public void ResetAspect() { aspectField = null; }
-
 		public Matrix4x4 projectionMatrix
 		{
 			get
@@ -77,14 +75,12 @@ namespace UnityEngine
 
 		public void ResetProjectionMatrix() { projectionField = null; }
 
-		/// <summary>World to camera space, looking down -z as the engine's camera space does.</summary>
+		/// <summary>World to camera space (the transform's scale left out), looking down -z as the engine's camera space does.</summary>
 		public Matrix4x4 worldToCameraMatrix
 		{
-			get { return worldToCameraField ?? Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * transform.worldToLocalMatrix; }
+			get { return worldToCameraField ?? Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * Matrix4x4.Rotate(Quaternion.Inverse(transform.rotation)) * Matrix4x4.TRS(-transform.position, Quaternion.identity, Vector3.one); }
 			set { worldToCameraField = value; }
 		}
-
-		public void ResetWorldToCameraMatrix() { worldToCameraField = null; }
 
 		public Matrix4x4 cameraToWorldMatrix { get { return worldToCameraMatrix.inverse; } }
 

@@ -173,8 +173,6 @@ namespace UnityEngine
 		}
 
 		public void StopAllCoroutines() { StopCoroutines(); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public partial class ScriptableObject : Object

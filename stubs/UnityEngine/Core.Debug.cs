@@ -23,8 +23,6 @@ namespace UnityEngine
 		public static void LogException(Exception exception) { Write("Exception: ", exception, null); }
 		public static void LogException(Exception exception, Object context) { Write("Exception: ", exception, context); }
 		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-		public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
-		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
 
 		public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
 		public static void Assert(bool condition, object message) { if (!condition) LogError(message); }
@@ -36,7 +34,6 @@ namespace UnityEngine
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-		public static void Break() { }
 	}
 }
 

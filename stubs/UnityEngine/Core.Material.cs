@@ -28,7 +28,6 @@ namespace UnityEngine
 
 		public void Clear() { lock (values) values.Clear(); }
 
-		public bool IsEmpty { get { lock (values) return values.Count == 0; } }
 	}
 
 	public sealed partial class Shader : Object
@@ -46,8 +45,6 @@ namespace UnityEngine
 		static int lastID;
 
 		public static int PropertyToID(string name) { return ids.GetOrAdd(name, n => System.Threading.Interlocked.Increment(ref lastID)); }
-
-		public bool isSupported { get { return true; } }
 
 		public int renderQueue { get { return 2000; } }
 
@@ -111,20 +108,10 @@ namespace UnityEngine
 			set { renderQueueField = value; }
 		}
 
-		public int passCount { get { return 1; } }
-
-		public string[] shaderKeywords
-		{
-			get { return new List<string>(keywords).ToArray(); }
-			set { keywords = new HashSet<string>(value ?? new string[0]); }
-		}
-
 		public void SetFloat(string propertyName, float value) { SetFloat(Shader.PropertyToID(propertyName), value); }
 		public void SetFloat(int nameID, float value) { properties.Set(nameID, value); }
 		public float GetFloat(string propertyName) { return GetFloat(Shader.PropertyToID(propertyName)); }
 		public float GetFloat(int nameID) { return properties.Get<float>(nameID); }
-		public void SetInt(string propertyName, int value) { SetFloat(propertyName, value); }
-		public int GetInt(string propertyName) { return (int)GetFloat(propertyName); }
 		public void SetColor(string propertyName, Color color) { SetColor(Shader.PropertyToID(propertyName), color); }
 		public void SetColor(int nameID, Color color) { properties.Set(nameID, color); }
 		public Color GetColor(string propertyName) { return GetColor(Shader.PropertyToID(propertyName)); }
@@ -165,8 +152,6 @@ namespace UnityEngine
 	public sealed partial class MaterialPropertyBlock
 	{
 		readonly PropertySheet properties = new PropertySheet();
-
-		public bool isEmpty { get { return properties.IsEmpty; } }
 
 		public void Clear() { properties.Clear(); }
 

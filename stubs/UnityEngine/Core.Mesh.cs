@@ -36,7 +36,6 @@ namespace UnityEngine
 		public Vector4[] tangents { get { return Copy(tangentsField); } set { tangentsField = Copy(value); } }
 		public Vector2[] uv { get { return Copy(uvField); } set { uvField = Copy(value); } }
 		public Vector2[] uv2 { get { return Copy(uv2Field); } set { uv2Field = Copy(value); } }
-		public Vector2[] uv1 { get { return uv2; } set { uv2 = value; } }
 		public Color[] colors { get { return Copy(colorsField); } set { colorsField = Copy(value); } }
 
 		public Color32[] colors32

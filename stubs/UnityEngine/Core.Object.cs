@@ -80,8 +80,6 @@ namespace UnityEngine
 
 		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
 
-		public static void DestroyObject(Object obj) { Destroy(obj); }
-
 		public static void DontDestroyOnLoad(Object target) { }
 
 		public static Object FindObjectOfType(Type type)

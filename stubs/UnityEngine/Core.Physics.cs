@@ -5,10 +5,6 @@ namespace UnityEngine
 	{
 		public PhysicMaterial() { }
 		public PhysicMaterial(string name) { this.name = name; }
-
-		public float dynamicFriction { get; set; } = 0.6f;
-		public float staticFriction { get; set; } = 0.6f;
-		public float bounciness { get; set; }
 	}
 
 	public partial class Collider : Component
@@ -87,12 +83,6 @@ namespace UnityEngine
 
 	public partial class Rigidbody : Component
 	{
-		public float mass { get; set; } = 1f;
 		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
-		public Vector3 velocity { get; set; }
-		public Vector3 angularVelocity { get; set; }
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 	}
 }

@@ -9,8 +9,6 @@ namespace UnityEngine
 		bool ownMaterials;
 
 		public bool enabled { get; set; } = true;
-		public bool castShadows { get; set; } = true;
-		public bool receiveShadows { get; set; } = true;
 
 		public Material sharedMaterial
 		{
@@ -82,16 +80,6 @@ namespace UnityEngine
 				world.Encapsulate(m.MultiplyPoint3x4(local.center + new Vector3((i & 1) != 0 ? e.x : -e.x, (i & 2) != 0 ? e.y : -e.y, (i & 4) != 0 ? e.z : -e.z)));
 			return world;
 		}
-
-		MaterialPropertyBlock propertyBlock;
-
-		public void SetPropertyBlock(MaterialPropertyBlock properties) { propertyBlock = properties; }
-
-		public void GetPropertyBlock(MaterialPropertyBlock dest)
-		{
-			dest.Clear();
-			if (propertyBlock != null) dest.CopyFrom(propertyBlock);
-		}
 	}
 
 	public partial class MeshRenderer : Renderer
@@ -123,11 +111,6 @@ namespace UnityEngine
 			}
 			set { sharedMeshField = value; ownMesh = true; }
 		}
-	}
-
-	public sealed partial class MaterialPropertyBlock
-	{
-		internal void CopyFrom(MaterialPropertyBlock other) { properties.CopyFrom(other.properties); }
 	}
 
 	/// <summary>A recorded Graphics.DrawMesh call.</summary>

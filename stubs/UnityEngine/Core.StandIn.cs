@@ -22,7 +22,6 @@ namespace UnityEngine
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.smoothDeltaTime = Time.frameCount == 1 ? Time.deltaTime : Time.smoothDeltaTime + (Time.deltaTime - Time.smoothDeltaTime) * 0.2f;
 			Time.time += Time.deltaTime;
-			Time.unscaledTime += deltaTime;
 			Time.realtimeSinceStartup += deltaTime;
 			Scene.RunDelayed(Time.time);
 
@@ -134,7 +133,6 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float unscaledTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float smoothDeltaTime { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
@@ -144,7 +142,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			time = deltaTime = unscaledTime = unscaledDeltaTime = smoothDeltaTime = realtimeSinceStartup = 0f;
+			time = deltaTime = unscaledDeltaTime = smoothDeltaTime = realtimeSinceStartup = 0f;
 			frameCount = 0;
 			fixedDeltaTime = 0.02f;
 			timeScale = 1f;

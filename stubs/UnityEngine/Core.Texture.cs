@@ -22,7 +22,6 @@ namespace UnityEngine
 		public virtual int height { get { return heightField; } set { heightField = value; } }
 		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
 		public TextureWrapMode wrapMode { get; set; }
-		public int anisoLevel { get; set; } = 1;
 	}
 
 	/// <summary>Pixels are kept (row by row from the bottom) so that they can be read back.</summary>
@@ -39,12 +38,10 @@ namespace UnityEngine
 			widthField = width;
 			heightField = height;
 			this.format = format;
-			mipmapCount = mipmap ? 1 + (int)Math.Log(Math.Max(1, Math.Max(width, height)), 2) : 1;
 			pixels = new Color[width * height];
 		}
 
 		public TextureFormat format { get; private set; }
-		public int mipmapCount { get; private set; }
 
 		int Index(int x, int y)
 		{
@@ -64,16 +61,6 @@ namespace UnityEngine
 		public Color GetPixel(int x, int y) { return pixels[Index(x, y)]; }
 
 		public void SetPixel(int x, int y, Color color) { pixels[Index(x, y)] = color; }
-
-		public Color GetPixelBilinear(float u, float v)
-		{
-			float x = u * widthField - 0.5f, y = v * heightField - 0.5f;
-			int x0 = Mathf.FloorToInt(x), y0 = Mathf.FloorToInt(y);
-			float fx = x - x0, fy = y - y0;
-			var bottom = Color.Lerp(GetPixel(x0, y0), GetPixel(x0 + 1, y0), fx);
-			var top = Color.Lerp(GetPixel(x0, y0 + 1), GetPixel(x0 + 1, y0 + 1), fx);
-			return Color.Lerp(bottom, top, fy);
-		}
 
 		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 
@@ -114,14 +101,6 @@ namespace UnityEngine
 		public void Apply(bool updateMipmaps) { }
 
 		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-
-		public bool Resize(int width, int height)
-		{
-			widthField = width;
-			heightField = height;
-			pixels = new Color[width * height];
-			return true;
-		}
 	}
 
 	public partial class RenderTexture : Texture
@@ -143,8 +122,6 @@ namespace UnityEngine
 
 		public int depth { get; set; }
 		public RenderTextureFormat format { get; set; }
-		public bool useMipMap { get; set; }
-		public bool isPowerOfTwo { get; set; }
 
 		/// <summary>The target that drawing would go to; null is the screen.</summary>
 		public static RenderTexture active { get; set; }
@@ -154,8 +131,6 @@ namespace UnityEngine
 		public void Release() { created = false; }
 
 		public bool IsCreated() { return created; }
-
-		public void DiscardContents() { }
 
 		public static RenderTexture GetTemporary(int width, int height) { return GetTemporary(width, height, 0, RenderTextureFormat.Default); }
 

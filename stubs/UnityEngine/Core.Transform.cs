@@ -201,8 +201,6 @@ namespace UnityEngine
 			return t;
 		}
 
-		public Transform FindChild(string name) { return Find(name); }
-
 		public bool IsChildOf(Transform parent)
 		{
 			for (var t = this; t != null; t = t.parentField)
@@ -249,13 +247,6 @@ namespace UnityEngine
 			else rotation = q * rotation;
 		}
 
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			var q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
-
 		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 
 		public void Translate(Vector3 translation, Space relativeTo)
@@ -281,9 +272,5 @@ namespace UnityEngine
 			list.Remove(this);
 			list.Insert(Mathf.Clamp(index, 0, list.Count), this);
 		}
-
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 	}
 }

@@ -2962,7 +2962,7 @@ namespace Facepunch.Sky
 				// Property names other than "flags" and "mod" match no case, so they change no
 				// field. Properties may come in any order, and a repeated property is applied
 				// again over the earlier one.
-				while (stream.ReadNextProperty(ref k)) {
+				while (stream.ReadNextProperty(out k)) {
 					switch (k) {
 						case "flags": {
 							// This replaces value.flags with the stored bits. The bits in a from

@@ -9,42 +9,6 @@ namespace Facepunch.Sky
     public partial struct Mod : IEquatable<Mod>
     {
         /// <summary>
-        /// Each field below has a matching check in SettingsEqual, keyed by the ModFlags member of
-        /// the same name. A new field is ignored by that method until it gets a flag and a check of
-        /// its own.
-        /// </summary>
-        public M324 cloud_ColorVariance;
-        public M324 cloud_NearColorVariance;
-        public M64 weather_Fog;
-        public M54 daySky_Scattering;
-        public M54 nightSky_Scattering;
-        public M44 daySky_LightIntensity;
-        public M44 nightSky_LightIntensity;
-        public M44 sky_ambientIntensity;
-        public M34 cloud_NearSpeed;
-        public M34 cloud_Speed;
-        public M34 daySky_LightFrequencies;
-        public M34 daySky_Radii;
-        public M34 nightSky_LightFrequencies;
-        public M34 nightSky_Radii;
-        public daystate4_t cloud_Cover;
-        public daystate4_t cloud_GlowVariance;
-        public daystate4_t cloud_NearCover;
-        public daystate4_t cloud_NearGlowVariance;
-        public daystate4_t cloud_NearPrecipitationLevel;
-        public daystate4_t cloud_NearViewDistance;
-        public daystate4_t cloud_PrecipitationLevel;
-        public daystate4_t cloud_ViewDistance;
-        public M14 daySky_LightBrightness;
-        public daystate4_t moon_Size;
-        public M14 nightSky_LightBrightness;
-        public daystate4_t rainCloud_Cover;
-        public V1 weather_DropletLevel;
-        public V1 weather_HeavyRainLevel;
-        public V1 weather_LightningFrequency;
-        public V1 weather_LightRainLevel;
-
-        /// <summary>
         /// Reports whether this and other agree on every setting group selected by flags;
         /// unselected groups are never read, so they may differ freely. With no flags set, every
         /// test is skipped and the method returns true. The first selected group that differs

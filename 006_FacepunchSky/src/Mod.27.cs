@@ -157,7 +157,7 @@ namespace Facepunch.Sky {
 		public static void Read(JSONStream stream, ref Mod value) {
 			stream.ReadObjectStart();
 			string key = null;
-			while (stream.ReadNextProperty(ref key)) {
+			while (stream.ReadNextProperty(out key)) {
 				// A key that matches no case is ignored here and sets no field. Each case must
 				// name the same reader type that Write uses for that field, for example M34 for
 				// cloud_Speed or V1 for the weather levels. A mismatch would parse the value in
@@ -212,7 +212,7 @@ namespace Facepunch.Sky {
 			flags = (ModFlags)0;
 			stream.ReadObjectStart();
 			string key = null;
-			while (stream.ReadNextProperty(ref key)) {
+			while (stream.ReadNextProperty(out key)) {
 				switch (key) {
 					// Each case sets its flag after the read call, so a read that throws leaves
 					// that bit unset. A repeated key overwrites the field with the later value,

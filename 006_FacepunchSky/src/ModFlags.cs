@@ -6,6 +6,7 @@ namespace Facepunch.Sky
 	//
 	public enum ModFlags
 	{
+		None							=		0,
 	    //s.daySky
 		daySky_Radii					=		0x00000001,
 		/// <summary>

@@ -12,13 +12,6 @@ namespace Facepunch.Sky
     public sealed partial class ModInterpolator
     {
         /// <summary>
-        /// Holds the layers in stacking order: a higher index sits above a lower one and fades over
-        /// it. Each entry's flags say which settings that layer provides, and its fade weights its
-        /// values against the layers beneath.
-        /// </summary>
-        Sampler[] array;
-
-        /// <summary>
         /// Finds the topmost layer below index upto that sets cloud_ColorVariance and blends it
         /// over whatever the layers beneath it produce. Pass the array length as upto to include
         /// every layer. An upto of zero or less skips the loop, so the result is all zeros and

@@ -5,8 +5,6 @@ using Facepunch.Sky.Structs;
 namespace Facepunch.Sky {
     public sealed partial class ModInterpolator {
 
-        private Sampler[] array;
-
         /// <summary>
         /// Finds the value of cloud_NearSpeed for the layers below index upto, where upto is
         /// exclusive. The search starts at upto-1 and walks toward 0, so the highest-indexed layer

@@ -13,11 +13,6 @@ namespace Facepunch.Sky
 			public float power;
 		}
 		
-		public Mod current;
-		
-		public ModFlags interpolating;
-		public ModFlags controlling;
-		
 		// FIELDS
 
 		private struct Sampler
@@ -30,9 +25,6 @@ namespace Facepunch.Sky
 			public int importance;
 			public int indexIndex;
 		}
-
-		private Sampler[] array = null;
-		private int size = 0;
 		
 		// LightRainLevel
 		private bool __interp_up_weather_LightRainLevel__(int upto, out Structs.V1 value)

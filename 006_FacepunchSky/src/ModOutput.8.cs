@@ -242,7 +242,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					// b.w has no separate line here because it is assigned in the chained zeroing
 					// of b just above.
 					distance_8 = v.a.v = 0f;
@@ -259,7 +259,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_10 = v.a.v = 0f;
 					v.a.u = distance_10;
 					distance_11 = v.a.w = 0f;
@@ -274,7 +274,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_12 = v.a.v = 0f;
 					v.a.u = distance_12;
 					distance_13 = v.a.w = 0f;
@@ -289,7 +289,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_14 = v.a.v = 0f;
 					v.a.u = distance_14;
 					distance_15 = v.a.w = 0f;
@@ -304,7 +304,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_16 = v.a.v = 0f;
 					v.a.u = distance_16;
 					distance_17 = v.a.w = 0f;
@@ -319,7 +319,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_18 = v.a.v = 0f;
 					v.a.u = distance_18;
 					distance_19 = v.a.w = 0f;
@@ -334,7 +334,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_20 = v.a.v = 0f;
 					v.a.u = distance_20;
 					distance_21 = v.a.w = 0f;
@@ -349,7 +349,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_22 = v.a.v = 0f;
 					v.a.u = distance_22;
 					distance_23 = v.a.w = 0f;
@@ -364,7 +364,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_24 = v.a.v = 0f;
 					v.a.u = distance_24;
 					distance_25 = v.a.w = 0f;
@@ -379,7 +379,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_26 = v.a.v = 0f;
 					v.a.u = distance_26;
 					distance_27 = v.a.w = 0f;
@@ -394,7 +394,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_28 = v.a.v = 0f;
 					v.a.u = distance_28;
 					distance_29 = v.a.w = 0f;
@@ -409,7 +409,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_30 = v.a.v = 0f;
 					v.a.u = distance_30;
 					distance_31 = v.a.w = 0f;
@@ -424,7 +424,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_32 = v.a.v = 0f;
 					v.a.u = distance_32;
 					distance_33 = v.a.w = 0f;
@@ -439,7 +439,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_34 = v.a.v = 0f;
 					v.a.u = distance_34;
 					distance_35 = v.a.w = 0f;
@@ -454,7 +454,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_36 = v.a.v = 0f;
 					v.a.u = distance_36;
 					distance_37 = v.a.w = 0f;
@@ -469,7 +469,7 @@ namespace Facepunch.Sky
 					v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 					v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 					v.c.w = 0f;
-					v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+					v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 					distance_38 = v.a.v = 0f;
 					v.a.u = distance_38;
 					distance_39 = v.a.w = 0f;
@@ -485,7 +485,7 @@ namespace Facepunch.Sky
 			v.d.x = v.d.w = v.d.y = v.d.z = 0f;
 			v.c.x = v.c.u = v.c.v = v.c.y = v.c.z = 0f;
 			v.c.w = 0f;
-			v.b.x = v.b.u = v.b.v = v.b.y = v.b.z = 0f;
+			v.b.x = v.b.u = v.b.v = v.b.w = v.b.y = v.b.z = 0f;
 			distance_40 = v.a.v = 0f;
 			v.a.u = distance_40;
 			v.a.w = distance_40;

@@ -3,36 +3,6 @@ using Structs=Facepunch.Sky.Structs;
 
 namespace Facepunch.Sky {
 	public partial struct Mod : System.IEquatable<Mod>{
-		public Structs.M324 cloud_ColorVariance;
-		public Structs.M324 cloud_NearColorVariance;
-		public Structs.M64 weather_Fog;
-		public Structs.M54 daySky_Scattering;
-		public Structs.M54 nightSky_Scattering;
-		public Structs.M44 daySky_LightIntensity;
-		public Structs.M44 nightSky_LightIntensity;
-		public Structs.M44 sky_ambientIntensity;
-		public Structs.M34 cloud_NearSpeed;
-		public Structs.M34 cloud_Speed;
-		public Structs.M34 daySky_LightFrequencies;
-		public Structs.M34 daySky_Radii;
-		public Structs.M34 nightSky_LightFrequencies;
-		public Structs.M34 nightSky_Radii;
-		public Structs.daystate4_t cloud_Cover;
-		public Structs.daystate4_t cloud_GlowVariance;
-		public Structs.daystate4_t cloud_NearCover;
-		public Structs.daystate4_t cloud_NearGlowVariance;
-		public Structs.daystate4_t cloud_NearPrecipitationLevel;
-		public Structs.daystate4_t cloud_NearViewDistance;
-		public Structs.daystate4_t cloud_PrecipitationLevel;
-		public Structs.daystate4_t cloud_ViewDistance;
-		public Structs.M14 daySky_LightBrightness;
-		public Structs.daystate4_t moon_Size;
-		public Structs.M14 nightSky_LightBrightness;
-		public Structs.daystate4_t rainCloud_Cover;
-		public Structs.V1 weather_DropletLevel;
-		public Structs.V1 weather_HeavyRainLevel;
-		public Structs.V1 weather_LightningFrequency;
-		public Structs.V1 weather_LightRainLevel;
 		/// <summary>
 		/// Copies one member, picked by ModBit, into two colours and returns that member's stored
 		/// size. Six values at most are copied, so wider members come out in part. A ModBit with no

@@ -15,6 +15,11 @@ namespace Facepunch
       /// Equals(object), so it is picked only where a ref argument is written out. Returns true
       /// only when every listed component matches.
       /// </summary>
+      public bool Equals(Mod other)
+      {
+        return Equals(ref other);
+      }
+
       public bool Equals(ref Mod other)
       {
         return

@@ -5,7 +5,6 @@ namespace Facepunch
         using V2 = Sky.Structs.V2;
         using V3 = Sky.Structs.V3;
         using V4 = Sky.Structs.V4;
-        using M23 = Sky.Structs.M23;
         using M32 = Sky.Structs.M32;
 
         using ambientmix_t = Sky.Structs.ambientmix_t;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Sky;
+using Facepunch.Sky;
 using System;
 
 namespace Facepunch.Sky.Structs

@@ -95,11 +95,13 @@ namespace Facepunch.Sky
 		/// </summary>
 		public EnvironmentPreset GetPreset (int index)
 		{
+			InvalidateIfNeeded();
 			return groomed[index];
 		}
 
 		public bool GetPreset (int index, out EnvironmentPreset preset)
 		{
+			InvalidateIfNeeded();
 			if (index < 0 || index >= groomed.Length)
 			{
 				preset = null;
@@ -112,11 +114,13 @@ namespace Facepunch.Sky
 
 		public EnvironmentPreset GetPreset (string name)
 		{
+			InvalidateIfNeeded();
 			return groomed[presetNameToIndex[name]];
 		}
 
 		public bool GetPreset (string name, out EnvironmentPreset preset)
 		{
+			InvalidateIfNeeded();
 			int index;
 
 			if (presetNameToIndex.TryGetValue(name, out index))
@@ -132,22 +136,26 @@ namespace Facepunch.Sky
 
 		public int GetPresetIndex (string name)
 		{
+			InvalidateIfNeeded();
 			return presetNameToIndex[name];
 		}
 
 		public bool GetPresetIndex (string name, out int index)
 		{
+			InvalidateIfNeeded();
 			return presetNameToIndex.TryGetValue(name, out index);
 		}
 
 		public int GetPresetIndex (EnvironmentPreset preset)
 		{
+			InvalidateIfNeeded();
 			// Looks up by name, so another preset with the same name gets that preset's index.
 			return presetNameToIndex[preset.name];
 		}
 
 		public bool GetPresetIndex (EnvironmentPreset preset, out int index)
 		{
+			InvalidateIfNeeded();
 			if (!preset)
 			{
 				index = 0;
@@ -160,21 +168,25 @@ namespace Facepunch.Sky
 
 		public bool ContainsPreset (int index)
 		{
+			InvalidateIfNeeded();
 			return index >= 0 && index < groomed.Length;
 		}
 
 		public bool ContainsPreset (string name)
 		{
+			InvalidateIfNeeded();
 			return presetNameToIndex.ContainsKey(name);
 		}
 
 		public bool ContainsPreset (EnvironmentPreset preset)
 		{
+			InvalidateIfNeeded();
 			return preset && presetNameToIndex.ContainsKey(preset.name);
 		}
 
 		public Dictionary<string, int>.Enumerator GetEnumerator ()
 		{
+			InvalidateIfNeeded();
 			return presetNameToIndex.GetEnumerator();
 		}
 
@@ -212,8 +224,8 @@ namespace Facepunch.Sky
 		#region Unity
 
 		/// <summary>
-		/// The lookups are built here only while playing in the editor; anywhere else they stay
-		/// null until EditorInvalidate runs after a first validation.
+		/// The lookups are built here while playing in the editor; anywhere else the first query
+		/// builds them.
 		/// </summary>
 		private void OnEnable ()
 		{

@@ -450,5 +450,19 @@ namespace Facepunch.Sky
                 sum.weather_LightRainLevel += m;
             }
         }
+
+        /// <summary>
+        /// Divides each setting of sumState by its own weight in sum, turning the sums Mix leaves
+        /// into weighted averages. Run Fallback first, so that no weight is zero.
+        /// </summary>
+        public static void Divide(ref Mod sumState, ref ModWeight sum)
+        {
+            Mod average = new Mod();
+            ModWeight unused = new ModWeight();
+            average.tag = sumState.tag;
+            for (ModBit bit = ModBitInfo.kFirstBit; bit <= ModBitInfo.kLastBit; bit++)
+                Mix(ref sumState, (ModFlags)(1 << (int)bit), 1f / sum[bit], ref average, ref unused);
+            sumState = average;
+        }
     }
 }

@@ -1,0 +1,100 @@
+// The sky part's start: presets read from the input, looked up by name, two of them blended,
+// evaluated at a time of day, faded in by a timed transition, written back as JSON and sent
+// through a BitStream.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Facepunch.Sky;
+using Facepunch.Sky.Structs;
+using LitJson;
+using UnityEngine;
+
+namespace Example
+{
+	public static class Sky
+	{
+		public static int Run(string path)
+		{
+			var presets = new List<EnvironmentPreset>();
+			try
+			{
+				var input = new JSONStream(new JsonReader(File.ReadAllText(path)));
+				input.ReadObjectStart();
+				string name;
+				while (input.ReadNextProperty(out name))
+				{
+					var preset = ScriptableObject.CreateInstance<EnvironmentPresetDefine>();
+					preset.name = name;
+					if (EnvironmentPresetDefine.Read(input, preset))
+						presets.Add(preset);
+				}
+			}
+			catch (Exception e) when (e is IOException || e is FormatException || e is JsonException || e is ArgumentException)
+			{
+				Console.Error.WriteLine("sky: can't read presets from " + path + ": " + e.Message);
+				return 1;
+			}
+			if (presets.Count < 2)
+			{
+				Console.Error.WriteLine("sky: " + path + " needs an object of at least two presets, name to {\"flags\":[...],\"mod\":{...}}");
+				return 1;
+			}
+
+			// The engine's loader fills the resources asset's serialized preset list.
+			var resources = ScriptableObject.CreateInstance<EnvironmentResources>();
+			typeof(EnvironmentResources).GetField("presets", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(resources, presets.ToArray());
+			var first = (EnvironmentPresetDefine)resources.GetPreset(presets[0].name.ToUpperInvariant());
+			var second = (EnvironmentPresetDefine)resources.GetPreset(presets[1].name.ToLowerInvariant());
+			Console.WriteLine("presets: " + presets.Count + "; '" + first.name + "' is #" + resources.GetPresetIndex(first)
+				+ ", '" + second.name + "' is #" + resources.GetPresetIndex(second));
+
+			Mod a = first.mod, b = second.mod, sum = new Mod();
+			var weight = new ModWeight();
+			Mod.Mix(ref a, first.flags, 3f, ref sum, ref weight);
+			Mod.Mix(ref b, second.flags, 1f, ref sum, ref weight);
+			ModFlags fallback = Mod.Fallback(ref a, ref sum, ref weight);
+			Mod.Divide(ref sum, ref weight);
+			Console.WriteLine("blend 3:1 of '" + first.name + "' and '" + second.name + "' (" + Count(fallback) + " settings from the fallback): "
+				+ "cloud cover at noon " + sum.cloud_Cover.noon + ", light rain " + sum.weather_LightRainLevel.x);
+
+			// Two thirds of the way from noon to afternoon.
+			var mixer = new mixer_t { spherical = new V4 { y = 1f / 3f, z = 2f / 3f }, linear = new V4 { y = 1f / 3f, z = 2f / 3f }, time24 = 14f, time01 = 14f / 24f };
+			ModOutput output;
+			ModOutput.Process(ref sum, ref mixer, out output);
+			Console.WriteLine("at 14:00: cloud cover " + output.cloud_Cover + ", moon size " + output.moon_Size + ", fog density " + output.weather_Fog.density
+				+ ", planet radius " + output.daySky_Radii.planet);
+
+			var interp = new ModInterpolator();
+			interp.Immediately(ref a, ModBitInfo.kAllFlags);
+			interp.AddInterp(ref sum, first.flags | second.flags, 2f);
+			for (int step = 1; step <= 5; ++step)
+			{
+				bool fading = interp.Step(0.5f);
+				Console.WriteLine("step " + step + " (0.5 s): fading " + fading + ", cloud cover at noon " + interp.current.cloud_Cover.noon
+					+ ", light rain " + interp.current.weather_LightRainLevel.x);
+			}
+
+			var result = ScriptableObject.CreateInstance<EnvironmentPresetDefine>();
+			result.mod = interp.current;
+			result.flags = first.flags | second.flags;
+			var writer = new JsonWriter();
+			EnvironmentPresetDefine.Write(new JSONStream(writer), result);
+			Console.WriteLine("result as JSON: " + writer);
+
+			var stream = new uLink.BitStream();
+			Mod current = interp.current;
+			current.WriteTo(stream);
+			int bytes = stream.bytesRemaining;
+			Console.WriteLine("BitStream round trip (" + bytes + " bytes): " + (Mod.ReadFrom(stream).Equals(ref current) ? "equal" : "DIFFERENT"));
+			return 0;
+		}
+
+		static int Count(ModFlags flags)
+		{
+			int count = 0;
+			for (int bits = (int)flags; bits != 0; bits &= bits - 1) ++count;
+			return count;
+		}
+	}
+}

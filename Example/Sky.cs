@@ -60,10 +60,10 @@ namespace Example
 
 			// Two thirds of the way from noon to afternoon.
 			var mixer = new mixer_t { spherical = new V4 { y = 1f / 3f, z = 2f / 3f }, linear = new V4 { y = 1f / 3f, z = 2f / 3f }, time24 = 14f, time01 = 14f / 24f };
-			ModOutput output;
-			ModOutput.Process(ref sum, ref mixer, out output);
-			Console.WriteLine("at 14:00: cloud cover " + output.cloud_Cover + ", moon size " + output.moon_Size + ", fog density " + output.weather_Fog.density
-				+ ", planet radius " + output.daySky_Radii.planet);
+			ModOutput evaluated;
+			ModOutput.Process(ref sum, ref mixer, out evaluated);
+			Console.WriteLine("at 14:00: cloud cover " + evaluated.cloud_Cover + ", moon size " + evaluated.moon_Size + ", fog density " + evaluated.weather_Fog.density
+				+ ", planet radius " + evaluated.daySky_Radii.planet);
 
 			var interp = new ModInterpolator();
 			interp.Immediately(ref a, ModBitInfo.kAllFlags);
@@ -75,15 +75,19 @@ namespace Example
 					+ ", light rain " + interp.current.weather_LightRainLevel.x);
 			}
 
-			var result = ScriptableObject.CreateInstance<EnvironmentPresetDefine>();
-			result.mod = interp.current;
-			result.flags = first.flags | second.flags;
+			// The result in the input's preset form, with the settings the two presets set.
+			Mod current = interp.current;
 			var writer = new JsonWriter();
-			EnvironmentPresetDefine.Write(new JSONStream(writer), result);
+			var output = new JSONStream(writer);
+			output.WriteObjectStart();
+			output.WriteProperty("flags");
+			ModBitInfo.Write(output, first.flags | second.flags);
+			output.WriteProperty("mod");
+			Mod.Write(output, ref current, first.flags | second.flags);
+			output.WriteObjectEnd();
 			Console.WriteLine("result as JSON: " + writer);
 
 			var stream = new uLink.BitStream();
-			Mod current = interp.current;
 			current.WriteTo(stream);
 			int bytes = stream.bytesRemaining;
 			Console.WriteLine("BitStream round trip (" + bytes + " bytes): " + (Mod.ReadFrom(stream).Equals(ref current) ? "equal" : "DIFFERENT"));

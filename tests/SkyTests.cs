@@ -178,11 +178,18 @@ namespace Facepunch.Tests
 			Assert.Equal(0f, back.weather_LightRainLevel.x);
 
 			var bitWriter = new JsonWriter();
-			ModBitInfo.Write(new JSONStream(bitWriter), ModBit.weather_Fog);
+			var bits = new JSONStream(bitWriter);
+			bits.WriteArrayStart();
+			ModBitInfo.Write(bits, ModBit.weather_Fog);
+			ModBitInfo.Write(bits, (ModBit)31);
+			bits.WriteArrayEnd();
 			var bitReader = Reader(bitWriter.ToString());
+			bitReader.ReadArrayStart();
 			ModBit bit = ModBit.daySky_Radii;
 			Assert.True(ModBitInfo.Read(bitReader, ref bit));
 			Assert.Equal(ModBit.weather_Fog, bit);
+			Assert.True(ModBitInfo.Read(bitReader, ref bit));
+			Assert.Equal((ModBit)31, bit);
 		}
 
 		[Fact]
@@ -193,7 +200,7 @@ namespace Facepunch.Tests
 			mod.tag = null;
 			var stream = new uLink.BitStream();
 			mod.WriteTo(stream);
-			Assert.Equal(1144, stream.bytesRemaining);
+			Assert.Equal(1136, stream.bytesRemaining);
 			Assert.True(Mod.ReadFrom(stream).Equals(ref mod));
 
 			var mixer = new mixer_t { spherical = new V4 { y = 1f } };
@@ -210,7 +217,8 @@ namespace Facepunch.Tests
 			var clear = Preset("Clear", 0.2f, 0f);
 			var storm = Preset("Storm", 0.8f, 1f);
 			var resources = ScriptableObject.CreateInstance<EnvironmentResources>();
-			resources.presets = new EnvironmentPreset[] { clear, null, storm, clear };
+			typeof(EnvironmentResources).GetField("presets", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.SetValue(resources, new EnvironmentPreset[] { clear, null, storm, clear });
 
 			Assert.Same(storm, resources.GetPreset("STORM"));
 			Assert.Equal(1, resources.GetPresetIndex(storm));

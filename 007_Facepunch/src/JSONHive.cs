@@ -166,7 +166,7 @@ public sealed class JSONHive : IEnumerable<JSONProp>, IEnumerable
                         ++index;
                     }
                     values.Add(new JSONProp(property, value));
-                    keys.Add(property, index);
+                    keys[property] = index;
                 }
                 return;
             }
@@ -1357,7 +1357,7 @@ public sealed class JSONHive : IEnumerable<JSONProp>, IEnumerable
                     ++index;
                 }
                 values.Add(new JSONProp(property, value));
-                keys.Add(property, index);
+                keys[property] = index;
             }
             return;
         }
@@ -1456,7 +1456,9 @@ public sealed class JSONHive : IEnumerable<JSONProp>, IEnumerable
     public string jsonString {
         get
         {
-            return "";
+            var writer = new JsonWriter();
+            JsonWrite(new JSONStream(writer));
+            return writer.ToString();
         }
     }
 
@@ -1481,6 +1483,11 @@ public sealed class JSONHive : IEnumerable<JSONProp>, IEnumerable
     internal void JsonWrite(JSONStream stream)
     {
         stream.WriteObjectStart();
+        foreach (var prop in values)
+        {
+            stream.WriteProperty(prop.property);
+            stream.WriteValue(prop.value);
+        }
         stream.WriteObjectEnd();
     }
 

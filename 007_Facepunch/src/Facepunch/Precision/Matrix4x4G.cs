@@ -609,11 +609,11 @@ namespace Facepunch.Precision
 
         /// <summary>
         /// Computes lhs * rhs: entry (r, c) is row r of lhs dotted with column c of rhs. The output
-        /// must not be the same variable as lhs or rhs, because early entries are written while
-        /// later ones still read the inputs.
+        /// is built in a local and written last, so it may be the same variable as lhs or rhs.
         /// </summary>
-        public static void Mult(ref Matrix4x4G lhs, ref Matrix4x4G rhs, out Matrix4x4G matrixx)
+        public static void Mult(ref Matrix4x4G lhs, ref Matrix4x4G rhs, out Matrix4x4G result)
         {
+            Matrix4x4G matrixx;
             matrixx.m00 = lhs.m00 * rhs.m00 + lhs.m01 * rhs.m10 + lhs.m02 * rhs.m20 + lhs.m03 * rhs.m30;
             matrixx.m01 = lhs.m00 * rhs.m01 + lhs.m01 * rhs.m11 + lhs.m02 * rhs.m21 + lhs.m03 * rhs.m31;
             matrixx.m02 = lhs.m00 * rhs.m02 + lhs.m01 * rhs.m12 + lhs.m02 * rhs.m22 + lhs.m03 * rhs.m32;
@@ -630,18 +630,21 @@ namespace Facepunch.Precision
             matrixx.m31 = lhs.m30 * rhs.m01 + lhs.m31 * rhs.m11 + lhs.m32 * rhs.m21 + lhs.m33 * rhs.m31;
             matrixx.m32 = lhs.m30 * rhs.m02 + lhs.m31 * rhs.m12 + lhs.m32 * rhs.m22 + lhs.m33 * rhs.m32;
             matrixx.m33 = lhs.m30 * rhs.m03 + lhs.m31 * rhs.m13 + lhs.m32 * rhs.m23 + lhs.m33 * rhs.m33;
+            result = matrixx;
         }
 
         /// <summary>
         /// Treats a as a column vector, so v = b * a and each output component is a row of b dotted
         /// with a.
         /// </summary>
-        public static void Mult(ref Vector4G a, ref Matrix4x4G b, out Vector4G v)
+        public static void Mult(ref Vector4G a, ref Matrix4x4G b, out Vector4G result)
         {
+            Vector4G v;
             v.x = b.m00 * a.x + b.m01 * a.y + b.m02 * a.z + b.m03 * a.w;
             v.y = b.m10 * a.x + b.m11 * a.y + b.m12 * a.z + b.m13 * a.w;
             v.z = b.m20 * a.x + b.m21 * a.y + b.m22 * a.z + b.m23 * a.w;
             v.w = b.m30 * a.x + b.m31 * a.y + b.m32 * a.z + b.m33 * a.w;
+            result = v;
         }
 
         /// <summary>
@@ -660,34 +663,40 @@ namespace Facepunch.Precision
         /// affine matrix (bottom row 0, 0, 0, 1) num is 1. If the w sum is 0, the double divide
         /// gives infinity rather than an exception, and the components become infinite or NaN.
         /// </summary>
-        public static void Mult(ref Vector3G a, ref Matrix4x4G b, out Vector3G v)
+        public static void Mult(ref Vector3G a, ref Matrix4x4G b, out Vector3G result)
         {
+            Vector3G v;
             var num = 1.0 / (b.m30 * a.x + b.m31 * a.y + b.m32 * a.z + b.m33);
             v.x = num * (b.m00 * a.x + b.m01 * a.y + b.m02 * a.z + b.m03);
             v.y = num * (b.m10 * a.x + b.m11 * a.y + b.m12 * a.z + b.m13);
             v.z = num * (b.m20 * a.x + b.m21 * a.y + b.m22 * a.z + b.m23);
+            result = v;
         }
 
         /// <summary>
         /// Affine point transform using only the top three rows, adding the translation column with
         /// no divide. Example: translation (5, 0, 0) maps (1, 2, 3) to (6, 2, 3).
         /// </summary>
-        public static void Mult3x4(ref Vector3G a, ref Matrix4x4G b, out Vector3G v)
+        public static void Mult3x4(ref Vector3G a, ref Matrix4x4G b, out Vector3G result)
         {
+            Vector3G v;
             v.x = b.m00 * a.x + b.m01 * a.y + b.m02 * a.z + b.m03;
             v.y = b.m10 * a.x + b.m11 * a.y + b.m12 * a.z + b.m13;
             v.z = b.m20 * a.x + b.m21 * a.y + b.m22 * a.z + b.m23;
+            result = v;
         }
 
         /// <summary>
         /// Direction transform. The translation column and bottom row are ignored, so a
         /// translation-only matrix returns a unchanged.
         /// </summary>
-        public static void Mult3x3(ref Vector3G a, ref Matrix4x4G b, out Vector3G v)
+        public static void Mult3x3(ref Vector3G a, ref Matrix4x4G b, out Vector3G result)
         {
+            Vector3G v;
             v.x = b.m00 * a.x + b.m01 * a.y + b.m02 * a.z;
             v.y = b.m10 * a.x + b.m11 * a.y + b.m12 * a.z;
             v.z = b.m20 * a.x + b.m21 * a.y + b.m22 * a.z;
+            result = v;
         }
 
         /// <summary>
@@ -866,7 +875,7 @@ namespace Facepunch.Precision
 
         /// <summary>
         /// right == left, top == bottom or far == near make the matching divide infinite or NaN.
-        /// Example: left -1 and right 1 give m00 = 1 and m30 = 0. The ref parameters are only read.
+        /// Example: left -1 and right 1 give m00 = 1 and m03 = 0. The ref parameters are only read.
         /// </summary>
         public static void Orthographic(ref double left, ref double right, ref double bottom, ref double top, ref double near, ref double far, out Matrix4x4G v)
         {
@@ -874,20 +883,20 @@ namespace Facepunch.Precision
             v.m00 = 2 / num;
             v.m10 = 0;
             v.m20 = 0;
-            v.m30 = -((right + left) / num);
+            v.m30 = 0;
             var num2 = top - bottom;
             v.m01 = 0;
             v.m11 = 2 / num2;
             v.m21 = 0;
-            v.m31 = -((top + bottom) / num2);
+            v.m31 = 0;
             double num3 = far - near;
             v.m02 = 0;
             v.m12 = 0f;
             v.m22 = 2 / num3;
-            v.m32 = -((far + near) / num3);
-            v.m03 = 0;
-            v.m13 = 0;
-            v.m23 = 0;
+            v.m32 = 0;
+            v.m03 = -((right + left) / num);
+            v.m13 = -((top + bottom) / num2);
+            v.m23 = -((far + near) / num3);
             v.m33 = 1;
         }
 

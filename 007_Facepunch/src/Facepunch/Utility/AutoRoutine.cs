@@ -320,7 +320,7 @@ namespace Facepunch.Utility
                     self.Started = false;
                     if (Set && Object)
                     {
-                        Object.transform.parent = Object.transform;
+                        Object.transform.parent = this.Object.transform;
                     }
                     return self;
                 }

@@ -112,7 +112,7 @@ namespace Example
 		{
 			Console.WriteLine(title + ":");
 			for (int r = 0; r < 4; r++)
-				Console.WriteLine(string.Format("  {0,10:0.####} {1,10:0.####} {2,10:0.####} {3,10:0.####}", m[r, 0], m[r, 1], m[r, 2], m[r, 3]));
+				Console.WriteLine(string.Format("  {0,10:0.####} {1,10:0.####} {2,10:0.####} {3,10:0.####}", m[r, 0] + 0.0, m[r, 1] + 0.0, m[r, 2] + 0.0, m[r, 3] + 0.0));
 		}
 	}
 }

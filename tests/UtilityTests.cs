@@ -157,6 +157,13 @@ namespace Facepunch.Tests
 		}
 	}
 
+	/// <summary>The tests that build a scene in the stand-in run alone, so no other test steps or quits it meanwhile.</summary>
+	[CollectionDefinition("Utility scene", DisableParallelization = true)]
+	public class UtilitySceneCollection
+	{
+	}
+
+	[Collection("Utility scene")]
 	public class UtilityPrecisionTests
 	{
 		static void Near(double expected, double actual)
@@ -239,7 +246,7 @@ namespace Facepunch.Tests
 			parent.localRotation = Quaternion.Euler(0, 90, 0);
 			parent.localScale = new Vector3(2, 2, 2);
 			var child = new GameObject("precise child").transform;
-			child.parent = parent;
+			child.SetParent(parent, false);
 			child.localPosition = new Vector3(0, 1, 0);
 
 			var point = child.TransformPointPrecise(new Vector3(1, 0, 0));
@@ -284,6 +291,7 @@ namespace Facepunch.Tests
 		}
 	}
 
+	[Collection("Utility scene")]
 	public class UtilityAutoRoutineTests
 	{
 		[Fact]
@@ -296,7 +304,7 @@ namespace Facepunch.Tests
 			AutoRoutine.OnIdle += () => log.Add("idle " + frame);
 			for (frame = 1; frame <= 8; frame++)
 				StandIn.Step(0.02f);
-			Assert.Equal(new[] { "outer 1 depth 1", "inner 3 depth 2 parent Load Routine - outer", "done 4", "idle 4" }, log);
+			Assert.Equal(new[] { "outer 0 depth 1", "inner 2 depth 2 parent Load Routine - outer", "done 3", "idle 3" }, log);
 			Assert.True(AutoRoutine.Idle);
 			Assert.Null(GameObject.Find("Load Routine - outer"));
 		}

@@ -155,7 +155,7 @@ namespace Facepunch.Geometry
             Vector b_max;
 
             if (b.Size.x <= 0)
-                h_size2.x = b.Size.x * 0.5f;
+                h_size2.x = b.Size.x * -0.5f;
             else
                 h_size2.x = b.Size.x * 0.5f;
 
@@ -573,14 +573,14 @@ namespace Facepunch.Geometry
         }
 
         /// <summary>
-        /// The segment counts as hit only when the entry fraction along A to B lies within 0 to 1
-        /// inclusive, so both end points count.
+        /// The segment counts as hit when the entry fraction along A to B lies within 0 to 1
+        /// inclusive, so both end points count, or when it is negative and A lies inside the box.
         /// </summary>
         public bool Intersects(Line Line)
         {
             var fraction = 0f;
             if (!Intersects(Line.A, Line.AB, out fraction)) return false;
-            if (!(fraction >= 0 && fraction <= 1)) return false;
+            if (!(fraction <= 1) || (fraction < 0 && !(this & Line.A))) return false;
             return true;
         }
 

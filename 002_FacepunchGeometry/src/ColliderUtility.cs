@@ -394,9 +394,7 @@ namespace Facepunch.Geometry
                 float a = height * 0.5f;
                 if (a < radius) { a = 0f; height = radius * 2f; }
                 else { a -= radius; }
-                // This is a world-space direction while center is local, so the segment mixes both
-                // spaces before any world transform.
-                Vector3 axis = collider.gameObject.transform.TransformDirection(Vector3.up).normalized;
+                Vector3 axis = Vector3.up;
                 capsule.Line.A.x = center.x - axis.x * a;
                 capsule.Line.A.y = center.y - axis.y * a;
                 capsule.Line.A.z = center.z - axis.z * a;

@@ -265,7 +265,7 @@ namespace Facepunch.Geometry
     /// Closest points between the infinite lines through A and B, given as fractions t along
     /// A.A-&gt;A.B and B.A-&gt;B.B. Fractions are unclamped, so values outside 0..1 lie beyond the
     /// endpoints. Returns false only when the determinant is zero, meaning the directions are
-    /// parallel; the fractions then come from a division by zero.
+    /// parallel; AFraction is then the projection of B.A onto A.
     /// </summary>
     public static bool InfiniteClosest(Line A, out float AFraction, Line B, out float BFraction)
     {
@@ -315,7 +315,8 @@ namespace Facepunch.Geometry
           float demni = ADAD * BABD - BAAD * BAAD;
           refle = demni <= -kEps || demni >= kEps;
           float AA = ABBA * BAAD - ABAD * BABD;
-          float sapient = AA / demni;
+          // Parallel directions: A's fraction is the projection of B.A onto A instead.
+          float sapient = refle ? AA / demni : -ABAD / ADAD;
           AFraction = sapient;
           // B's fraction is the projection onto B of the point at AFraction on A.
           BFraction = (ABBA + BAAD * sapient) / BABD;
@@ -396,7 +397,8 @@ namespace Facepunch.Geometry
           float demni = ADAD * BABD - BAAD * BAAD;
           refle = demni <= -kEps || demni >= kEps;
           float AA = ABBA * BAAD - ABAD * BABD;
-          float sapient = AA / demni;
+          // Parallel directions: A's fraction is the projection of B.A onto A instead.
+          float sapient = refle ? AA / demni : -ABAD / ADAD;
           // A's fraction is clamped before B is computed from it; this ordering is what the
           // one-sided solve depends on.
           if (sapient > kOne)
@@ -621,13 +623,13 @@ namespace Facepunch.Geometry
       // Box2 holds Other's half-axis vectors rotated into Box's local frame. Box2.X.x is Box's X
       // axis dotted with Other's scaled X axis, and so on.
       Box2.X.x = BoxX.x * OtherXX.x + BoxX.y * OtherXX.y + BoxX.z * OtherXX.z;
-      Box2.X.y = BoxX.x * OtherXY.x + BoxX.y * OtherXY.y + BoxX.z * OtherXY.z;
-      Box2.X.z = BoxX.x * OtherXZ.x + BoxX.y * OtherXZ.y + BoxX.z * OtherXZ.z;
-      Box2.Y.x = BoxY.x * OtherXX.x + BoxY.y * OtherXX.y + BoxY.z * OtherXX.z;
+      Box2.Y.x = BoxX.x * OtherXY.x + BoxX.y * OtherXY.y + BoxX.z * OtherXY.z;
+      Box2.Z.x = BoxX.x * OtherXZ.x + BoxX.y * OtherXZ.y + BoxX.z * OtherXZ.z;
+      Box2.X.y = BoxY.x * OtherXX.x + BoxY.y * OtherXX.y + BoxY.z * OtherXX.z;
       Box2.Y.y = BoxY.x * OtherXY.x + BoxY.y * OtherXY.y + BoxY.z * OtherXY.z;
-      Box2.Y.z = BoxY.x * OtherXZ.x + BoxY.y * OtherXZ.y + BoxY.z * OtherXZ.z;
-      Box2.Z.x = BoxZ.x * OtherXX.x + BoxZ.y * OtherXX.y + BoxZ.z * OtherXX.z;
-      Box2.Z.y = BoxZ.x * OtherXY.x + BoxZ.y * OtherXY.y + BoxZ.z * OtherXY.z;
+      Box2.Z.y = BoxY.x * OtherXZ.x + BoxY.y * OtherXZ.y + BoxY.z * OtherXZ.z;
+      Box2.X.z = BoxZ.x * OtherXX.x + BoxZ.y * OtherXX.y + BoxZ.z * OtherXX.z;
+      Box2.Y.z = BoxZ.x * OtherXY.x + BoxZ.y * OtherXY.y + BoxZ.z * OtherXY.z;
       Box2.Z.z = BoxZ.x * OtherXZ.x + BoxZ.y * OtherXZ.y + BoxZ.z * OtherXZ.z;
       float XEnd = Boxex.x;
       // Each of Other's 8 corners in turn. The bits pick the sign of each half-axis, as the corner

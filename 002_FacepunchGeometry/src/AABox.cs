@@ -115,9 +115,7 @@ namespace Facepunch.Geometry
 
         /// <summary>
         /// Union of two boxes, axis by axis. Half sizes are taken as absolute values so that min is
-        /// always at or below max on each box. When only one box is negative on an axis, the other
-        /// box's extent is kept there. When both are negative, the min and max are written
-        /// crosswise, so the result keeps a negative size on that axis.
+        /// always at or below max on each box.
         /// </summary>
         public static AABox operator |(AABox a, AABox b)
         {

@@ -1,3 +1,4 @@
+using System.Linq;
 using Facepunch.Geometry;
 using UnityEngine;
 using Xunit;
@@ -132,6 +133,75 @@ namespace Facepunch.Tests
 			Near(0, 0, 5, moved.Center); Near(4, moved.Size.x); Near(1, moved.X.x);
 			var planes = (PlaneBox)axis;
 			Near(-1, 0, 0, planes.X.Back.Point); Near(-1, planes.X.Front.Direction.x); Near(6, planes.Z.Depth);
+		}
+
+		[Fact]
+		public void CollidersBecomeWorldShapes()
+		{
+			var go = new GameObject("geometry-crate");
+			go.transform.position = new Vector3(1, 2, 3);
+			go.transform.rotation = Quaternion.Euler(0, 90, 0);
+			go.transform.localScale = new Vector3(2, 2, 2);
+			var box = go.AddComponent<BoxCollider>();
+			box.center = new Vector3(0, 0, 1); box.size = new Vector3(1, 2, 3);
+			Box world;
+			Assert.True(box.GetGeometricShapeWorld(out world));
+			Near(3, 2, 3, world.Center); Near(2, world.Size.x); Near(4, world.Size.y); Near(6, world.Size.z); Near(-1, world.X.z);
+			var sphere = go.AddComponent<SphereCollider>();
+			sphere.radius = 0.5f;
+			Shape shape = ((Collider)sphere).GetGeometricShapeWorld();
+			Assert.Equal(Geometric.Sphere, shape.Geometry);
+			Near(1, 2, 3, shape.Sphere.Center); Near(1, shape.Sphere.Radius);
+			var ray = go.AddComponent<RaycastCollider>();
+			ray.length = 2;
+			Line beam = ((Collider)ray).GetGeometricShapeWorld().Line;
+			Near(-1, 2, 3, beam.A); Near(3, 2, 3, beam.B);
+			box.enabled = false;
+			Assert.Equal(Geometric.Null, ((Collider)box).GetGeometricShapeWorld().Geometry);
+			Object.DestroyImmediate(go);
+		}
+
+		[Fact]
+		public void CharacterControllerAxisTurnsOnceWithItsObject()
+		{
+			var go = new GameObject("geometry-player");
+			go.transform.rotation = Quaternion.Euler(0, 0, 90);
+			var cc = go.AddComponent<CharacterController>();
+			cc.center = new Vector3(0, 1, 0); cc.radius = 0.4f; cc.height = 2;
+			Capsule capsule;
+			Assert.True(cc.GetGeometricShapeWorld(out capsule));
+			Near(-0.4f, 0, 0, capsule.Line.A); Near(-1.6f, 0, 0, capsule.Line.B); Near(0.4f, capsule.Radius);
+			Object.DestroyImmediate(go);
+		}
+
+		[Fact]
+		public void GizmosDrawTheShapes()
+		{
+			var box = B(new Point(1, 2, 3), new Scale(2, 4, 6), Quaternion.Euler(0, 90, 0));
+			int from = Gizmos.Calls.Count;
+			box.Gizmo();
+			C(L(0, 0, 0, 0, 5, 0), 0.25f).Gizmo();
+			Assert.Equal(Matrix4x4.identity, Gizmos.matrix);
+			var calls = Gizmos.Calls.Skip(from).ToList();
+			var cube = calls.Single(c => c.kind == "WireCube");
+			Assert.Equal(new Vector3(2, 4, 6), cube.b);
+			Assert.Equal(new Vector3(1, 2, 3), cube.matrix.MultiplyPoint(Vector3.zero));
+			Near(1, 2, 0, cube.matrix.MultiplyPoint(new Vector3(3, 0, 0)));
+			Assert.Equal(2, calls.Count(c => c.kind == "WireSphere" && c.radius == 0.25f));
+			Assert.Equal(4, calls.Count(c => c.kind == "Line" && (c.b - c.a) == new Vector3(0, 5, 0)));
+		}
+
+		[Fact]
+		public void ShapeDefinitionReadsAsShape()
+		{
+			var def = new ShapeDefinition();
+			JsonUtility.FromJsonOverwrite("{\"geo\":64,\"m0\":1,\"m1\":2,\"m2\":3,\"m3\":0.5}", def);
+			Shape shape = def;
+			Assert.Equal(Geometric.Sphere, shape.Geometry);
+			Near(1, 2, 3, shape.Sphere.Center); Near(0.5f, shape.Sphere.Radius);
+			var moved = shape.Transform(Matrix4x4.TRS(new Vector3(1, 0, 0), Quaternion.identity, new Vector3(3, 1, 1)));
+			Near(4, 2, 3, moved.Sphere.Center); Near(1.5f, moved.Sphere.Radius);
+			Assert.Equal(Geometric.Null, ((Shape)(ShapeDefinition)null).Geometry);
 		}
 	}
 }

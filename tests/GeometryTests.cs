@@ -178,13 +178,11 @@ namespace Facepunch.Tests
 		public void GizmosDrawTheShapes()
 		{
 			var box = B(new Point(1, 2, 3), new Scale(2, 4, 6), Quaternion.Euler(0, 90, 0));
-			int from = Gizmos.Calls.Count;
 			box.Gizmo();
 			C(L(0, 0, 0, 0, 5, 0), 0.25f).Gizmo();
 			Assert.Equal(Matrix4x4.identity, Gizmos.matrix);
-			var calls = Gizmos.Calls.Skip(from).ToList();
-			var cube = calls.Single(c => c.kind == "WireCube");
-			Assert.Equal(new Vector3(2, 4, 6), cube.b);
+			var calls = Gizmos.Calls.ToList();
+			var cube = calls.Single(c => c.kind == "WireCube" && c.b == new Vector3(2, 4, 6));
 			Assert.Equal(new Vector3(1, 2, 3), cube.matrix.MultiplyPoint(Vector3.zero));
 			Near(1, 2, 0, cube.matrix.MultiplyPoint(new Vector3(3, 0, 0)));
 			Assert.Equal(2, calls.Count(c => c.kind == "WireSphere" && c.radius == 0.25f));

@@ -115,9 +115,7 @@ namespace Facepunch.Geometry
 
         /// <summary>
         /// Union of two boxes, axis by axis. Half sizes are taken as absolute values so that min is
-        /// always at or below max on each box. When only one box is negative on an axis, the other
-        /// box's extent is kept there. When both are negative, the min and max are written
-        /// crosswise, so the result keeps a negative size on that axis.
+        /// always at or below max on each box.
         /// </summary>
         public static AABox operator |(AABox a, AABox b)
         {
@@ -155,7 +153,7 @@ namespace Facepunch.Geometry
             Vector b_max;
 
             if (b.Size.x <= 0)
-                h_size2.x = b.Size.x * 0.5f;
+                h_size2.x = b.Size.x * -0.5f;
             else
                 h_size2.x = b.Size.x * 0.5f;
 
@@ -573,14 +571,14 @@ namespace Facepunch.Geometry
         }
 
         /// <summary>
-        /// The segment counts as hit only when the entry fraction along A to B lies within 0 to 1
-        /// inclusive, so both end points count.
+        /// The segment counts as hit when the entry fraction along A to B lies within 0 to 1
+        /// inclusive, so both end points count, or when it is negative and A lies inside the box.
         /// </summary>
         public bool Intersects(Line Line)
         {
             var fraction = 0f;
             if (!Intersects(Line.A, Line.AB, out fraction)) return false;
-            if (!(fraction >= 0 && fraction <= 1)) return false;
+            if (!(fraction <= 1) || (fraction < 0 && !(this & Line.A))) return false;
             return true;
         }
 

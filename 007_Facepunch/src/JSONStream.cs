@@ -253,14 +253,3 @@ public sealed class JSONStream
     }
 }
 
-/// <summary>
-/// The by-reference form of ReadNextProperty, for callers that keep the name in a variable set
-/// before the loop.
-/// </summary>
-public static class JSONStreamExtensions
-{
-    public static bool ReadNextProperty(this JSONStream stream, ref string property)
-    {
-        return stream.ReadNextProperty(out property);
-    }
-}

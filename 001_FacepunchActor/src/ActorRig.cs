@@ -184,13 +184,13 @@ namespace Facepunch.Actor
 
 		public static void BindBonesToRenderer(SkinnedMeshRenderer renderer, Transform[] workerBones, int[] riggedIndices, int riggedRoot)
 		{
-			// riggedIndices.Length sets how many bones the renderer gets; workerBones must be at
-			// least that long.
+			// riggedIndices.Length sets how many bones the renderer gets; each entry indexes
+			// workerBones.
 			using (var boneRepositionArray = TemporaryArray<Transform>.ForSize(riggedIndices.Length))
 			{
 				for (int i = 0, n = boneRepositionArray.size; i < n; ++i)
 				{
-					boneRepositionArray.array[i] = workerBones[i];
+					boneRepositionArray.array[i] = workerBones[riggedIndices[i]];
 				}
 				renderer.bones = boneRepositionArray.array;
 			}

@@ -74,7 +74,7 @@ namespace Facepunch.Movement
             }
         }
 
-        internal Array GetArray(MovementAnimationSetup setup)
+        internal virtual Array GetArray(MovementAnimationSetup setup)
         {
             switch (this.KIND)
             {
@@ -97,7 +97,7 @@ namespace Facepunch.Movement
         /// Sends the lookup to the subclass's own method. Subclasses throw KeyNotFoundException for
         /// a property they do not have.
         /// </summary>
-        internal int RawIndex(int prop)
+        internal virtual int RawIndex(int prop)
         {
             switch (this.KIND)
             {
@@ -116,7 +116,7 @@ namespace Facepunch.Movement
             }
         }
 
-        internal float RawFloat(int prop)
+        internal virtual float RawFloat(int prop)
         {
             switch (this.KIND)
             {

@@ -12,7 +12,7 @@ namespace Facepunch.Movement
 			// A new version is created only after the old one is marked stale, so at most one
 			// version per setup is current; a null setup gives null.
 			if (Decrement(setup, false))
-				return setup._ingame_version = new ConfigurationVersion() { STALE = false, SETUP = setup };
+				return setup.zzzzzzvzzzzzezzzzzrzzzzszzzizzozn = new ConfigurationVersion() { STALE = false, SETUP = setup };
 
 			return null;
 		}
@@ -21,10 +21,10 @@ namespace Facepunch.Movement
 		{
 			if (setup)
 			{
-				if (setup._ingame_version != null)
+				if (setup.zzzzzzvzzzzzezzzzzrzzzzszzzizzozn != null)
 				{
-					ConfigurationVersion v = setup._ingame_version;
-					setup._ingame_version = null;
+					ConfigurationVersion v = setup.zzzzzzvzzzzzezzzzzrzzzzszzzizzozn;
+					setup.zzzzzzvzzzzzezzzzzrzzzzszzzizzozn = null;
 
 					// Samplers keep their reference to the old version, so setting STALE here is
 					// how they see that they are out of date.

@@ -167,6 +167,7 @@ namespace Facepunch.Movement
 				// Reset.
 				g.sumWeight = 0f;
 				g.sumAimWeight = 0f;
+				g.sumUpperBodyWeight = 0f;
 				// The three slots are walk, crouch and run; a null slot is skipped, so a group may
 				// define any subset of them.
 				for (var j = 0; j < 3; j++)

@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json;
 using Facepunch.Actor;
 using UnityEngine;
@@ -21,11 +22,12 @@ namespace Example
 			JsonUtility.FromJsonOverwrite(root.GetProperty("rig").GetRawText(), rig);
 			JsonUtility.FromJsonOverwrite(root.GetProperty("meshInfo").GetRawText(), info);
 			JsonUtility.FromJsonOverwrite(root.GetProperty("extra").GetRawText(), extra);
-			// the assets' references, as Unity writes them: clips and meshes made here, one per pose
+			// the assets' object references, which the engine links when it loads them: clips and meshes made here, one per pose
 			var poses = root.GetProperty("rig").GetProperty("m_PoseNames").EnumerateArray().Select(p => p.GetString()).ToArray();
-			JsonUtility.FromJsonOverwrite("{\"m_PoseClips\":[" + string.Join(",", poses.Select(p => Ref(new AnimationClip { name = p }))) + "]}", rig);
-			JsonUtility.FromJsonOverwrite("{\"m_ActorRig\":" + Ref(rig) + ",\"m_Mesh\":" + Ref(new Mesh { name = info.meshName })
-				+ ",\"m_PosedMeshes\":[" + string.Join(",", poses.Select(p => Ref(new Mesh { name = info.meshName + "@" + p }))) + "]}", info);
+			Link(rig, "m_PoseClips", poses.Select(p => new AnimationClip { name = p }).ToArray());
+			Link(info, "m_ActorRig", rig);
+			Link(info, "m_Mesh", new Mesh { name = info.meshName });
+			Link(info, "m_PosedMeshes", poses.Select(p => new Mesh { name = info.meshName + "@" + p }).ToArray());
 
 			Console.WriteLine("bones: " + rig.boneCount);
 			for (int i = 0; i < rig.boneCount; i++) Console.WriteLine("  [" + i + "] " + rig[i].name + "  " + rig[i].path);
@@ -55,7 +57,8 @@ namespace Example
 			Console.WriteLine("clone " + clone.name + " under " + clone.transform.parent.name + ", rigged: " + Names(clone.renderer.bones) + "  root " + clone.renderer.rootBone.name);
 
 			var structure = model.gameObject.AddComponent<BoneStructure>();
-			JsonUtility.FromJsonOverwrite("{\"A\":" + Ref(rig) + ",\"B\":[" + string.Join(",", bones.Select(Ref)) + "]}", structure);
+			Link(structure, "A", rig);
+			Link(structure, "B", bones);
 			Console.WriteLine("rig order:   " + Names(structure));
 			Console.WriteLine("parent down: " + Names(structure.parentDown));
 			Console.WriteLine("child up:    " + Names(structure.childUp));
@@ -80,7 +83,8 @@ namespace Example
 			return root;
 		}
 
-		static string Ref(UnityEngine.Object o) { return "{\"instanceID\":" + o.GetInstanceID() + "}"; }
+		/// <summary>Sets a serialized object reference, as the engine does on load (the JSON stand-in keeps object fields as they are).</summary>
+		static void Link(UnityEngine.Object asset, string field, object value) { asset.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(asset, value); }
 		static string Show(Bone b) { return b.valid ? "#" + b.index + " " + b.path : "none"; }
 		static string Names(System.Collections.Generic.IEnumerable<Transform> ts) { return string.Join(" ", ts.Select(t => t ? t.name : "-")); }
 	}

@@ -147,6 +147,7 @@ namespace Facepunch.Tests
 		public void UpperBodyWeightHoldsOverFrames()
 		{
 			var sampler = CreateSampler();
+			sampler.state = State.Walk;
 			Frames(sampler, animation, 10, false, new Weights { north = 1 }, 0, Vector4.zero);
 			Assert.Equal(1f, sampler.targetGroup.sumUpperBodyWeight);
 			Assert.Equal(1f, sampler.targetState.normalizedUpperBodyWeight);

@@ -44,10 +44,14 @@ namespace Example
 			var model = BuildHierarchy("model", rig, extra.offsets);
 #pragma warning disable 618
 			var bones = rig.BuildBoneTransformArray(model);
-			var worker = rig.BuildBoneTransformArray(BuildHierarchy("worker", rig, null));
+			var workerRoot = BuildHierarchy("worker", rig, null);
+			var worker = rig.BuildBoneTransformArray(workerRoot);
 #pragma warning restore 618
+			workerRoot.position = new Vector3(3, 0, 0);
 			rig.CopyBoneTransformWorldCoordinates(bones, worker);
-			Console.WriteLine("worker world positions: " + string.Join(" ", worker.Select(t => t.name + t.position)));
+			Console.WriteLine("worker (root at " + workerRoot.position + ") world: " + string.Join(" ", worker.Select(t => t.name + t.position)));
+			rig.CopyBoneTransformLocalCoordinates(bones, worker);
+			Console.WriteLine("after copying locals: " + string.Join(" ", worker.Select(t => t.name + t.position)));
 
 			var body = ActorMeshRenderer.CreateOn(model, info.meshName, rig, null, 0);
 			Console.WriteLine("bind " + info.meshName + ": " + body.Bind(info) + ", again: " + body.Bind(info));

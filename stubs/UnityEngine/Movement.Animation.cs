@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine, which can't be had here: legacy Animation keeps its states by name with their weight, layer, time and modes (nothing is sampled).
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -20,12 +19,6 @@ namespace UnityEngine
 		}
 
 		public static bool operator !=(TrackedReference x, TrackedReference y) { return !(x == y); }
-
-		public override bool Equals(object o) { return o is TrackedReference && this == (TrackedReference)o; }
-
-		public override int GetHashCode() { return base.GetHashCode(); }
-
-		public static implicit operator bool(TrackedReference exists) { return exists != null; }
 	}
 
 	public sealed partial class AnimationState : TrackedReference
@@ -65,7 +58,6 @@ namespace UnityEngine
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
-			if (!clip) throw new NullReferenceException("clip");
 			states[newName] = new AnimationState { animation = this, clip = clip, name = newName };
 		}
 	}

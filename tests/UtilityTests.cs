@@ -128,7 +128,7 @@ namespace Facepunch.Tests
 			Assert.True(stream.ReadNextProperty(out name));
 			Assert.Equal("x", name);
 			Assert.Equal(1.5f, stream.ReadNumber());
-			Assert.True(stream.ReadNextProperty(ref name));
+			Assert.True(stream.ReadNextProperty(out name));
 			Assert.Equal("7", stream.ReadText());
 			Assert.True(stream.ReadNextProperty(out name));
 			Assert.Equal("s", stream.ReadText());

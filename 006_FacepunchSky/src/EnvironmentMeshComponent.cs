@@ -20,13 +20,13 @@ namespace Facepunch.Sky
 		public Mesh sharedMesh
 		{
 			get { return _mesh; }
-			protected set { _mesh = value; }
+			protected internal set { _mesh = value; }
 		}
 		
 		public Material sharedMaterial
 		{
 			get { return _material; }
-			protected set
+			protected internal set
 			{
 				// A new source material destroys the old copy, so the next read of material builds
 				// a fresh copy from the new source.

@@ -4,6 +4,7 @@ using UnityEngine;
 
 namespace Facepunch.MeshBatch
 {
+	using Utility = Facepunch.MeshBatch.Internal.Utility;
 	
 	/// <summary>
 	/// Base for batch assets. AssetKind is fixed by the constructor and decides which concrete type

@@ -353,6 +353,8 @@ namespace Facepunch.MeshBatch
 				_graphicalMaterialUsedAtAwake = _graphicalMaterial;
 				_physicalMaterialUsedAtAwake = _physicalMaterial;
 			}
+			Graphical.MaterialID = _graphicalMaterial.InstanceID;
+			Physical.MaterialID = _physicalMaterial.InstanceID;
 			return true;
 		}
 

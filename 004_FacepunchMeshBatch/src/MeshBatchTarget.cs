@@ -181,21 +181,21 @@ namespace Facepunch.MeshBatch
 			{
 				instruction = ProcessingJobs.AsyncFinishNext( true, out justCompleted, out resultsIfAny );
 
-				// Masked with JobListOrder.Job and compared against Advance_Continue; only when
+				// Masked with JobListOrder.Mask_Job and compared against Advance_Continue; only when
 				// that holds did a job finish this step, and its result is passed to the derived
 				// target.
-				if ( (instruction & JobListOrder.Job) == JobListOrder.Advance_Continue )
+				if ( (instruction & JobListOrder.Mask_Job) == JobListOrder.Advance_Continue )
 				{
 					switch (Mode)
 					{
-					case BatchMode.Graphical: ((Runtime.MeshBatchGraphicalTarget)(object)this).OnJobAccomplished( justCompleted, (ResultCode)(instruction & JobListOrder.ResultMask), resultsIfAny ); break;
-					case BatchMode.Physical: ((Runtime.MeshBatchPhysicalTarget)(object)this).OnJobAccomplished( justCompleted, (ResultCode)(instruction & JobListOrder.ResultMask), resultsIfAny ); break;
+					case BatchMode.Graphical: ((Runtime.MeshBatchGraphicalTarget)(object)this).OnJobAccomplished( justCompleted, (ResultCode)(instruction & JobListOrder.Mask_ConvertToResultCode), resultsIfAny ); break;
+					case BatchMode.Physical: ((Runtime.MeshBatchPhysicalTarget)(object)this).OnJobAccomplished( justCompleted, (ResultCode)(instruction & JobListOrder.Mask_ConvertToResultCode), resultsIfAny ); break;
 					default: throw new System.NotImplementedException();
 					}
 				}
 				// Loops while progress is unchanged; the first step that changes progress ends the
 				// loop and its instruction is returned for the coroutine to act on.
-				if ((instruction & JobListOrder.Progress) != JobListOrder.Progress_Unchanged) break;
+				if ((instruction & JobListOrder.Mask_Advance) != JobListOrder.Advance_Continue) break;
 			}
 			return instruction;
 		}
@@ -281,7 +281,7 @@ namespace Facepunch.MeshBatch
 						do
 						{
 							JobListOrder ADVANCEMENT = ProcessUntilWait();
-							switch (ADVANCEMENT & JobListOrder.Advance)
+							switch (ADVANCEMENT & JobListOrder.Mask_Advance)
 							{
 								case JobListOrder.Advance_Wait:
 									// Jobs are still running, so it yields to the next frame end

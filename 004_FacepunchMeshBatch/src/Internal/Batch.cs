@@ -31,7 +31,7 @@ namespace Facepunch.MeshBatch.Internal
 		/// </summary>
 		internal MeshBuffer AllocMeshBuffer()
 		{
-			return new MeshBuffer(VertexCount, IndexCount, VertexFlags, Topology);
+			return new MeshBuffer(VertexCount, IndexCount, BatchMode == BatchMode.Physical ? VertexFlags | VertexFlags.Texcoord : VertexFlags, Topology);
 		}
 		public override string ToString()
 		{

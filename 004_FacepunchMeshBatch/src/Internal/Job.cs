@@ -447,7 +447,7 @@ namespace Facepunch.MeshBatch.Internal
 						SwapRows(ref a10, ref a11, ref a12, ref a13, ref a20, ref a21, ref a22, ref a23);
 						SwapRows(ref i10, ref i11, ref i12, ref i13, ref i20, ref i21, ref i22, ref i23);
 					}
-					if (a10 * a20 > a00 * a00)
+					if (a10 * a10 > a00 * a00)
 					{
 						SwapRows(ref a10, ref a11, ref a12, ref a13, ref a00, ref a01, ref a02, ref a03);
 						SwapRows(ref i10, ref i11, ref i12, ref i13, ref i00, ref i01, ref i02, ref i03);

@@ -183,6 +183,9 @@ namespace Facepunch.MeshBatch.Internal
                         CURRENT = NEXT.ProcessorNext;
                         NEXT.Abort();
                     }
+                    // Set before draining, so the last Dequeue wakes this caller and idle workers
+                    // then leave their loop.
+                    this.Exit = true;
                     // Blocks the caller until the workers drain the aborted jobs. Remaining is
                     // decreased only by Dequeue, so this depends on live workers.
                     do

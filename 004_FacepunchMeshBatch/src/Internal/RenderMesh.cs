@@ -63,7 +63,7 @@ namespace Facepunch.MeshBatch.Internal
 
 
                 // Indices are set last, after the vertex data they refer to, as submesh 0.
-                MESH.SetIndices(RESULTS[i].Indices, RESULTS[i].Topology, 0);
+                MESH.SetIndices(RESULTS[i].Indices, (MeshTopology)RESULTS[i].Topology, 0);
 
                 RENDER_MESHES[i] = new RenderMesh(MESH);
             }

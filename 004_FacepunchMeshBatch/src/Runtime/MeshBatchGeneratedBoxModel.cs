@@ -5,6 +5,7 @@ using UnityEngine;
 
 namespace Facepunch.MeshBatch.Runtime
 {
+	using Utility = Facepunch.MeshBatch.Internal.Utility;
 	public abstract class MeshBatchGeneratedBoxModel : ScriptableObject
 	{
 		/// <summary>
@@ -167,7 +168,7 @@ namespace Facepunch.MeshBatch.Runtime
 				generatedModel.name = this.name;
 				storeMesh = true;
 			}
-			generatedModel.Modify( generatedMesh, VertexFlags.Normals | VertexFlags.Tangents | VertexFlags.UVs | VertexFlags.Vertex | VertexFlags.Colors, 0 );
+			generatedModel.Modify( generatedMesh, VertexFlags.Normal | VertexFlags.Tangent | VertexFlags.Texcoord | VertexFlags.Position | VertexFlags.Color, 0 );
 			if ( storeMesh )
 				Utility.StoreObjectInAsset( generatedModel, this );
 

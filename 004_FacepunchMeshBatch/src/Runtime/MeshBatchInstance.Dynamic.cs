@@ -6,6 +6,7 @@ using UnityEngine;
 
 namespace Facepunch.MeshBatch.Runtime
 {
+    using Utility = Facepunch.MeshBatch.Internal.Utility;
     /// <summary>
     /// Instance that moves between drawing on its own and drawing in a combined batch depending on
     /// distance from the camera.

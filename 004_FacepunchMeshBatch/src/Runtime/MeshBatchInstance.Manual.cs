@@ -3,6 +3,7 @@ using Facepunch.MeshBatch.Internal;
 using UnityEngine;
 
 namespace Facepunch.MeshBatch.Runtime {
+    using Utility = Facepunch.MeshBatch.Internal.Utility;
     public abstract class MeshBatchInstanceManual : MeshBatchInstance
     {
         public static Type kDerivative

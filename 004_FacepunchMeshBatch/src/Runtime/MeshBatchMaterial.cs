@@ -4,6 +4,7 @@ using UnityEngine;
 
 namespace Facepunch.MeshBatch.Runtime
 {
+    using Utility = Facepunch.MeshBatch.Internal.Utility;
     /// <summary>
     /// Asset that pairs a source material with the vertex attributes it needs.
     /// </summary>

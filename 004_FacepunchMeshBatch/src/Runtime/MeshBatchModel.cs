@@ -7,6 +7,7 @@ using UnityEngine;
 
 namespace Facepunch.MeshBatch.Runtime
 {
+    using Utility = Facepunch.MeshBatch.Internal.Utility;
     [UniqueBundleScriptableObject]
     public abstract class MeshBatchModel : MeshBatchAsset
     {

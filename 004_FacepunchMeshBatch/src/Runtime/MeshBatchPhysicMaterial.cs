@@ -4,6 +4,7 @@ using Facepunch.MeshBatch.Internal;
 
 namespace Facepunch.MeshBatch.Runtime
 {
+    using Utility = Facepunch.MeshBatch.Internal.Utility;
     /// <summary>
     /// Asset wrapping a source PhysicMaterial together with vertex flags; merged colliders are
     /// grouped by it.

@@ -5,6 +5,7 @@ using Facepunch.MeshBatch.Internal;
 
 namespace Facepunch.MeshBatch.Runtime
 {
+    using Utility = Facepunch.MeshBatch.Internal.Utility;
     /// <summary>
     /// Base for a target that merges its instances' collision meshes into one set of colliders per
     /// surface material, and rebuilds them through background jobs.

@@ -1,0 +1,136 @@
+// Example for Facepunch.MeshBatch: loads models, materials and placements, merges them on a graphical and a physical target, prints the merged meshes, the draws and one ray's instance, then quits.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using Facepunch.MeshBatch;
+using Facepunch.MeshBatch.Extensions;
+using Facepunch.MeshBatch.Runtime.Sealed;
+using UnityEngine;
+using Runtime = Facepunch.MeshBatch.Runtime;
+
+namespace Facepunch.MeshBatch
+{
+	// The game's concrete classes that MeshBatchUtility.FindRuntimeDerivative looks up.
+	public sealed class MeshBatchGraphicalTarget : Runtime.MeshBatchGraphicalTarget { }
+	public sealed class MeshBatchPhysicalTarget : Runtime.MeshBatchPhysicalTarget { }
+	public sealed class MeshBatchInstanceDynamic : Runtime.MeshBatchInstanceDynamic { }
+	public sealed class MeshBatchInstanceManual : Runtime.MeshBatchInstanceManual { }
+	public sealed class MeshBatchModel : Runtime.MeshBatchModel { }
+	public sealed class MeshBatchMaterial : Runtime.MeshBatchMaterial { }
+	public sealed class MeshBatchPhysicMaterial : Runtime.MeshBatchPhysicMaterial { }
+	public sealed class MeshBatchGeneratedBoxModel : Runtime.MeshBatchGeneratedBoxModel { }
+}
+
+namespace Example
+{
+	public static class MeshBatch
+	{
+		[Serializable] public class Named { public string name; }
+		[Serializable] public class Shape { public Vector3[] POSITION; public int[] INDICES; }
+		[Serializable] public class Placement { public string name, model, material, physicMaterial; public bool dynamic; public Vector3 position, euler; }
+		[Serializable] public class Input { public string[] models; public string[] materials; public string[] physicMaterials; public Placement[] instances; public Vector3 camera, rayOrigin, rayDirection; }
+
+		public static int Run(string path)
+		{
+			var input = new Input();
+			JsonUtility.FromJsonOverwrite(File.ReadAllText(path), input);
+			// The stand-in runs no FixedUpdate, so merged colliders are enabled from Update.
+			Configuration.PhysicalIntegrationMode = PhysicalIntegrationMode.OneEveryUpdate;
+
+			var meshes = new Dictionary<string, Mesh>();
+			var models = Load(input.models, Runtime.MeshBatchModel.kDerivative, meshes);
+			var materials = Load(input.materials, Runtime.MeshBatchMaterial.kDerivative, null);
+			foreach (var m in materials.Values) Serialized(m, "SOURCE_MATERIAL", new Material(Shader.Find("Diffuse")) { name = m.name });
+			var physicMaterials = Load(input.physicMaterials, Runtime.MeshBatchPhysicMaterial.kDerivative, null);
+			foreach (var m in physicMaterials.Values) Serialized(m, "SOURCE_MATERIAL", new PhysicMaterial(m.name));
+
+			var camera = new GameObject("camera", typeof(Camera), typeof(MeshBatchLayer));
+			camera.transform.position = input.camera;
+			var graphical = (Runtime.MeshBatchGraphicalTarget)new GameObject("graphical").AddComponent(Runtime.MeshBatchGraphicalTarget.kDerivative);
+			var physical = (Runtime.MeshBatchPhysicalTarget)new GameObject("physical").AddComponent(Runtime.MeshBatchPhysicalTarget.kDerivative);
+
+			foreach (var p in input.instances)
+			{
+				var go = new GameObject(p.name);
+				go.SetActive(false);
+				go.transform.position = p.position;
+				go.transform.rotation = Quaternion.Euler(p.euler);
+				var collider = go.AddComponent<MeshCollider>();
+				collider.sharedMesh = meshes[p.model];
+				var instance = (MeshBatchInstance)go.AddComponent(p.dynamic ? Runtime.MeshBatchInstanceDynamic.kDerivative : Runtime.MeshBatchInstanceManual.kDerivative);
+				// What the engine fills in from the scene before Awake.
+				Serialized(instance, "_graphicalModel", models[p.model]);
+				Serialized(instance, "_physicalModel", models[p.model]);
+				Serialized(instance, "_graphicalMaterial", materials[p.material]);
+				Serialized(instance, "_physicalMaterial", physicMaterials[p.physicMaterial]);
+				Serialized(instance, "_physicalCollider", collider);
+				go.SetActive(true);
+				instance.graphicalTarget = graphical;
+				instance.physicalTarget = physical;
+			}
+
+			// Frames run until the targets have applied their jobs and the colliders are in.
+			var clock = Stopwatch.StartNew();
+			do
+			{
+				StandIn.Step(1f / 60f);
+				System.Threading.Thread.Sleep(1);
+			}
+			while ((MeshBatchPhysics.AnyTargetsAwaitingApplication || MeshBatchPhysics.AnyTargetsApplyingJobs || MeshBatchPhysics.AnyPhysicalTargetsPendingIntegration) && clock.Elapsed.TotalSeconds < 30);
+
+			Graphics.DrawMeshCalls.Clear();
+			StandIn.Step(1f / 60f);
+			foreach (var call in Graphics.DrawMeshCalls)
+				Console.WriteLine("draw " + call.material.name + ": " + call.mesh.vertexCount + " vertices, " + call.mesh.triangles.Length / 3 + " triangles, layer " + call.layer);
+			foreach (var go in GameObject.FindGameObjectsWithTag("mBC"))
+			{
+				var mesh = go.GetComponent<MeshCollider>().sharedMesh;
+				Console.WriteLine("collider " + go.GetComponent<MeshCollider>().sharedMaterial.name + ": " + mesh.vertexCount + " vertices, " + mesh.triangles.Length / 3 + " triangles");
+			}
+
+			RaycastHit hit;
+			bool merged;
+			MeshBatchInstance hitInstance;
+			if (MeshBatchPhysics.Raycast(input.rayOrigin, input.rayDirection, out hit, out merged, out hitInstance))
+				Console.WriteLine("ray hit " + hit.collider.name + " at " + hit.point + ", triangle " + hit.triangleIndex + ": " + (merged ? "instance " + hitInstance.name : "no merged instance"));
+			else
+				Console.WriteLine("ray hit nothing");
+
+			StandIn.Quit();
+			Console.WriteLine("quit");
+			return 0;
+		}
+
+		/// <summary>Assets named by their entries' "name", filled from the JSON; with meshes, each entry's POSITION and INDICES as a Mesh too.</summary>
+		static Dictionary<string, ScriptableObject> Load(string[] entries, Type type, Dictionary<string, Mesh> meshes)
+		{
+			var assets = new Dictionary<string, ScriptableObject>();
+			foreach (var raw in entries)
+			{
+				var named = new Named();
+				JsonUtility.FromJsonOverwrite(raw, named);
+				var asset = ScriptableObject.CreateInstance(type);
+				asset.name = named.name;
+				JsonUtility.FromJsonOverwrite(raw, asset);
+				assets[named.name] = asset;
+				if (meshes == null) continue;
+				var shape = new Shape();
+				JsonUtility.FromJsonOverwrite(raw, shape);
+				meshes[named.name] = new Mesh { name = named.name, vertices = shape.POSITION, triangles = shape.INDICES };
+			}
+			return assets;
+		}
+
+		/// <summary>Sets a serialized reference by field name, as the engine does when it loads an object.</summary>
+		static void Serialized(object target, string field, object value)
+		{
+			for (var t = target.GetType(); t != null; t = t.BaseType)
+			{
+				var f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (f != null) { f.SetValue(target, value); return; }
+			}
+		}
+	}
+}

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using Facepunch.MeshBatch;
-using Facepunch.MeshBatch.Extensions;
 using Facepunch.MeshBatch.Runtime.Sealed;
 using UnityEngine;
 using Runtime = Facepunch.MeshBatch.Runtime;
@@ -39,46 +38,18 @@ namespace Example
 			// The stand-in runs no FixedUpdate, so merged colliders are enabled from Update.
 			Configuration.PhysicalIntegrationMode = PhysicalIntegrationMode.OneEveryUpdate;
 
-			var meshes = new Dictionary<string, Mesh>();
-			var models = Load(input.models, Runtime.MeshBatchModel.kDerivative, meshes);
-			var materials = Load(input.materials, Runtime.MeshBatchMaterial.kDerivative, null);
-			foreach (var m in materials.Values) Serialized(m, "SOURCE_MATERIAL", new Material(Shader.Find("Diffuse")) { name = m.name });
-			var physicMaterials = Load(input.physicMaterials, Runtime.MeshBatchPhysicMaterial.kDerivative, null);
-			foreach (var m in physicMaterials.Values) Serialized(m, "SOURCE_MATERIAL", new PhysicMaterial(m.name));
-
+			var assets = LoadAssets(input);
 			var camera = new GameObject("camera", typeof(Camera), typeof(MeshBatchLayer));
 			camera.transform.position = input.camera;
 			var graphical = (Runtime.MeshBatchGraphicalTarget)new GameObject("graphical").AddComponent(Runtime.MeshBatchGraphicalTarget.kDerivative);
 			var physical = (Runtime.MeshBatchPhysicalTarget)new GameObject("physical").AddComponent(Runtime.MeshBatchPhysicalTarget.kDerivative);
-
 			foreach (var p in input.instances)
 			{
-				var go = new GameObject(p.name);
-				go.SetActive(false);
-				go.transform.position = p.position;
-				go.transform.rotation = Quaternion.Euler(p.euler);
-				var collider = go.AddComponent<MeshCollider>();
-				collider.sharedMesh = meshes[p.model];
-				var instance = (MeshBatchInstance)go.AddComponent(p.dynamic ? Runtime.MeshBatchInstanceDynamic.kDerivative : Runtime.MeshBatchInstanceManual.kDerivative);
-				// What the engine fills in from the scene before Awake.
-				Serialized(instance, "_graphicalModel", models[p.model]);
-				Serialized(instance, "_physicalModel", models[p.model]);
-				Serialized(instance, "_graphicalMaterial", materials[p.material]);
-				Serialized(instance, "_physicalMaterial", physicMaterials[p.physicMaterial]);
-				Serialized(instance, "_physicalCollider", collider);
-				go.SetActive(true);
+				var instance = Place(assets, p);
 				instance.graphicalTarget = graphical;
 				instance.physicalTarget = physical;
 			}
-
-			// Frames run until the targets have applied their jobs and the colliders are in.
-			var clock = Stopwatch.StartNew();
-			do
-			{
-				StandIn.Step(1f / 60f);
-				System.Threading.Thread.Sleep(1);
-			}
-			while ((MeshBatchPhysics.AnyTargetsAwaitingApplication || MeshBatchPhysics.AnyTargetsApplyingJobs || MeshBatchPhysics.AnyPhysicalTargetsPendingIntegration) && clock.Elapsed.TotalSeconds < 30);
+			StepUntilSettled();
 
 			Graphics.DrawMeshCalls.Clear();
 			StandIn.Step(1f / 60f);
@@ -103,6 +74,55 @@ namespace Example
 			return 0;
 		}
 
+		/// <summary>The input's assets by name, and each model's POSITION and INDICES as a Mesh for the originals' colliders.</summary>
+		public sealed class Assets
+		{
+			public Dictionary<string, ScriptableObject> Models, Materials, PhysicMaterials;
+			public readonly Dictionary<string, Mesh> Meshes = new Dictionary<string, Mesh>();
+		}
+
+		public static Assets LoadAssets(Input input)
+		{
+			var assets = new Assets();
+			assets.Models = Load(input.models, Runtime.MeshBatchModel.kDerivative, assets.Meshes);
+			assets.Materials = Load(input.materials, Runtime.MeshBatchMaterial.kDerivative, null);
+			foreach (var m in assets.Materials.Values) Serialized(m, "SOURCE_MATERIAL", new Material(Shader.Find("Diffuse")) { name = m.name });
+			assets.PhysicMaterials = Load(input.physicMaterials, Runtime.MeshBatchPhysicMaterial.kDerivative, null);
+			foreach (var m in assets.PhysicMaterials.Values) Serialized(m, "SOURCE_MATERIAL", new PhysicMaterial(m.name));
+			return assets;
+		}
+
+		/// <summary>An object with a MeshCollider and an instance, its references filled in as the engine fills a scene before Awake.</summary>
+		public static MeshBatchInstance Place(Assets assets, Placement p)
+		{
+			var go = new GameObject(p.name);
+			go.SetActive(false);
+			go.transform.position = p.position;
+			go.transform.rotation = Quaternion.Euler(p.euler);
+			var collider = go.AddComponent<MeshCollider>();
+			collider.sharedMesh = assets.Meshes[p.model];
+			var instance = (MeshBatchInstance)go.AddComponent(p.dynamic ? Runtime.MeshBatchInstanceDynamic.kDerivative : Runtime.MeshBatchInstanceManual.kDerivative);
+			Serialized(instance, "_graphicalModel", assets.Models[p.model]);
+			Serialized(instance, "_physicalModel", assets.Models[p.model]);
+			Serialized(instance, "_graphicalMaterial", assets.Materials[p.material]);
+			Serialized(instance, "_physicalMaterial", assets.PhysicMaterials[p.physicMaterial]);
+			Serialized(instance, "_physicalCollider", collider);
+			go.SetActive(true);
+			return instance;
+		}
+
+		/// <summary>Steps frames until the targets have applied their jobs and the merged colliders are in (30 s at most).</summary>
+		public static void StepUntilSettled()
+		{
+			var clock = Stopwatch.StartNew();
+			do
+			{
+				StandIn.Step(1f / 60f);
+				System.Threading.Thread.Sleep(1);
+			}
+			while ((MeshBatchPhysics.AnyTargetsAwaitingApplication || MeshBatchPhysics.AnyTargetsApplyingJobs || MeshBatchPhysics.AnyPhysicalTargetsPendingIntegration) && clock.Elapsed.TotalSeconds < 30);
+		}
+
 		/// <summary>Assets named by their entries' "name", filled from the JSON; with meshes, each entry's POSITION and INDICES as a Mesh too.</summary>
 		static Dictionary<string, ScriptableObject> Load(string[] entries, Type type, Dictionary<string, Mesh> meshes)
 		{
@@ -124,7 +144,7 @@ namespace Example
 		}
 
 		/// <summary>Sets a serialized reference by field name, as the engine does when it loads an object.</summary>
-		static void Serialized(object target, string field, object value)
+		public static void Serialized(object target, string field, object value)
 		{
 			for (var t = target.GetType(); t != null; t = t.BaseType)
 			{

@@ -133,5 +133,11 @@ public enum BodyPart {
 	L_LipLower = 116,
 	R_LipLower = 117,
 	L_LipCorner = 118,
-	R_LipCorner = 119
+	R_LipCorner = 119,
+	/// <summary>
+	/// One past the last part: the "no part" value the masks return when their counts disagree
+	/// with their bits.
+	/// </summary>
+	_enumcount = 120,
+	NONE = _enumcount
 }

@@ -981,7 +981,7 @@ public partial struct BodyPartMask : IList<BodyPart> {
 	}
 
 	internal bool EqualsInternal(int a, int b, int c, int d, int data) {
-		return data == this.data && a == this.a && b == this.b && c == this.c;
+		return data == this.data && a == this.a && b == this.b && c == this.c && d == this.d;
 	}
 
 	/// <inheritdoc/>

@@ -592,6 +592,26 @@ public class Physics2 : UnityEngine.Physics
           }
         }
         break;
+      case FIRST_RAYHIT | SECOND_RAYHIT:
+        if (cRay.first.has)
+        {
+          EnsureChecked(ref cRay.first);
+          if (!cRay.first.Is(notEnt))
+          {
+            SetOut(ref cRay.first, out hit);
+            return true;
+          }
+        }
+        if (cRay.second.has)
+        {
+          EnsureChecked(ref cRay.second);
+          if (!cRay.second.Is(notEnt))
+          {
+            SetOut(ref cRay.second, out hit);
+            return true;
+          }
+        }
+        break;
       default: Debug.Log("imposible"); break;
       }
       hit = RaycastHit2.invalid;

@@ -143,7 +143,7 @@ namespace Facepunch.Intersect
 
             IDRemoteBodyPart[] parts = gameObject.GetComponentsInChildren<IDRemoteBodyPart>();
             foreach (IDRemoteBodyPart part in parts)
-                if (part is HitBox || !this.bodyParts[part.bodyPart])
+                if (part is HitBox || !this.bodyParts.TryGetValue(part.bodyPart, out IDRemoteBodyPart had) || !had)
                     this.bodyParts[part.bodyPart] = part;
 
             HitBox hitBox;

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// A remote identity that stands for one body part of its main.
+/// </summary>
+public class IDRemoteBodyPart : IDRemote
+{
+	public BodyPart bodyPart;
+}

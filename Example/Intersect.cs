@@ -44,8 +44,8 @@ namespace Example
 		}
 
 		// The character as its imported asset would be: a main, a hit box system on the hit box layer with its capsule,
-		// and a HitBox with a collider for each part, put together by the import step.
-		static Soldier Build(Character spec)
+		// and a HitBox with a collider for each part (a box is 2 radius wide and deep), put together by the import step.
+		public static Soldier Build(Character spec)
 		{
 			var root = new GameObject(spec.name);
 			root.transform.position = spec.position;
@@ -62,6 +62,7 @@ namespace Example
 				bone.transform.SetParent(root.transform, false);
 				bone.transform.localPosition = part.position;
 				if (part.shape == "sphere") bone.AddComponent<SphereCollider>().radius = part.radius;
+				else if (part.shape == "box") bone.AddComponent<BoxCollider>().size = new Vector3(2f * part.radius, part.height, 2f * part.radius);
 				else
 				{
 					var capsule = bone.AddComponent<CapsuleCollider>();

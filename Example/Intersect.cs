@@ -79,7 +79,7 @@ namespace Example
 			return soldier;
 		}
 
-		static string F(float f) { return f.ToString("0.00", CultureInfo.InvariantCulture); }
+		static string F(float f) { return ((float)Math.Round(f, 2) + 0f).ToString("0.00", CultureInfo.InvariantCulture); }
 
 		static string V(Vector3 v) { return "(" + F(v.x) + ", " + F(v.y) + ", " + F(v.z) + ")"; }
 	}

@@ -9,11 +9,6 @@ using Object = UnityEngine.Object;
 
 namespace Facepunch.Tests
 {
-	// The physics queries see the whole scene, so these run on their own.
-	[CollectionDefinition("Intersect scene", DisableParallelization = true)]
-	public class IntersectScene { }
-
-	[Collection("Intersect scene")]
 	public class IntersectTests
 	{
 		static int places;

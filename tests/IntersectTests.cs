@@ -261,8 +261,7 @@ namespace Facepunch.Tests
 			spine.transform.SetParent(soldier.transform, false);
 			var plain = spine.AddComponent<IDRemoteBodyPart>();
 			plain.bodyPart = BodyPart.Spine1;
-			// Internal, and the build writes no InternalsVisibleTo (GenerateAssemblyInfo is off).
-			typeof(HitBoxSystem).GetMethod("BuildFromImport", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(system, null);
+			system.BuildFromImport();
 			Assert.Same(plain, system.bodyParts[BodyPart.Spine1]);
 			Assert.Equal(radius, capsule.radius);
 			Assert.Equal(height, capsule.height);

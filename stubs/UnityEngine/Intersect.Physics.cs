@@ -11,9 +11,9 @@ namespace UnityEngine
 		internal float m_Distance;
 		internal Collider m_Collider;
 
-		public Vector3 point { get { return m_Point; } set { m_Point = value; } }
-		public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
-		public float distance { get { return m_Distance; } set { m_Distance = value; } }
+		public Vector3 point { get { return m_Point; } }
+		public Vector3 normal { get { return m_Normal; } }
+		public float distance { get { return m_Distance; } }
 		/// <summary>The triangle hit on a MeshCollider's mesh; -1 for other colliders.</summary>
 		public int triangleIndex { get { return m_FaceID; } }
 		public Collider collider { get { return m_Collider; } }

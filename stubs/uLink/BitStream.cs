@@ -1,4 +1,29 @@
-// Stand-in for the uLink networking library, which can't be had here. Not uLink's code.
+// Stand-in for the uLink networking library, which can't be had here: BitStream, an in-memory stream of values.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
 namespace uLink
 {
+	/// <summary>Values written go to the end; reads take them back in the same order.</summary>
+	public class BitStream
+	{
+		readonly List<byte> data = new List<byte>();
+		int readPosition;
+
+		public int bytesRemaining { get { return data.Count - readPosition; } }
+
+		public void WriteSingle(float value)
+		{
+			data.AddRange(BitConverter.GetBytes(value));
+		}
+
+		public float ReadSingle()
+		{
+			if (bytesRemaining < 4) throw new EndOfStreamException("BitStream has no float left to read");
+			float value = BitConverter.ToSingle(data.ToArray(), readPosition);
+			readPosition += 4;
+			return value;
+		}
+	}
 }

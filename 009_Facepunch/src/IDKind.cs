@@ -8,5 +8,9 @@ public enum IDKind : byte
     Local,
     Remote,
     Unspecified,
-    UnspecifiedNet
+    UnspecifiedNet,
+    /// <summary>
+    /// A mask, not a kind: the bit that Local and Remote share and the other kinds lack.
+    /// </summary>
+    Relative = 2
 }

@@ -10,7 +10,7 @@ namespace Facepunch
     public class NetBehaviour : MonoBehaviour
     {
         public NetBehaviour()
-            : base(IDKind.Main)
+            : base(IDKind.UnspecifiedNet)
         { }
         
         [NonSerialized]

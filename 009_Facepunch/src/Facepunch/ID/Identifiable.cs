@@ -114,8 +114,8 @@ namespace Facepunch.ID {
 		/// When T is the same kind as the source, the source itself is tried first and the main is
 		/// searched only if the type does not match.
 		/// </summary>
-		static T IDCastRelative_SameBase<T>(this IDLocal id) where T : IDRelative { return id is T ? (T)id : IDCastRelative_IDLocal<T>(IDCastMain(id.idMain)); }
-		static T IDCastRelative_SameBase<T>(this IDRemote id) where T : IDRelative { return id is T ? (T)id : IDCastRelative_IDRemote<T>(IDCastMain(id.idMain)); }
+		static T IDCastRelative_SameBase<T>(this IDLocal id) where T : IDRelative { return id is T ? (T)(object)id : IDCastRelative_IDLocal<T>(IDCastMain(id.idMain)); }
+		static T IDCastRelative_SameBase<T>(this IDRemote id) where T : IDRelative { return id is T ? (T)(object)id : IDCastRelative_IDRemote<T>(IDCastMain(id.idMain)); }
 		/// <summary>
 		/// When T is the other kind, the source can never be a T, so the search goes straight to
 		/// the main.
@@ -158,8 +158,8 @@ namespace Facepunch.ID {
 			}
 			return null;
 		}
-		static T IDCastBase_SameBase<T>(this IDLocal id) where T : IDBase { return id is T ? (T)id : IDCastBase_IDLocal<T>(IDCastMain(id.idMain)); }
-		static T IDCastBase_SameBase<T>(this IDRemote id) where T : IDBase { return id is T ? (T)id : IDCastBase_IDRemote<T>(IDCastMain(id.idMain)); }
+		static T IDCastBase_SameBase<T>(this IDLocal id) where T : IDBase { return id is T ? (T)(object)id : IDCastBase_IDLocal<T>(IDCastMain(id.idMain)); }
+		static T IDCastBase_SameBase<T>(this IDRemote id) where T : IDBase { return id is T ? (T)(object)id : IDCastBase_IDRemote<T>(IDCastMain(id.idMain)); }
 		static T IDCastBase_DiffBase<T>(this IDLocal id) where T : IDBase { return IDCastBase<T>(IDCastMain(id)); }
 		static T IDCastBase_DiffBase<T>(this IDRemote id) where T : IDBase { return IDCastBase<T>(IDCastMain(id)); }
 		/// <summary>

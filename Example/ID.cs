@@ -58,7 +58,8 @@ namespace Example
 			var go = new GameObject(spec.name);
 			go.AddComponent<BoxCollider>();
 			var main = (IDMain)go.AddComponent(typeof(ID).GetNestedType(spec.type));
-			foreach (var local in spec.locals) go.AddComponent(typeof(ID).GetNestedType(local));
+			// A local's link is scene data too (the editor's prefetch fills it from the same object).
+			foreach (var local in spec.locals) ((IDLocal)go.AddComponent(typeof(ID).GetNestedType(local))).idMain = main;
 			Setup(go.AddComponent<NetworkView>(), spec.view, main);
 			foreach (var r in spec.remotes)
 			{
@@ -104,7 +105,7 @@ namespace Example
 				if (id) Console.WriteLine("  " + Views(id));
 			var info = new uLink.NetworkMessageInfo(main.networkView);
 			Console.WriteLine("  message to " + Facepunch.NetworkUtility.NetworkView(info).name + ", Find(" + main.networkViewID.id + ") "
-				+ Name(NetworkView.Find(main.networkViewID).AsFacepunch().idMain));
+				+ Name(Facepunch.NetworkUtility.AsFacepunch(uLink.NetworkView.Find(main.networkViewID)).idMain));
 		}
 
 		static string Views(IDBase id)
@@ -112,8 +113,8 @@ namespace Example
 			NetworkView child;
 			return id.GetType().Name + " view " + id.networkViewID.id + ": mine " + id.networkViewIsMine + ", owner " + id.networkViewIsOwner
 				+ ", proxy " + id.networkViewIsProxy + ", " + id.networkViewOwner + ", " + id.networkViewGroup + ", prefab " + id.networkViewPrefab
-				+ ", prefab root " + id.networkViewPrefabRoot.name + ", root " + id.networkViewRoot.name + ", parent " + Name(id.networkViewParent)
-				+ ", child " + id.networkViewChildIndex + " of " + (id.networkViewParent ? id.networkViewParent.childCount : 0) + ", children " + id.networkViewChildCount
+				+ ", prefab root " + Name(id.networkViewPrefabRoot) + ", root " + Name(id.networkViewRoot) + ", parent " + Name(id.networkViewParent)
+				+ ", child index " + id.networkViewChildIndex + ", children " + id.networkViewChildCount
 				+ (id.GetNetworkViewChild(0, out child) ? " (" + child.name + ")" : "") + ", observes " + id.networkViewObserved.GetType().Name;
 		}
 

@@ -23,6 +23,14 @@ namespace Facepunch.Tests
 			return main;
 		}
 
+		// The link is scene data, which the editor's prefetch filled.
+		static Inventory Local(IDMain main)
+		{
+			var local = main.gameObject.AddComponent<Inventory>();
+			local.idMain = main;
+			return local;
+		}
+
 		// Loaded as a scene loads it: the link is set while the object sleeps, Awake registers it.
 		static T Remote<T>(IDMain main, int viewID, Transform parent = null) where T : IDRemote
 		{
@@ -54,7 +62,7 @@ namespace Facepunch.Tests
 		public void LookupsFromObjectColliderAndViewReachTheMain()
 		{
 			var main = Main<Character>("m", 111);
-			var local = main.gameObject.AddComponent<Inventory>();
+			var local = Local(main);
 			var collider = main.gameObject.AddComponent<BoxCollider>();
 			var remote = Remote<Ragdoll>(main, 112);
 			Assert.Same(main, IDBase.Get(main.gameObject));
@@ -83,7 +91,7 @@ namespace Facepunch.Tests
 		public void CastsFollowTheKindOfSourceAndTarget()
 		{
 			var main = Main<Character>("m", 131);
-			var local = main.gameObject.AddComponent<Inventory>();
+			var local = Local(main);
 			var hitbox = Remote<Hitbox>(main, 132);
 			var ragdoll = Remote<Ragdoll>(main, 133);
 			IIdentifiable view = main.networkView, fromLocal = local, fromHitbox = hitbox;
@@ -110,7 +118,7 @@ namespace Facepunch.Tests
 			try
 			{
 				var main = Main<Character>("m", 141);
-				var local = main.gameObject.AddComponent<Inventory>();
+				var local = Local(main);
 				var hitbox = Remote<Hitbox>(main, 142, main.transform);
 				var ragdoll = Remote<Ragdoll>(main, 143);
 				main.networkView.owner = hitbox.networkView.owner = new uLink.NetworkPlayer(7);

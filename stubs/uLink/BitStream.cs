@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace uLink
 {
@@ -21,7 +22,7 @@ namespace uLink
 		public float ReadSingle()
 		{
 			if (bytesRemaining < 4) throw new EndOfStreamException("BitStream has no float left to read");
-			float value = BitConverter.ToSingle(data.ToArray(), readPosition);
+			float value = BitConverter.ToSingle(CollectionsMarshal.AsSpan(data).Slice(readPosition, 4));
 			readPosition += 4;
 			return value;
 		}

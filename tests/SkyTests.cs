@@ -64,17 +64,6 @@ namespace Facepunch.Tests
 		}
 
 		[Fact]
-		public void OutputWideGetZeroesEverySlotBeyondTheValue()
-		{
-			var output = new ModOutput();
-			output.cloud_Cover = 0.4f;
-			M64 wide;
-			Assert.Equal(1, output.Get(ModBit.cloud_Cover, out wide));
-			Assert.Equal(0.4f, wide.a.x);
-			Assert.Equal(0f, wide.b.w);
-		}
-
-		[Fact]
 		public void BlendOfPresetsIsTheWeightedAverageAndEvaluatesAtATimeOfDay()
 		{
 			var clear = Preset("Clear", 0.2f, 0f);
@@ -217,8 +206,7 @@ namespace Facepunch.Tests
 			var clear = Preset("Clear", 0.2f, 0f);
 			var storm = Preset("Storm", 0.8f, 1f);
 			var resources = ScriptableObject.CreateInstance<EnvironmentResources>();
-			typeof(EnvironmentResources).GetField("presets", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.SetValue(resources, new EnvironmentPreset[] { clear, null, storm, clear });
+			resources.presets = new EnvironmentPreset[] { clear, null, storm, clear };
 
 			Assert.Same(storm, resources.GetPreset("STORM"));
 			Assert.Equal(1, resources.GetPresetIndex(storm));

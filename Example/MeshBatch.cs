@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Facepunch.MeshBatch;
 using Facepunch.MeshBatch.Runtime.Sealed;
@@ -53,7 +54,8 @@ namespace Example
 
 			Graphics.DrawMeshCalls.Clear();
 			StandIn.Step(1f / 60f);
-			foreach (var call in Graphics.DrawMeshCalls)
+			// Jobs end in any order, so the draws are listed by material.
+			foreach (var call in Graphics.DrawMeshCalls.OrderBy(c => c.material.name))
 				Console.WriteLine("draw " + call.material.name + ": " + call.mesh.vertexCount + " vertices, " + call.mesh.triangles.Length / 3 + " triangles, layer " + call.layer);
 			foreach (var go in GameObject.FindGameObjectsWithTag("mBC"))
 			{

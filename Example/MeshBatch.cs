@@ -36,8 +36,6 @@ namespace Example
 		{
 			var input = new Input();
 			JsonUtility.FromJsonOverwrite(File.ReadAllText(path), input);
-			// The stand-in runs no FixedUpdate, so merged colliders are enabled from Update.
-			Configuration.PhysicalIntegrationMode = PhysicalIntegrationMode.OneEveryUpdate;
 
 			var assets = LoadAssets(input);
 			var camera = new GameObject("camera", typeof(Camera), typeof(MeshBatchLayer));

@@ -162,7 +162,6 @@ namespace Facepunch.Tests
 		public MeshBatchSceneTests()
 		{
 			StandIn.Reset();
-			Configuration.PhysicalIntegrationMode = PhysicalIntegrationMode.OneEveryUpdate;
 			var input = new Sample.Input();
 			JsonUtility.FromJsonOverwrite(Json, input);
 			assets = Sample.LoadAssets(input);

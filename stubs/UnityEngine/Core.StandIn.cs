@@ -11,7 +11,8 @@ namespace UnityEngine
 	public static partial class StandIn
 	{
 		/// <summary>
-		/// One frame: Time advances; Start for new behaviours; Update; coroutines; LateUpdate;
+		/// One frame: Time advances; Start for new behaviours; FixedUpdate for each fixed step that
+		/// the frame's time covers; Update; coroutines; LateUpdate;
 		/// each enabled camera by depth (OnPreCull, OnPreRender, OnPostRender, OnRenderImage);
 		/// routines waiting for the frame's end.
 		/// </summary>
@@ -31,6 +32,11 @@ namespace UnityEngine
 					b.started = true;
 					Messages.Send(b, "Start");
 				}
+			while (Time.fixedTime + Time.fixedDeltaTime <= Time.time)
+			{
+				Time.fixedTime += Time.fixedDeltaTime;
+				Send("FixedUpdate");
+			}
 			Send("Update");
 			Coroutine.ResumeAfterUpdate();
 			Send("LateUpdate");
@@ -136,13 +142,14 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float smoothDeltaTime { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float fixedTime { get; internal set; }
 		public static int frameCount { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 
 		internal static void Reset()
 		{
-			time = deltaTime = unscaledDeltaTime = smoothDeltaTime = realtimeSinceStartup = 0f;
+			time = fixedTime = deltaTime = unscaledDeltaTime = smoothDeltaTime = realtimeSinceStartup = 0f;
 			frameCount = 0;
 			fixedDeltaTime = 0.02f;
 			timeScale = 1f;

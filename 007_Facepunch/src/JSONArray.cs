@@ -1,11 +1,10 @@
-using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
 /// Ordered list of values. Equality and hash follow the content in order, as JSONHive's follow its
 /// properties.
 /// </summary>
-public sealed class JSONArray : IEnumerable<JSONValue>, IEnumerable
+public sealed class JSONArray
 {
     private List<JSONValue> values;
 
@@ -18,9 +17,9 @@ public sealed class JSONArray : IEnumerable<JSONValue>, IEnumerable
     /// Copies the values; nested hives and arrays are copied too, so the new array shares no
     /// containers with its source.
     /// </summary>
-    public JSONArray(IEnumerable<JSONValue> values)
+    public JSONArray(JSONArray array)
     {
-        this.values = new List<JSONValue>(values);
+        this.values = new List<JSONValue>(array.values);
         for (int i = 0, l = this.values.Count; i < l; ++i)
         {
             var value = this.values[i];
@@ -42,19 +41,6 @@ public sealed class JSONArray : IEnumerable<JSONValue>, IEnumerable
     public void Add(JSONValue value)
     {
         values.Add(value);
-    }
-
-    public List<JSONValue>.Enumerator GetEnumerator()
-    {
-        return values.GetEnumerator();
-    }
-    IEnumerator<JSONValue> IEnumerable<JSONValue>.GetEnumerator()
-    {
-        return values.GetEnumerator();
-    }
-    IEnumerator IEnumerable.GetEnumerator()
-    {
-        return values.GetEnumerator();
     }
 
     internal void JsonWrite(JSONStream stream)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 using LitJson;
 
 namespace LitJson.Binary
@@ -14,7 +13,6 @@ namespace LitJson.Binary
     public class JsonBinaryWriter : IJsonWriter, IDisposable
     {
         private Stream stream;
-        private Encoding encoding;
         /// <summary>
         /// True for each open array, false for each open object.
         /// </summary>
@@ -25,19 +23,13 @@ namespace LitJson.Binary
         /// <summary>
         /// The caller keeps ownership of the stream. Dispose leaves it open.
         /// </summary>
-        public JsonBinaryWriter(Stream stream) :
-            this(stream, null)
-        {
-        }
-
-        public JsonBinaryWriter(Stream stream, Encoding stringEncoding)
+        public JsonBinaryWriter(Stream stream)
         {
             if (stream == null)
             {
                 throw new ArgumentNullException("stream");
             }
             this.stream = stream;
-            this.encoding = stringEncoding ?? Binary.DefaultEncoding;
         }
 
         private void WriteBits(int value, int count)
@@ -168,7 +160,7 @@ namespace LitJson.Binary
 
         private void WriteString(string value)
         {
-            byte[] bytes = encoding.GetBytes(value);
+            byte[] bytes = Binary.DefaultEncoding.GetBytes(value);
             WriteSize((uint)bytes.Length);
             foreach (byte b in bytes)
             {

@@ -315,7 +315,6 @@ namespace Facepunch.Geometry
           float demni = ADAD * BABD - BAAD * BAAD;
           refle = demni <= -kEps || demni >= kEps;
           float AA = ABBA * BAAD - ABAD * BABD;
-          // Parallel directions: A's fraction is the projection of B.A onto A instead.
           float sapient = refle ? AA / demni : -ABAD / ADAD;
           AFraction = sapient;
           // B's fraction is the projection onto B of the point at AFraction on A.
@@ -397,7 +396,6 @@ namespace Facepunch.Geometry
           float demni = ADAD * BABD - BAAD * BAAD;
           refle = demni <= -kEps || demni >= kEps;
           float AA = ABBA * BAAD - ABAD * BABD;
-          // Parallel directions: A's fraction is the projection of B.A onto A instead.
           float sapient = refle ? AA / demni : -ABAD / ADAD;
           // A's fraction is clamped before B is computed from it; this ordering is what the
           // one-sided solve depends on.

@@ -13,7 +13,7 @@ namespace Facepunch.Sky
         /// marker, so the receiver knows where each value sits only by its position. Any reader
         /// must take exactly the same fields in exactly the same order; adding, removing or
         /// swapping a single write shifts every later value onto the wrong field rather than
-        /// failing. The total is fixed at 284 floats, 1136 bytes per call, whatever the values are.
+        /// failing. The total is fixed at 286 floats, 1144 bytes per call, whatever the values are.
         /// </summary>
         public void WriteTo(BitStream stream)
         {
@@ -330,7 +330,7 @@ namespace Facepunch.Sky
             // The last four floats are the x component alone of the droplet, heavy rain, lightning
             // and light rain levels, written in that order, which is not alphabetical and does not
             // keep the two rain levels together. Nothing follows them, so a reader that consumes
-            // all 284 floats has reached the end of this payload.
+            // all 286 floats has reached the end of this payload.
             stream.WriteSingle(this.weather_DropletLevel.x);
             stream.WriteSingle(this.weather_HeavyRainLevel.x);
             stream.WriteSingle(this.weather_LightningFrequency.x);

@@ -8,7 +8,7 @@ namespace Facepunch.Sky {
     /// names or version marker, so the read order is the wire format itself. The writer on the
     /// sending side must emit exactly these values in exactly this order; adding, removing or
     /// reordering any read shifts every later value into the wrong field without any error. The
-    /// total is 284 floats, which is 1136 bytes of payload at four bytes each. If the stream runs
+    /// total is 286 floats, which is 1144 bytes of payload at four bytes each. If the stream runs
     /// short, the failure comes from stream.ReadSingle, and no partially filled Mod is returned.
     /// </summary>
     public static Facepunch.Sky.Mod ReadFrom(BitStream stream) {

@@ -6,6 +6,11 @@ namespace Facepunch
   {
     public partial struct Mod : IEquatable<Mod>
     {
+      public bool Equals(Mod other)
+      {
+        return Equals(ref other);
+      }
+
       /// <summary>
       /// other is passed by ref, so the argument is not copied for the call, and it must be a
       /// variable or field, not a temporary. The body only reads other and never assigns to it, so
@@ -15,11 +20,6 @@ namespace Facepunch
       /// Equals(object), so it is picked only where a ref argument is written out. Returns true
       /// only when every listed component matches.
       /// </summary>
-      public bool Equals(Mod other)
-      {
-        return Equals(ref other);
-      }
-
       public bool Equals(ref Mod other)
       {
         return

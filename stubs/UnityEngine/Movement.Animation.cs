@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+	public enum WrapMode { Loop = 2, PingPong = 4 }
 
 	public enum AnimationBlendMode { Blend = 0, Additive = 1 }
 

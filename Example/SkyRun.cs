@@ -78,8 +78,10 @@ namespace Example
 					sim.TIME, Phase(), SkyEnvironment.Settings.sunPositionX, SkyEnvironment.Settings.sunPositionY, SkyEnvironment.Settings.sunPositionZ,
 					now.cloud_Cover, now.moon_Size, now.weather_Fog.density, Graphics.DrawMeshCalls.Count, Graphics.BlitCalls.Count));
 			}
-			var sun = SkyEnvironment.Materials.Atmosphere.GetVector(AtmosphereShaderHelper.Sun.kProp_Sun);
-			Console.WriteLine("atmosphere shader: sun " + AtmosphereShaderHelper.Sun.kProp_Sun + " = " + sun + ", day scale " + SkyEnvironment.Materials.Atmosphere.GetVector(AtmosphereShaderHelper.Sun.kRuntime_0));
+			var atmosphere = SkyEnvironment.Materials.Atmosphere;
+			Console.WriteLine("atmosphere shader at midnight: sun light " + atmosphere.GetVector(AtmosphereShaderHelper.Sun.kProp_Sun)
+				+ ", moon light " + atmosphere.GetVector(AtmosphereShaderHelper.Moon.kProp_Sun)
+				+ ", radii and Mie " + atmosphere.GetVector(AtmosphereShaderHelper.Sun.kRuntime_1));
 
 			Console.WriteLine("fading to '" + rainy.name + "' over 10 s, at 30 frames a second:");
 			sim.speedOfTime = 1f;

@@ -8,9 +8,11 @@ namespace UnityEngine
 		readonly List<float> deaths = new List<float>();
 		float lastTime = Time.time, carry;
 
+		/// <summary>Seconds each particle lives, the engine's default.</summary>
+		const float startLifetime = 5f;
+
 		/// <summary>Particles a second.</summary>
 		public float emissionRate { get; set; } = 10f;
-		public float startLifetime { get; set; } = 5f;
 
 		/// <summary>Emits what the rate gave since the last look, evenly spread, and counts those still alive.</summary>
 		public int particleCount

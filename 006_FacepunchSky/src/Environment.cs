@@ -212,7 +212,7 @@ namespace Facepunch.Sky
 		/// (midnight, w); slice n runs from the key before n to key n. The linear weights go
 		/// straight across a slice, the spherical ones ease in and out; both sum to 1.
 		/// </summary>
-		internal static void Mix(float time24, out mixer_t mixer)
+		private static void Mix(float time24, out mixer_t mixer)
 		{
 			mixer.time24 = time24;
 			mixer.time01 = time24 / 24f;

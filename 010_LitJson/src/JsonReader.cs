@@ -100,6 +100,8 @@ namespace LitJson
 							throw new JsonException (c);
 						reader.Read ();
 						c = SkipWhite ();
+						if (c < 0)
+							throw new JsonException (ParserToken.End, "the input ends inside a value");
 					}
 					expect = inObject ? Expect.Name : Expect.Value;
 				}

@@ -14,7 +14,8 @@ namespace Example
 {
 	public static class Sky
 	{
-		public static int Run(string path)
+		/// <summary>The input's presets, name to {"flags":[...],"mod":{...}}; null, told on standard error, where it can't be read.</summary>
+		internal static List<EnvironmentPreset> ReadPresets(string part, string path)
 		{
 			var presets = new List<EnvironmentPreset>();
 			try
@@ -32,9 +33,16 @@ namespace Example
 			}
 			catch (Exception e) when (e is IOException || e is FormatException || e is JsonException || e is ArgumentException)
 			{
-				Console.Error.WriteLine("sky: can't read presets from " + path + ": " + e.Message);
-				return 1;
+				Console.Error.WriteLine(part + ": can't read presets from " + path + ": " + e.Message);
+				return null;
 			}
+			return presets;
+		}
+
+		public static int Run(string path)
+		{
+			var presets = ReadPresets("sky", path);
+			if (presets == null) return 1;
 			if (presets.Count < 2)
 			{
 				Console.Error.WriteLine("sky: " + path + " needs an object of at least two presets, name to {\"flags\":[...],\"mod\":{...}}");

@@ -3,9 +3,7 @@
 // preset while the rain and lightning come in.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Facepunch.Sky;
-using LitJson;
 using UnityEngine;
 using SkyEnvironment = Facepunch.Sky.Environment;
 
@@ -15,25 +13,8 @@ namespace Example
 	{
 		public static int Run(string path)
 		{
-			var presets = new List<EnvironmentPresetDefine>();
-			try
-			{
-				var input = new JSONStream(new JsonReader(File.ReadAllText(path)));
-				input.ReadObjectStart();
-				string name;
-				while (input.ReadNextProperty(out name))
-				{
-					var preset = ScriptableObject.CreateInstance<EnvironmentPresetDefine>();
-					preset.name = name;
-					if (EnvironmentPresetDefine.Read(input, preset))
-						presets.Add(preset);
-				}
-			}
-			catch (Exception e) when (e is IOException || e is FormatException || e is JsonException || e is ArgumentException)
-			{
-				Console.Error.WriteLine("skyrun: can't read presets from " + path + ": " + e.Message);
-				return 1;
-			}
+			var presets = Sky.ReadPresets("skyrun", path);
+			if (presets == null) return 1;
 			var rainy = presets.Find(p => p.mod.weather_LightRainLevel.x + p.mod.weather_HeavyRainLevel.x + p.mod.weather_DropletLevel.x > 0f);
 			var clear = presets.Find(p => p != rainy);
 			if (rainy == null || clear == null)
@@ -85,7 +66,8 @@ namespace Example
 
 			Console.WriteLine("fading to '" + rainy.name + "' over 10 s, at 30 frames a second:");
 			sim.speedOfTime = 1f;
-			SkyEnvironment.Transition(rainy, 10f);
+			var weather = rainy.mod;
+			SkyEnvironment.interpolator.AddInterp(ref weather, rainy.flags, 10f);
 			int strikes = 0, flashes = 0;
 			for (int frame = 1; frame <= 600; ++frame)
 			{

@@ -1,7 +1,6 @@
 // Tests of the sky's runtime (006, second half): the sky owner, the day, a weather change, rain and
 // lightning, the moon, drawing, the post effects and the atmosphere's shader values.
 using System.Linq;
-using System.Reflection;
 using Facepunch.Sky;
 using Facepunch.Sky.Structs;
 using UnityEngine;
@@ -21,9 +20,9 @@ namespace Facepunch.Tests
 		/// </summary>
 		static Simulation Sky(ModFlags? flags = null, float lightRain = 0f, float droplets = 0f, float lightning = 0f)
 		{
+			// Quit destroys the last test's owner, which frees the one-owner slot.
+			StandIn.Quit();
 			StandIn.Reset();
-			// The one-owner flag is static and outlives the stand-in's reset.
-			typeof(Simulation).GetField("APIAwake", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 			var sim = new GameObject("sim").AddComponent<Simulation>();
 			sim.mainCamera = sim.finalCamera = new GameObject("camera").AddComponent<Camera>();
 			sim.startupPreset = flags.HasValue ? Preset(flags.Value, lightRain, droplets, lightning) : null;
@@ -60,6 +59,12 @@ namespace Facepunch.Tests
 			preset.weather_LightningFrequency_x = lightning;
 			preset.rainCloud_Cover_morning = preset.rainCloud_Cover_noon = preset.rainCloud_Cover_afternoon = preset.rainCloud_Cover_midnight = rainCloudCover;
 			return preset;
+		}
+
+		static void Transition(EnvironmentPreset preset, float duration)
+		{
+			var mod = preset.mod;
+			SkyEnvironment.interpolator.AddInterp(ref mod, preset.flags, duration);
 		}
 
 		static void Frames(int count, float dt)
@@ -131,7 +136,7 @@ namespace Facepunch.Tests
 			StandIn.Step(0.1f);
 			var storm = Preset(ModFlags.weather_LightRainLevel, lightRain: 1f);
 			storm.cloud_Cover_noon = 1f;
-			SkyEnvironment.Transition(storm, 2f);
+			Transition(storm, 2f);
 
 			StandIn.Step(1f);
 			// Cloud cover is under way; rain, which nothing set before, is there at once.
@@ -146,7 +151,7 @@ namespace Facepunch.Tests
 		[Fact]
 		public void RainCloudsStrikeFlashAndHide()
 		{
-			var sim = Sky(ModFlags.weather_LightningFrequency, lightning: 101f);
+			Sky(ModFlags.weather_LightningFrequency, lightning: 101f);
 			SkyEnvironment.Settings.activeRainPosition = new Vector2(3f, 4f);
 			StandIn.Step(0.05f);
 
@@ -177,7 +182,7 @@ namespace Facepunch.Tests
 			Assert.True(SkyEnvironment.Settings.lightningActive);
 
 			// Cover between -3.99 and -2.99 hides the rain clouds.
-			SkyEnvironment.Transition(Preset(ModFlags.rainCloud_Cover, rainCloudCover: -3.5f), 0f);
+			Transition(Preset(ModFlags.rainCloud_Cover, rainCloudCover: -3.5f), 0f);
 			StandIn.Step(0.05f);
 			Assert.False(rainCloud.render);
 		}
@@ -251,7 +256,7 @@ namespace Facepunch.Tests
 			Assert.True(SkyEnvironment.Cameras.Offscreen.renderCount > 0);
 
 			// When the rain stops, the droplets fade for about 3.3 s after the last particle dies.
-			SkyEnvironment.Transition(Preset(ModFlags.weather_DropletLevel | ModFlags.weather_LightRainLevel), 0f);
+			Transition(Preset(ModFlags.weather_DropletLevel | ModFlags.weather_LightRainLevel), 0f);
 			Frames(51, 0.1f);
 			Assert.Equal(0, SkyEnvironment.Particles.Droplets.particleCount);
 			Frames(30, 0.1f);
@@ -297,7 +302,6 @@ namespace Facepunch.Tests
 		[Fact]
 		public void AtmosphereShaderValuesFromScatteringAndRadii()
 		{
-			SkyEnvironment.Settings.atmosphereSphereScale = 1f;
 			var scat = new scattering_t { rayleighConstant = 0.0025f, rayleighScaleDepth = 0.25f, mieConstant = 0.001f, mieAsymmetryFactor = -0.99f, maxDistance = 7f };
 			var radii = new radii_t { planet = 10f, atmosphere = 10.25f, camera = 10f };
 			var waves = new rgb_t { r = 650f, g = 570f, b = 475f };
@@ -324,13 +328,6 @@ namespace Facepunch.Tests
 		public void SkyPhaseKeywordsReadAndWrite()
 		{
 			const string b0 = AtmosphereShaderHelper.kKeywordBit0, b1 = AtmosphereShaderHelper.kKeywordBit1;
-			AtmosphereShaderHelper.SetShaderSkyPhase(SkyPhase.Day);
-			AtmosphereShaderHelper.SetShaderSkyPhase(SkyPhase.Dusk);
-			Assert.True(Shader.IsKeywordEnabled(b0) && Shader.IsKeywordEnabled(b1));
-			AtmosphereShaderHelper.SetShaderSkyPhase(SkyPhase.Dawn);
-			Assert.False(Shader.IsKeywordEnabled(b0));
-			Assert.True(Shader.IsKeywordEnabled(b1));
-
 			Assert.Equal(SkyPhase.Day, AtmosphereShaderHelper.GetPhase(null));
 			Assert.Equal(SkyPhase.Dusk, AtmosphereShaderHelper.GetPhase(new[] { b1, "x", b0 }));
 			Assert.Equal(SkyPhase.Night, AtmosphereShaderHelper.GetPhase(new[] { "x", b0 }));

@@ -72,7 +72,8 @@ namespace Facepunch.Sky
 		/// <summary>The sun's height (sin 15°) under which, above the horizon or below it, the sky is in dawn or dusk.</summary>
 		private const float kTwilightHeight = 0.258819f;
 
-		private static ModInterpolator interpolator = new ModInterpolator();
+		/// <summary>The presets' settings, stepped each frame; a weather change is its AddInterp.</summary>
+		public static ModInterpolator interpolator = new ModInterpolator();
 		private static readonly List<EnvironmentComponent> waking = new List<EnvironmentComponent>();
 
 		[NonSerialized] private Simulation api;
@@ -196,16 +197,6 @@ namespace Facepunch.Sky
 		#endregion
 
 		#region Interface
-
-		/// <summary>
-		/// Fades the preset's settings in over duration seconds; settings that nothing controls yet
-		/// take the preset's values at once.
-		/// </summary>
-		public static void Transition(EnvironmentPreset preset, float duration)
-		{
-			var mod = preset.mod;
-			interpolator.AddInterp(ref mod, preset.flags, duration);
-		}
 
 		/// <summary>
 		/// The day keys stand at 6 (morning, x), 12 (noon, y), 18 (afternoon, z) and 0 or 24

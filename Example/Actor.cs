@@ -2,7 +2,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json;
 using Facepunch.Actor;
 using UnityEngine;
@@ -24,10 +23,10 @@ namespace Example
 			JsonUtility.FromJsonOverwrite(root.GetProperty("extra").GetRawText(), extra);
 			// the assets' object references, which the engine links when it loads them: clips and meshes made here, one per pose
 			var poses = root.GetProperty("rig").GetProperty("m_PoseNames").EnumerateArray().Select(p => p.GetString()).ToArray();
-			Link(rig, "m_PoseClips", poses.Select(p => new AnimationClip { name = p }).ToArray());
-			Link(info, "m_ActorRig", rig);
-			Link(info, "m_Mesh", new Mesh { name = info.meshName });
-			Link(info, "m_PosedMeshes", poses.Select(p => new Mesh { name = info.meshName + "@" + p }).ToArray());
+			Program.Serialized(rig, "m_PoseClips", poses.Select(p => new AnimationClip { name = p }).ToArray());
+			Program.Serialized(info, "m_ActorRig", rig);
+			Program.Serialized(info, "m_Mesh", new Mesh { name = info.meshName });
+			Program.Serialized(info, "m_PosedMeshes", poses.Select(p => new Mesh { name = info.meshName + "@" + p }).ToArray());
 
 			Console.WriteLine("bones: " + rig.boneCount);
 			for (int i = 0; i < rig.boneCount; i++) Console.WriteLine("  [" + i + "] " + rig[i].name + "  " + rig[i].path);
@@ -61,8 +60,8 @@ namespace Example
 			Console.WriteLine("clone " + clone.name + " under " + clone.transform.parent.name + ", rigged: " + Names(clone.renderer.bones) + "  root " + clone.renderer.rootBone.name);
 
 			var structure = model.gameObject.AddComponent<BoneStructure>();
-			Link(structure, "A", rig);
-			Link(structure, "B", bones);
+			Program.Serialized(structure, "A", rig);
+			Program.Serialized(structure, "B", bones);
 			Console.WriteLine("rig order:   " + Names(structure));
 			Console.WriteLine("parent down: " + Names(structure.parentDown));
 			Console.WriteLine("child up:    " + Names(structure.childUp));
@@ -87,8 +86,6 @@ namespace Example
 			return root;
 		}
 
-		/// <summary>Sets a serialized object reference, as the engine does on load (the JSON stand-in keeps object fields as they are).</summary>
-		static void Link(UnityEngine.Object asset, string field, object value) { asset.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(asset, value); }
 		static string Show(Bone b) { return b.valid ? "#" + b.index + " " + b.path : "none"; }
 		static string Names(System.Collections.Generic.IEnumerable<Transform> ts) { return string.Join(" ", ts.Select(t => t ? t.name : "-")); }
 	}

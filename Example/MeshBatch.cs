@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Facepunch.MeshBatch;
 using Facepunch.MeshBatch.Runtime.Sealed;
 using UnityEngine;
@@ -86,9 +85,9 @@ namespace Example
 			var assets = new Assets();
 			assets.Models = Load(input.models, Runtime.MeshBatchModel.kDerivative, assets.Meshes);
 			assets.Materials = Load(input.materials, Runtime.MeshBatchMaterial.kDerivative, null);
-			foreach (var m in assets.Materials.Values) Serialized(m, "SOURCE_MATERIAL", new Material(Shader.Find("Diffuse")) { name = m.name });
+			foreach (var m in assets.Materials.Values) Program.Serialized(m, "SOURCE_MATERIAL", new Material(Shader.Find("Diffuse")) { name = m.name });
 			assets.PhysicMaterials = Load(input.physicMaterials, Runtime.MeshBatchPhysicMaterial.kDerivative, null);
-			foreach (var m in assets.PhysicMaterials.Values) Serialized(m, "SOURCE_MATERIAL", new PhysicMaterial(m.name));
+			foreach (var m in assets.PhysicMaterials.Values) Program.Serialized(m, "SOURCE_MATERIAL", new PhysicMaterial(m.name));
 			return assets;
 		}
 
@@ -102,11 +101,11 @@ namespace Example
 			var collider = go.AddComponent<MeshCollider>();
 			collider.sharedMesh = assets.Meshes[p.model];
 			var instance = (MeshBatchInstance)go.AddComponent(p.dynamic ? Runtime.MeshBatchInstanceDynamic.kDerivative : Runtime.MeshBatchInstanceManual.kDerivative);
-			Serialized(instance, "_graphicalModel", assets.Models[p.model]);
-			Serialized(instance, "_physicalModel", assets.Models[p.model]);
-			Serialized(instance, "_graphicalMaterial", assets.Materials[p.material]);
-			Serialized(instance, "_physicalMaterial", assets.PhysicMaterials[p.physicMaterial]);
-			Serialized(instance, "_physicalCollider", collider);
+			Program.Serialized(instance, "_graphicalModel", assets.Models[p.model]);
+			Program.Serialized(instance, "_physicalModel", assets.Models[p.model]);
+			Program.Serialized(instance, "_graphicalMaterial", assets.Materials[p.material]);
+			Program.Serialized(instance, "_physicalMaterial", assets.PhysicMaterials[p.physicMaterial]);
+			Program.Serialized(instance, "_physicalCollider", collider);
 			go.SetActive(true);
 			return instance;
 		}
@@ -141,16 +140,6 @@ namespace Example
 				meshes[named.name] = new Mesh { name = named.name, vertices = shape.POSITION, triangles = shape.INDICES };
 			}
 			return assets;
-		}
-
-		/// <summary>Sets a serialized reference by field name, as the engine does when it loads an object.</summary>
-		public static void Serialized(object target, string field, object value)
-		{
-			for (var t = target.GetType(); t != null; t = t.BaseType)
-			{
-				var f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (f != null) { f.SetValue(target, value); return; }
-			}
 		}
 	}
 }

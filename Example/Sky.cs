@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using Facepunch.Sky;
 using Facepunch.Sky.Structs;
 using LitJson;
@@ -51,7 +50,7 @@ namespace Example
 
 			// The engine's loader fills the resources asset's serialized preset list.
 			var resources = ScriptableObject.CreateInstance<EnvironmentResources>();
-			typeof(EnvironmentResources).GetField("presets", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(resources, presets.ToArray());
+			Program.Serialized(resources, "presets", presets.ToArray());
 			var first = (EnvironmentPresetDefine)resources.GetPreset(presets[0].name.ToUpperInvariant());
 			var second = (EnvironmentPresetDefine)resources.GetPreset(presets[1].name.ToLowerInvariant());
 			Console.WriteLine("presets: " + presets.Count + "; '" + first.name + "' is #" + resources.GetPresetIndex(first)

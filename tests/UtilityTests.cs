@@ -213,10 +213,10 @@ namespace Facepunch.Tests
 
 			double left = -4, right = 2, bottom = -1, top = 5;
 			Matrix4x4G.Orthographic(ref left, ref right, ref bottom, ref top, ref near, ref far, out m);
-			corner = new Vector3G { x = right, y = top, z = far };
+			corner = new Vector3G { x = right, y = top, z = -far };
 			m.MultiplyPoint(ref corner);
 			Near(1, corner.x); Near(1, corner.y); Near(1, corner.z);
-			corner = new Vector3G { x = left, y = bottom, z = near };
+			corner = new Vector3G { x = left, y = bottom, z = -near };
 			m.MultiplyPoint(ref corner);
 			Near(-1, corner.x); Near(-1, corner.y); Near(-1, corner.z);
 		}

@@ -892,7 +892,7 @@ namespace Facepunch.Precision
             double num3 = far - near;
             v.m02 = 0;
             v.m12 = 0f;
-            v.m22 = 2 / num3;
+            v.m22 = -2 / num3;
             v.m32 = 0;
             v.m03 = -((right + left) / num);
             v.m13 = -((top + bottom) / num2);

@@ -18,14 +18,14 @@ namespace Facepunch.Tests
 		/// A fresh scene, a camera and an initiated sky at noon with time standing still; with flags,
 		/// the startup preset is Preset's.
 		/// </summary>
-		static Simulation Sky(ModFlags? flags = null, float lightRain = 0f, float droplets = 0f, float lightning = 0f)
+		static Simulation Sky(ModFlags? flags = null, float lightRain = 0f, float droplets = 0f, float lightning = 0f, float fog = 0f)
 		{
 			// Quit destroys the last test's owner, which frees the one-owner slot.
 			StandIn.Quit();
 			StandIn.Reset();
 			var sim = new GameObject("sim").AddComponent<Simulation>();
 			sim.mainCamera = sim.finalCamera = new GameObject("camera").AddComponent<Camera>();
-			sim.startupPreset = flags.HasValue ? Preset(flags.Value, lightRain, droplets, lightning) : null;
+			sim.startupPreset = flags.HasValue ? Preset(flags.Value, lightRain, droplets, lightning, fog: fog) : null;
 			sim.moonSize = 2f;
 			sim.TIME = 12f;
 			sim.layer1 = 8;
@@ -47,7 +47,7 @@ namespace Facepunch.Tests
 		}
 
 		/// <summary>Cloud cover 0.2, 0.6, 1.0 and 0 at the four day keys, and the given weather.</summary>
-		static EnvironmentPresetDefine Preset(ModFlags flags, float lightRain = 0f, float droplets = 0f, float lightning = 0f, float rainCloudCover = 0f)
+		static EnvironmentPresetDefine Preset(ModFlags flags, float lightRain = 0f, float droplets = 0f, float lightning = 0f, float rainCloudCover = 0f, float fog = 0f)
 		{
 			var preset = ScriptableObject.CreateInstance<EnvironmentPresetDefine>();
 			preset.flags = flags | ModFlags.cloud_Cover;
@@ -58,6 +58,7 @@ namespace Facepunch.Tests
 			preset.weather_DropletLevel_x = droplets;
 			preset.weather_LightningFrequency_x = lightning;
 			preset.rainCloud_Cover_morning = preset.rainCloud_Cover_noon = preset.rainCloud_Cover_afternoon = preset.rainCloud_Cover_midnight = rainCloudCover;
+			preset.weather_Fog_ax = preset.weather_Fog_bx = preset.weather_Fog_cx = preset.weather_Fog_dx = fog;
 			return preset;
 		}
 
@@ -89,6 +90,16 @@ namespace Facepunch.Tests
 
 			Object.DestroyImmediate(sim.gameObject);
 			Assert.True(new GameObject("next").AddComponent<Simulation>().gameObject);
+		}
+
+		[Fact]
+		public void FirstFrameKeepsTheStartupPresetsFog()
+		{
+			// The rain clouds wake in the first frame and clear the fog; the preset's fog comes after.
+			Sky(ModFlags.weather_Fog, fog: 0.05f);
+			StandIn.Step(0.02f);
+			Assert.True(RenderSettings.fog);
+			Assert.Equal(0.05f, RenderSettings.fogDensity, 4);
 		}
 
 		[Fact]

@@ -236,6 +236,13 @@ namespace Facepunch.Sky
 			// The prefab the sky is instantiated from is never initiated.
 			if ((object)api == null) return;
 
+			foreach (var component in waking)
+			{
+				if (component is RainClouds) ((RainClouds)component).WakeUp();
+				else if (component is Moon) ((Moon)component).WakeUp();
+			}
+			waking.Clear();
+
 			float dt = Time.deltaTime;
 
 			api.TIME = api.useSystemTime
@@ -263,13 +270,6 @@ namespace Facepunch.Sky
 			Particles.HeavyRain.emissionRate = Settings.Current.weather_HeavyRainLevel * kParticlesPerLevel;
 			Loop(Audio.Rain.Source, Settings.Current.weather_LightRainLevel);
 			Loop(Audio.Storm.Source, Settings.Current.weather_HeavyRainLevel);
-
-			foreach (var component in waking)
-			{
-				if (component is RainClouds) ((RainClouds)component).WakeUp();
-				else if (component is Moon) ((Moon)component).WakeUp();
-			}
-			waking.Clear();
 
 			if (Components.RainCloud) Components.RainCloud.Think();
 			if (Components.Lightning && Components.RainCloud) Components.Lightning.Think();

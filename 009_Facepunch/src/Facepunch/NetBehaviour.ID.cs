@@ -4,8 +4,8 @@ using UnityEngine;
 namespace Facepunch
 {
     /// <summary>
-    /// Main-kind behaviour that finds its view by a component search on its own object and caches
-    /// the result.
+    /// UnspecifiedNet-kind behaviour that finds its view by a component search on its own object
+    /// and caches the result.
     /// </summary>
     public class NetBehaviour : MonoBehaviour
     {

@@ -195,8 +195,6 @@ namespace UnityEngine
 		}
 
 		public static void DrawLine(Vector3 from, Vector3 to) { Record("Line", from, to, 0f); }
-		public static void DrawRay(Vector3 from, Vector3 direction) { Record("Ray", from, direction, 0f); }
-		public static void DrawRay(Ray r) { Record("Ray", r.origin, r.direction, 0f); }
 		public static void DrawWireSphere(Vector3 center, float radius) { Record("WireSphere", center, Vector3.zero, radius); }
 		public static void DrawSphere(Vector3 center, float radius) { Record("Sphere", center, Vector3.zero, radius); }
 		public static void DrawWireCube(Vector3 center, Vector3 size) { Record("WireCube", center, size, 0f); }

@@ -12,36 +12,28 @@ namespace Example
 	{
 		public static int Run(string path)
 		{
-			try
-			{
-				string text = File.ReadAllText(path);
-				JsonData data = JsonMapper.ToObject(text);
-				Console.WriteLine("root: " + Describe(data));
-				if (data != null && data.IsObject)
-					foreach (string name in data.Properties)
-						Console.WriteLine("  [\"" + name + "\"]: " + Describe(data[name]));
-				else if (data != null && data.IsArray)
-					for (int i = 0; i < data.Count; i++)
-						Console.WriteLine("  [" + i + "]: " + Describe(data[i]));
-				string written = data == null ? "null" : data.ToJson();
-				Console.WriteLine("written back: " + written);
+			string text = File.ReadAllText(path);
+			JsonData data = JsonMapper.ToObject(text);
+			Console.WriteLine("root: " + Describe(data));
+			if (data != null && data.IsObject)
+				foreach (string name in data.Properties)
+					Console.WriteLine("  [\"" + name + "\"]: " + Describe(data[name]));
+			else if (data != null && data.IsArray)
+				for (int i = 0; i < data.Count; i++)
+					Console.WriteLine("  [" + i + "]: " + Describe(data[i]));
+			string written = data == null ? "null" : data.ToJson();
+			Console.WriteLine("written back: " + written);
 
-				var bin = new MemoryStream();
-				using (var writer = new JsonBinaryWriter(bin))
-					JsonMapper.CrossWrite(text, writer);
-				var back = new StringBuilder();
-				using (var reader = new JsonBinaryReader(bin.ToArray()))
-					JsonMapper.CrossWrite(reader, back);
-				JsonData again = JsonMapper.ToObject(back.ToString());
-				bool same = (again == null ? "null" : again.ToJson()) == written;
-				Console.WriteLine("binary: " + bin.Length + " bytes; read back " + (same ? "the same tree" : "a different tree: " + back));
-				return same ? 0 : 1;
-			}
-			catch (Exception e) when (e is JsonException || e is IOException)
-			{
-				Console.WriteLine(e.GetType().Name + ": " + e.Message);
-				return 1;
-			}
+			var bin = new MemoryStream();
+			using (var writer = new JsonBinaryWriter(bin))
+				JsonMapper.CrossWrite(text, writer);
+			var back = new StringBuilder();
+			using (var reader = new JsonBinaryReader(bin.ToArray()))
+				JsonMapper.CrossWrite(reader, back);
+			JsonData again = JsonMapper.ToObject(back.ToString());
+			bool same = (again == null ? "null" : again.ToJson()) == written;
+			Console.WriteLine("binary: " + bin.Length + " bytes; read back " + (same ? "the same tree" : "a different tree: " + back));
+			return same ? 0 : 1;
 		}
 
 		static string Describe(JsonData d)

@@ -42,8 +42,10 @@ namespace Example
 				sampler.group = phase.group;
 				sampler.state = (State)phase.state;
 				float heading = phase.heading;
-				for (int f = 0; f < phase.frames; f++, heading += phase.turn * dt)
+				for (int f = 0; f < phase.frames; f++)
 				{
+					// The heading this frame uses, so that the line after the loop tells the last one used.
+					heading = phase.heading + phase.turn * dt * f;
 					StandIn.Step(dt);
 					float perUnit = sampler.UpdateWeights(dt, phase.jumping, phase.moving);
 					float rad = heading * Mathf.Deg2Rad, cos = Mathf.Cos(rad), sin = Mathf.Sin(rad);

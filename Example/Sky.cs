@@ -65,11 +65,11 @@ namespace Example
 			Console.WriteLine("blend 3:1 of '" + first.name + "' and '" + second.name + "' (" + Count(fallback) + " settings from the fallback): "
 				+ "cloud cover at noon " + sum.cloud_Cover.noon + ", light rain " + sum.weather_LightRainLevel.x);
 
-			// Two thirds of the way from noon to afternoon.
-			var mixer = new mixer_t { spherical = new V4 { y = 1f / 3f, z = 2f / 3f }, linear = new V4 { y = 1f / 3f, z = 2f / 3f }, time24 = 14f, time01 = 14f / 24f };
+			// Two thirds of the way from noon (12:00) to afternoon (18:00): 16:00.
+			var mixer = new mixer_t { spherical = new V4 { y = 1f / 3f, z = 2f / 3f }, linear = new V4 { y = 1f / 3f, z = 2f / 3f }, time24 = 16f, time01 = 16f / 24f };
 			ModOutput evaluated;
 			ModOutput.Process(ref sum, ref mixer, out evaluated);
-			Console.WriteLine("at 14:00: cloud cover " + evaluated.cloud_Cover + ", moon size " + evaluated.moon_Size + ", fog density " + evaluated.weather_Fog.density
+			Console.WriteLine("at 16:00: cloud cover " + evaluated.cloud_Cover + ", moon size " + evaluated.moon_Size + ", fog density " + evaluated.weather_Fog.density
 				+ ", planet radius " + evaluated.daySky_Radii.planet);
 
 			var interp = new ModInterpolator();

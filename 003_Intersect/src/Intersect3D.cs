@@ -57,13 +57,13 @@ public static class Intersect3D
 		float dy = p2.y - p1.y;
 		float dz = p2.z - p1.z;
 		// t is the projection of the centre onto the segment, clamped to [0,1] by the branches
-		// below. Coincident p1 and p2 give 0/0, which is NaN, and NaN matches no branch, so it
-		// falls through to the middle case.
+		// below. Coincident p1 and p2 give 0/0, which is NaN, and the first test also accepts NaN,
+		// so p1 is used.
 		float t = ((circle.x - p1.x) * dx + (circle.y - p1.y) * dy + (circle.z - p1.z) * dz) / (dx * dx + dy * dy + dz * dz);
 		float offsetX;
 		float offsetY;
 		float offsetZ;
-		if (t <= 0f)
+		if (!(t > 0f))
 		{
 			offsetX = circle.x - p1.x;
 			offsetY = circle.y - p1.y;
@@ -93,7 +93,7 @@ public static class Intersect3D
 		float offsetX;
 		float offsetY;
 		float offsetZ;
-		if (t <= 0f)
+		if (!(t > 0f))
 		{
 			offsetX = circle.x - line.origin.x;
 			offsetY = circle.y - line.origin.y;
@@ -122,7 +122,7 @@ public static class Intersect3D
 		float offsetX;
 		float offsetY;
 		float offsetZ;
-		if (t <= 0f)
+		if (!(t > 0f))
 		{
 			offsetX = circle.x - ray.origin.x;
 			offsetY = circle.y - ray.origin.y;

@@ -759,9 +759,9 @@ public class Physics2 : UnityEngine.Physics
       hit.hits = Base_RaycastAll(ref ray.origin, ref ray.direction, ref distance, bmask);
       hit.cRay = Sort<int>.init;
       hit.cShape = Sort<HitShapeHit>.init;
-      // With no RaycastAll hits this returns false, even if inside holds hitboxes around the
-      // origin.
-      return hit.hits.Length > 0;
+      // With no RaycastAll hits this still returns true when inside holds hitboxes around the
+      // origin and the distance is positive.
+      return hit.hits.Length > 0 || (distance > 0f && hit.inside.Length > 0);
     }
     // Without the hitbox layer, Run only sees empty arrays, so the result is firstHit alone.
     hit.inside = emptyCol;

@@ -293,8 +293,8 @@ public sealed class BodyPartMaskSerializable
             // This is the last chunk of bits, so if we hit this code it has to be in this chunk
             if (i <= t)
             {
-                // Iterate bits 0-30 in d
-                for (var j = 0; j < 31; j++)
+                // Iterate bits 0-31 in d
+                for (var j = 0; j < 32; j++)
                     // Check if bit j is 1
                     if ((d & 1 << j) == 1 << j)
                         // Check if i is 0, then i--
@@ -933,6 +933,9 @@ public sealed class BodyPartMaskSerializable
 
     public override bool Equals(object obj)
     {
+        var other = obj as BodyPartMaskSerializable;
+        if (other != null)
+            return a == other.a && b == other.b && c == other.c && d == other.d && data == other.data;
         return obj is BodyPartMask && Equals((BodyPartMask)obj);
     }
     /// <summary>

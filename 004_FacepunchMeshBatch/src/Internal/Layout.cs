@@ -207,8 +207,15 @@ namespace Facepunch.MeshBatch.Internal
                         {
                             var RUNNER = this.Last;
                             int TOTAL_MESH_COUNT = this.MeshCount;
-                            while (RESULT_NUMBER > 1)
+                            while (RESULT_NUMBER > 1 || (TOTAL_VERTEX_COUNT > Layout.kUnityMaxVertexCount && RUNNER.Node.Pair.MeshBuffer.VertexCount <= Layout.kUnityMaxVertexCount))
                             {
+                                if (RESULT_NUMBER == 1)
+                                {
+                                    Batch[] GROWN = new Batch[RESULTS.Length + 1];
+                                    Array.Copy(RESULTS, 0, GROWN, 1, RESULTS.Length);
+                                    RESULTS = GROWN;
+                                    RESULT_NUMBER = 2;
+                                }
                                 int MESH_COUNT_SUM = 0;
                                 int VERTEX_COUNT_SUM = 0;
                                 int INDEX_COUNT_SUM = 0;
@@ -243,8 +250,8 @@ namespace Facepunch.MeshBatch.Internal
                                 TOTAL_INDEX_COUNT -= INDEX_COUNT_SUM;
                                 END = RUNNER;
                             }
-                            // The last batch takes whatever remains, and its size is not checked
-                            // against the limit.
+                            // The last batch takes whatever remains, which stays within the limit
+                            // unless a single mesh exceeds it.
                             ref Batch newBatch2 = ref RESULTS[RESULT_NUMBER -= 1];
 
                             newBatch2 = new Batch(TOTAL_VERTEX_COUNT, TOTAL_INDEX_COUNT, this.Last.Node.Pair.MeshBuffer.VertexFlags, this.Last.Node.Pair.MeshBuffer.Topology, this.BatchMode, TOTAL_MESH_COUNT, this.ToMeshInstanceArray(END, TOTAL_MESH_COUNT));

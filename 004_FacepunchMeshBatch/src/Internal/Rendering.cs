@@ -69,6 +69,7 @@ namespace Facepunch.MeshBatch.Internal
             }
             ITER.RenderMaterial = material;
             ITER.RenderMeshes = meshes;
+            ITER.CurrentVersion = CurrentVersion;
         }
 
         public void Draw(Camera CAMERA)

@@ -368,7 +368,7 @@ namespace Facepunch.MeshBatch
 			if (InitializedInstance)
 			{
 
-				if (ForceColliderBoundsPrecaching)
+				if (ForceColliderBoundsPrecaching && _physicalCollider)
 				{
 
 					if (!CachedBounds)

@@ -103,6 +103,7 @@ namespace Facepunch.MeshBatch
 					CoroutinePaused = false;
 				}
 				StopCoroutine( kUpdateMeshesCoroutineName );
+				PendingChanges = false;
 				if (AwaitingFrameEnd)
 				{
 					AwaitingFrameEnd = false;

@@ -306,7 +306,7 @@ namespace Facepunch.Tests
 			var frame = SkyEnvironment.RenderTargets.OffscreenFrameBuffer;
 			Assert.Equal(renders + 1, SkyEnvironment.Cameras.Offscreen.renderCount);
 			Assert.Equal(1280f / 720f, SkyEnvironment.Cameras.Offscreen.aspect);
-			Assert.Equal(new[] { frame, frame, camera.targetTexture }, Graphics.BlitCalls.Select(c => c.dest));
+			Assert.Equal(new[] { frame, camera.targetTexture }, Graphics.BlitCalls.Select(c => c.dest));
 			Assert.Same(SkyEnvironment.Materials.OffscreenComposite, Graphics.BlitCalls[1].material);
 		}
 

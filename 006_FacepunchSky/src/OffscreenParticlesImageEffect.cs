@@ -70,11 +70,10 @@ namespace Facepunch.Sky
             // composite below reads this frame's particles.
             Environment.Cameras.Offscreen.Render();
 
-            // The source is copied first, and then the composite runs over that copy in place
-            // before the result goes to the destination.
+            // The source is copied first, and then the composite reads that copy and writes
+            // the result to the destination.
             Graphics.Blit(source, dropFrameBuffer);
-            Graphics.Blit(dropFrameBuffer, dropFrameBuffer, Environment.Materials.OffscreenComposite);
-            Graphics.Blit(Environment.RenderTargets.OffscreenFrameBuffer, destination);
+            Graphics.Blit(dropFrameBuffer, destination, Environment.Materials.OffscreenComposite);
         }
     }
 }

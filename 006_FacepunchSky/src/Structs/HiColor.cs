@@ -185,10 +185,9 @@ namespace Facepunch.Sky.Structs
                 _r /= cmax; _g /= cmax; _b /= cmax;
                 cmax /= v; cmin /= v;
                 var chroma = cmax - cmin;    // this is the chroma
-                // A grey has no hue; returning zeros here also drops v, so greys read back as
-                // black.
+                // A grey has no hue; hue and saturation are zero and only v is kept.
                 if (chroma == 0)             // hue undefined
-                    return new HiHSV();
+                    return new HiHSV { v = v };
 
                 var s = chroma;              // this is the saturation
 
@@ -245,9 +244,9 @@ namespace Facepunch.Sky.Structs
         {
             get
             {
-                // Zero saturation gives black, not a grey of brightness v.
+                // Zero saturation gives a grey of brightness v.
                 if (v == 0 || s == 0)
-                    return new HiColor();
+                    return new HiColor { r = v, g = v, b = v };
 
                 // Wraps the hue into 0..6 sixths; a value of exactly 6 is left as is and falls
                 // into the last branch.

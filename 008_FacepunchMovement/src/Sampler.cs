@@ -975,7 +975,7 @@ namespace Facepunch.Movement
 			else if (weightEast == 0f)
 			{
 				weightWalk = 0f;
-				weightUpperAndWalkBase = weightRunningJump;
+				weightUpperAndWalkBase = weightNorth - weightRunningJump;
 			}
 			else if (weightNorth > weightEast)
 			{

@@ -45,7 +45,7 @@ namespace Facepunch.Movement
         {
             get
             {
-                return this.configuration.aim;
+                return this.canAim;
             }
         }
 

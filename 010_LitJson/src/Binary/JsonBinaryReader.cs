@@ -1473,10 +1473,15 @@ namespace LitJson.Binary
             byte[] bytes = new byte[count];
             if (currentBitPos == 0)
             {
-                int readed = stream.Read(bytes, 0, count);
-                if (readed < count)
+                int readed = 0;
+                while (readed < count)
                 {
-                    throw new EndOfStreamException();
+                    int n = stream.Read(bytes, readed, count - readed);
+                    if (n <= 0)
+                    {
+                        throw new EndOfStreamException();
+                    }
+                    readed += n;
                 }
             }
             else

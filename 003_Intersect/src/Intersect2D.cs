@@ -71,15 +71,15 @@ public static class Intersect2D
     /// <summary>
     /// Segment-to-circle test. t is the projection of the centre onto the segment, clamped to the
     /// nearer endpoint outside 0..1, and the distance from that closest point is compared with the
-    /// radius. A zero-length segment divides 0 by 0 here, which yields NaN, so the middle branch
-    /// runs with NaN and the result is false.
+    /// radius. A zero-length segment divides 0 by 0 here, which yields NaN, and the first test also
+    /// accepts NaN, so p1 is used.
     /// </summary>
     public static bool LineCircle(Vector2 p1, Vector2 p2, Vector2 circle, float radius)
     {
         float _x = p2.x - p1.x, _y = p2.y - p1.y;
         float t = ((circle.x - p1.x) * _x + (circle.y - p1.y) * _y) / (_x * _x + _y * _y);
         float x, y;
-        if (t <= 0f)
+        if (!(t > 0f))
         {
             x = circle.x - p1.x;
             y = circle.y - p1.y;
@@ -101,7 +101,7 @@ public static class Intersect2D
         float _x = line.destination.x - line.origin.x, _y = line.destination.y - line.origin.y;
         float t = ((circle.x - line.origin.x) * _x + (circle.y - line.origin.y) * _y) / (_x * _x + _y * _y);
         float x, y;
-        if (t <= 0f)
+        if (!(t > 0f))
         {
             x = circle.x - line.origin.x;
             y = circle.y - line.origin.y;
@@ -123,7 +123,7 @@ public static class Intersect2D
         // Same clamped projection as above, dividing by the ray's squared length.
         float t = ((circle.x - ray.origin.x) * ray.direction.x + (circle.y - ray.origin.y) * ray.direction.y) / ray.sqrMagnitude;
         float x, y;
-        if (t <= 0f)
+        if (!(t > 0f))
         {
             x = circle.x - ray.origin.x;
             y = circle.y - ray.origin.y;

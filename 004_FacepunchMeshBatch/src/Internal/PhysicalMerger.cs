@@ -67,6 +67,7 @@ namespace Facepunch.MeshBatch.Internal
             }
             CURRENT.PhysicalMergeMaterial = material;
             CURRENT.PhysicalMergeOutput = output;
+            CURRENT.CurrentVersion = this.CurrentVersion;
         }
 
         [NonSerialized]

@@ -338,32 +338,38 @@ namespace LitJson.Binary
         /// </summary>
         private byte[] getBuf = new byte[8];
         /// <summary>
+        /// Reads until count bytes are in, so a stream that returns partial reads is waited for;
+        /// only the end of the stream throws.
+        /// </summary>
+        private void FillBytes(byte[] bytes, int count)
+        {
+            int readed = 0;
+            while (readed < count)
+            {
+                int n = stream.Read(bytes, readed, count - readed);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+                readed += n;
+            }
+        }
+        /// <summary>
         /// Little-endian: the first byte read is the low byte. Bytes 0x34 then 0x12 give 0x1234.
         /// </summary>
         private int GET_BYTES_2()
         {
-            // A short read throws even if more bytes would arrive on a later call, so a stream
-            // that returns partial reads ends the document here.
-            if (stream.Read(getBuf, 0, 2) < 2)
-            {
-                throw new EndOfStreamException();
-            }
+            FillBytes(getBuf, 2);
             return (getBuf[1] << 8) | getBuf[0];
         }
         private int GET_BYTES_3()
         {
-            if (stream.Read(getBuf, 0, 3) < 3)
-            {
-                throw new EndOfStreamException();
-            }
+            FillBytes(getBuf, 3);
             return (getBuf[2] << 16) | (getBuf[1] << 8) | getBuf[0];
         }
         private int GET_BYTES_4()
         {
-            if (stream.Read(getBuf, 0, 4) < 4)
-            {
-                throw new EndOfStreamException();
-            }
+            FillBytes(getBuf, 4);
             return (getBuf[3] << 24) | (getBuf[2] << 16) | (getBuf[1] << 8) | getBuf[0];
         }
         /// <summary>
@@ -1473,16 +1479,7 @@ namespace LitJson.Binary
             byte[] bytes = new byte[count];
             if (currentBitPos == 0)
             {
-                int readed = 0;
-                while (readed < count)
-                {
-                    int n = stream.Read(bytes, readed, count - readed);
-                    if (n <= 0)
-                    {
-                        throw new EndOfStreamException();
-                    }
-                    readed += n;
-                }
+                FillBytes(bytes, count);
             }
             else
             {
@@ -1548,7 +1545,7 @@ namespace LitJson.Binary
             byte[] bytes = tempBuffer32;
             if (currentBitPos == 0)
             {
-                stream.Read(bytes, 0, 4);
+                FillBytes(bytes, 4);
             }
             else
             {

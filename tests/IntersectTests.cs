@@ -90,6 +90,7 @@ namespace Facepunch.Tests
 			other.Remove(BodyPart.R_LipCorner);
 			other.Add(BodyPart.L_LipCorner);
 			Assert.False(new BodyPartMaskSerializable(other).Equals(mask));
+			Assert.True(twin.Equals((object)twin));
 		}
 
 		[Fact]
@@ -127,6 +128,7 @@ namespace Facepunch.Tests
 			Assert.Equal(new Vector2(7f, 0f), inside.origin);
 			Assert.Equal(new Vector2(10f, 0f), inside.destination);
 			Assert.False(Intersect2D.LineCircle(ray, new Vector2(5f, 2.4f), 2f));
+			Assert.True(Intersect2D.LineCircle(new Vector2(5f, 1f), new Vector2(5f, 1f), new Vector2(5f, 0f), 2f));
 			Assert.True(Intersect2D.ThickLineCircle(ray, 0.5f, new Vector2(5f, 2.4f), 2f));
 		}
 
@@ -136,6 +138,7 @@ namespace Facepunch.Tests
 			float p1, p2, cap0, cap1;
 			Assert.Equal(IntersectHint.Thru, Intersect3D.RayCircle(new Ray3D(Vector3.zero, new Vector3(10f, 0f, 0f)), new Vector3(5f, 0f, 0f), 2f, out p1, out p2));
 			Assert.Equal(0.3f, p1, 4);
+			Assert.True(Intersect3D.LineCircle(new Vector3(5f, 1f, 0f), new Vector3(5f, 1f, 0f), new Vector3(5f, 0f, 0f), 2f));
 			Assert.Equal(IntersectHint.Exit, Intersect3D.RayCircleInfiniteForward(new Ray3D(new Vector3(5f, 0f, 0f), Vector3.right), new Vector3(5f, 0f, 0f), 2f, out p1, out p2));
 			Assert.Equal(2f, p1, 4);
 			Line3D inside;
@@ -230,6 +233,11 @@ namespace Facepunch.Tests
 			Assert.True(Physics2.SphereCast(at + new Vector3(0f, 1.2f, -5f), 0.2f, Vector3.forward, out plain));
 			Assert.Equal(8.55f, plain.distance, 2);
 			Assert.True(Physics2.CheckSphere(at + new Vector3(0f, 1f, 4f), 0.1f));
+
+			// From inside the hit box system's capsule, which the cast along the ray does not report.
+			Assert.True(Physics2.Raycast2(at + new Vector3(0f, 1.7f, -0.3f), Vector3.forward, out hit, 50f, Physics2.hitBoxLayerMask));
+			Assert.Equal(BodyPart.Head, hit.bodyPart);
+			Assert.Equal(0.15f, hit.distance, 3);
 		}
 
 		[Fact]

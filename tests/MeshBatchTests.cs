@@ -84,6 +84,12 @@ namespace Facepunch.Tests
 			Assert.Equal(new[] { 30000, 60000 }, batches.Select(b => b.VertexCount));
 			Assert.Same(buffers[0], batches[0].MeshInstanceArray[0].MeshBuffer);
 			Assert.Same(buffers[2], batches[1].MeshInstanceArray[1].MeshBuffer);
+
+			// Four meshes of 40000 take four batches, so the last does not get 80000.
+			layout = new Layout(BatchMode.Graphical);
+			for (int i = 0; i < 4; i++)
+				layout.AddGraphical(new MeshBuffer(40000, 0, VertexFlags.Position, Topology.Triangles), Matrix4x4.identity, null);
+			Assert.Equal(new[] { 40000, 40000, 40000, 40000 }, layout.ToBatchArray().Select(b => b.VertexCount));
 		}
 
 		[Fact]

@@ -56,6 +56,18 @@ namespace Facepunch.Tests
 			string back = Binary(json, out byte[] bytes);
 			Assert.Equal(JsonMapper.ToObject(json).ToJson(), JsonMapper.ToObject(back).ToJson());
 			Assert.True(bytes.Length < json.Length);
+
+			// A stream that hands out one byte a call, as a network stream may, gives the same text.
+			var text = new StringBuilder();
+			using (var reader = new JsonBinaryReader(new Trickle(bytes)))
+				JsonMapper.CrossWrite(reader, text);
+			Assert.Equal(back, text.ToString());
+		}
+
+		sealed class Trickle : MemoryStream
+		{
+			public Trickle(byte[] bytes) : base(bytes) { }
+			public override int Read(byte[] buffer, int offset, int count) { return base.Read(buffer, offset, count > 0 ? 1 : 0); }
 		}
 
 		[Fact]

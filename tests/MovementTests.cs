@@ -106,7 +106,7 @@ namespace Facepunch.Tests
 			sampler.state = State.Walk;
 			Frames(sampler, animation, 5, false, new Weights { north = 1 }, 0, times);
 			Assert.Equal(0.5f, sampler.UpdateWeights(0f, false, true), 4);
-			Assert.Equal((1f, 0.5f), (animation["n"].weight, animation["n"].time));
+			Assert.Equal((1f, 0.5f, 5), (animation["n"].weight, animation["n"].time, animation["n"].layer));
 			Assert.False(animation["idle"].enabled);
 			Assert.False(animation["e"].enabled);
 			Assert.Equal(1f, animation["upper"].weight);
@@ -150,8 +150,7 @@ namespace Facepunch.Tests
 			sampler.state = State.Walk;
 			Frames(sampler, animation, 10, false, new Weights { north = 1 }, 0, Vector4.zero);
 			Assert.Equal(1f, sampler.targetGroup.sumUpperBodyWeight);
-			Assert.Equal(1f, sampler.targetState.normalizedUpperBodyWeight);
-		}
+			Assert.Equal(1f, sampler.targetState.normalizedUpperBodyWeight);		}
 
 		[Fact]
 		public void AimCurve()
@@ -171,7 +170,12 @@ namespace Facepunch.Tests
 		[Fact]
 		public void GroupEvents()
 		{
+			// Without its aimUp clip on the Animation the state does not aim, and frames run without it.
+			setup.aimMatrices[0].up = 12;
 			var sampler = CreateSampler();
+			sampler.state = State.Walk;
+			Assert.False(sampler.targetState.aim);
+			Frames(sampler, animation, 2, false, new Weights { north = 1 }, 45, Vector4.zero);
 			AnimationState state;
 			Assert.True(sampler.GetGroupEvent(GroupEvent.Attack, out state));
 			Assert.Equal(("attack", 1, AnimationBlendMode.Additive), (state.name, state.layer, state.blendMode));

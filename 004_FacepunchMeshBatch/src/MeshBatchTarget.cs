@@ -74,7 +74,7 @@ namespace Facepunch.MeshBatch
 				switch (Mode)
 				{
 					case BatchMode.Graphical:
-						var graph = (Runtime.MeshBatchGraphicalTarget)(object)this;
+						var graph = (Runtime.MeshBatchGraphicalTarget)this;
 						foreach (var job in immediateJobs)
 						{
 							resultCode = job.AsyncFinish( true, out resultsIfAny );
@@ -82,7 +82,7 @@ namespace Facepunch.MeshBatch
 						}
 						break;
 					case BatchMode.Physical:
-						var phys = (Runtime.MeshBatchPhysicalTarget)(object)this;
+						var phys = (Runtime.MeshBatchPhysicalTarget)this;
 						foreach (var job in immediateJobs)
 						{
 							resultCode = job.AsyncFinish( true, out resultsIfAny );
@@ -189,8 +189,8 @@ namespace Facepunch.MeshBatch
 				{
 					switch (Mode)
 					{
-					case BatchMode.Graphical: ((Runtime.MeshBatchGraphicalTarget)(object)this).OnJobAccomplished( justCompleted, (ResultCode)(instruction & JobListOrder.Mask_ConvertToResultCode), resultsIfAny ); break;
-					case BatchMode.Physical: ((Runtime.MeshBatchPhysicalTarget)(object)this).OnJobAccomplished( justCompleted, (ResultCode)(instruction & JobListOrder.Mask_ConvertToResultCode), resultsIfAny ); break;
+					case BatchMode.Graphical: ((Runtime.MeshBatchGraphicalTarget)this).OnJobAccomplished( justCompleted, (ResultCode)(instruction & JobListOrder.Mask_ConvertToResultCode), resultsIfAny ); break;
+					case BatchMode.Physical: ((Runtime.MeshBatchPhysicalTarget)this).OnJobAccomplished( justCompleted, (ResultCode)(instruction & JobListOrder.Mask_ConvertToResultCode), resultsIfAny ); break;
 					default: throw new System.NotImplementedException();
 					}
 				}
@@ -206,8 +206,8 @@ namespace Facepunch.MeshBatch
 			{
 				switch (Mode)
 				{
-					case BatchMode.Graphical: ((Runtime.MeshBatchGraphicalTarget)(object)this).AppendJobs(); break;
-					case BatchMode.Physical: ((Runtime.MeshBatchPhysicalTarget)(object)this).AppendJobs(); break;
+					case BatchMode.Graphical: ((Runtime.MeshBatchGraphicalTarget)this).AppendJobs(); break;
+					case BatchMode.Physical: ((Runtime.MeshBatchPhysicalTarget)this).AppendJobs(); break;
 					default: throw new System.NotImplementedException();
 				}
 			}
@@ -320,8 +320,8 @@ namespace Facepunch.MeshBatch
 		{
 			switch (Mode)
 			{
-				case BatchMode.Graphical: ((Runtime.MeshBatchGraphicalTarget)(object)this).OnNoMoreJobs(); return;
-				case BatchMode.Physical: ((Runtime.MeshBatchPhysicalTarget)(object)this).OnNoMoreJobs(); return;
+				case BatchMode.Graphical: ((Runtime.MeshBatchGraphicalTarget)this).OnNoMoreJobs(); return;
+				case BatchMode.Physical: ((Runtime.MeshBatchPhysicalTarget)this).OnNoMoreJobs(); return;
 				default: throw new System.NotImplementedException();
 			}
 		}

@@ -168,7 +168,7 @@ namespace Facepunch.Movement
             catch (KeyNotFoundException)
             {
                 // An unknown property is logged and read as no value.
-                Debug.LogWarning((object)(((object)selfArray).GetType().GetElementType() + " did not have (index) prop #" + prop));
+                Debug.LogWarning(selfArray.GetType().GetElementType() + " did not have (index) prop #" + prop);
             }
             return new int?();
         }
@@ -201,7 +201,7 @@ namespace Facepunch.Movement
             }
             catch (KeyNotFoundException)
             {
-                Debug.LogWarning((object)(((object)selfArray).GetType().GetElementType() + " did not have (float) prop #" + prop));
+                Debug.LogWarning(selfArray.GetType().GetElementType() + " did not have (float) prop #" + prop);
             }
             return new float?();
         }
@@ -212,7 +212,7 @@ namespace Facepunch.Movement
         /// </summary>
         private static int? UltimateIndex(int prop, Array selfArray, BaseMatrix self)
         {
-            int selfIndex = Array.IndexOf(selfArray, (object)self);
+            int selfIndex = Array.IndexOf(selfArray, self);
             if (selfIndex == -1)
                 throw new ArgumentOutOfRangeException("selfArray", "selfArray did not contain self");
             return BaseMatrix.UltimateIndex(prop, selfArray, selfIndex, self);
@@ -220,7 +220,7 @@ namespace Facepunch.Movement
 
         private static float? UltimateFloat(int prop, Array selfArray, BaseMatrix self)
         {
-            int selfIndex = Array.IndexOf(selfArray, (object)self);
+            int selfIndex = Array.IndexOf(selfArray, self);
             if (selfIndex == -1)
                 throw new ArgumentOutOfRangeException("selfArray", "selfArray did not contain self");
             return BaseMatrix.UltimateFloat(prop, selfArray, selfIndex, self);

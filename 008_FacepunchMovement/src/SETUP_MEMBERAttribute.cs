@@ -16,7 +16,7 @@ namespace Facepunch.Movement
         public SETUP_MEMBERAttribute(KIND PAGE, string NAME, string TOOLTIP)
         {
             if (PAGE < KIND.ANIMATION_INDEX && PAGE != KIND.NAME)
-                throw new ArgumentOutOfRangeException("PAGE", (object)PAGE, "must be >= ANIMATION_INDEX or NAME if global");
+                throw new ArgumentOutOfRangeException("PAGE", PAGE, "must be >= ANIMATION_INDEX or NAME if global");
             this.PAGE = PAGE;
             this.NAME = NAME;
             this.TOOLTIP = TOOLTIP;

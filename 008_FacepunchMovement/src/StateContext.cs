@@ -137,13 +137,13 @@ namespace Facepunch.Movement
             {
                 if (!StateContext.Fill(out this.aimUp, animation, configuration.aimUp, fallback.aimUp, group.group, state, Role.AimUp))
                 {
-                    Debug.LogError((object)(group.ToString() + "." + (object)state + " will not aim due to missing aimUp ( aimDown may be missing as well )"));
+                    Debug.LogError(group.ToString() + "." + state + " will not aim due to missing aimUp ( aimDown may be missing as well )");
                     this.canAim = false;
                 }
                 else if (!Fill(out this.aimDown, animation, configuration.aimDown, fallback.aimDown, group.group, state, Role.AimDown))
                 {
-                    Debug.LogError((object)(group.ToString() + "." + (object)state + " will not aim due to missing aimDown ( aimUp however is not missing )"));
-                    this.aimUp = (AnimationState)null;
+                    Debug.LogError(group.ToString() + "." + state + " will not aim due to missing aimDown ( aimUp however is not missing )");
+                    this.aimUp = null;
                     this.canAim = false;
                 }
                 else
@@ -154,7 +154,7 @@ namespace Facepunch.Movement
                     {
                         if (!StateContext.Fill(out this.upperBody, animation, configuration.upperBody, fallback.upperBody, group.group, state, Role.UpperBody))
                         {
-                            Debug.LogError((object)(group.ToString() + "." + (object)state + " will not use upper body due to missing upperBody"));
+                            Debug.LogError(group.ToString() + "." + state + " will not use upper body due to missing upperBody");
                             this.hasUpperBody = false;
                         }
                         else
@@ -194,8 +194,8 @@ namespace Facepunch.Movement
                 }
                 else
                 {
-                    Debug.LogError((object)string.Format("{0}.{1}.{2} is missing, there was no fallback.", (object)group, (object)state, (object)heading));
-                    member = (AnimationState)null;
+                    Debug.LogError(string.Format("{0}.{1}.{2} is missing, there was no fallback.", group, state, heading));
+                    member = null;
                     return false;
                 }
             }
@@ -205,13 +205,13 @@ namespace Facepunch.Movement
                 {
                     // Using the fallback here means the same state can end up in more than one
                     // slot.
-                    Debug.LogWarning((object)string.Format("{0}.{1}.{2} did not use \"{3}\" because it does not exist on {4}\r\n \"{5}\" will be used as fallback ensure \"{5}\" is only used with {1}.{2}", (object)group, (object)state, (object)heading, (object)name, (object)animation, (object)fallback.name), (UnityEngine.Object)animation);
+                    Debug.LogWarning(string.Format("{0}.{1}.{2} did not use \"{3}\" because it does not exist on {4}\r\n \"{5}\" will be used as fallback ensure \"{5}\" is only used with {1}.{2}", group, state, heading, name, animation, fallback.name), animation);
                     member = fallback;
                 }
                 else
                 {
-                    Debug.LogError((object)string.Format("{0}.{1}.{2} is missing. \"{3}\" is not a existing animation state on {4}", (object)group, (object)state, (object)heading, (object)name, (object)animation), (UnityEngine.Object)animation);
-                    member = (AnimationState)null;
+                    Debug.LogError(string.Format("{0}.{1}.{2} is missing. \"{3}\" is not a existing animation state on {4}", group, state, heading, name, animation), animation);
+                    member = null;
                     return false;
                 }
             }

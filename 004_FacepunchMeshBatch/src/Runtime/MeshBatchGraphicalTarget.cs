@@ -237,7 +237,7 @@ namespace Facepunch.MeshBatch.Runtime
 					REFERENCING_BATCH.Graphical.Allowed &&
 					REFERENCING_BATCH.Graphical.BoundTarget.InstanceID == this.InstanceID //in case they have tried to hot-swap into another target.
 
-					) ((MeshBatchInstanceDynamic)(object)REFERENCING_BATCH).OnGraphicalMeshCombined();
+					) ((MeshBatchInstanceDynamic)REFERENCING_BATCH).OnGraphicalMeshCombined();
 			}
 			return true;
 		}

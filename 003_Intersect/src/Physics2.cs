@@ -691,12 +691,12 @@ public class Physics2 : UnityEngine.Physics
   private static class K
   {
     public const int hitBoxLayer = 17;
-    public const int hitBoxLayerMask = 1 << 17;
+    public const int hitBoxLayerMask = 1 << hitBoxLayer;
     public const int hitBoxLayerNotMask = ~hitBoxLayerMask;
     public const int defaultRaycast2Layers = Physics.DefaultRaycastLayers;
-    public const int defaultRaycast2LayerNonHitBox = Physics.DefaultRaycastLayers & (~(1 << 17));
+    public const int defaultRaycast2LayerNonHitBox = Physics.DefaultRaycastLayers & hitBoxLayerNotMask;
 
-    public const int defaultLayers1 = Physics.DefaultRaycastLayers & (~(1 << 17));
+    public const int defaultLayers1 = Physics.DefaultRaycastLayers & hitBoxLayerNotMask;
   }
   /// <summary>
   /// Default masks: Raycast2 includes the hitbox layer, while the plain Physics wrappers below use
@@ -704,11 +704,11 @@ public class Physics2 : UnityEngine.Physics
   /// </summary>
   public const string hitBoxLayerName = "Hitbox";
   public const int hitBoxLayer = 17;
-  public const int hitBoxLayerMask = 1 << 17;
+  public const int hitBoxLayerMask = 1 << hitBoxLayer;
   public const int hitBoxLayerNotMask = ~hitBoxLayerMask;
   public const int kDefaultRaycast2Layers = Physics.DefaultRaycastLayers;
-  public const int kDefaultRaycast2NonHitBoxLayers = Physics.DefaultRaycastLayers & (~(1 << 17));
-  public const int kDefaultRaycastLayers = Physics.DefaultRaycastLayers & (~(1 << 17));
+  public const int kDefaultRaycast2NonHitBoxLayers = Physics.DefaultRaycastLayers & hitBoxLayerNotMask;
+  public const int kDefaultRaycastLayers = Physics.DefaultRaycastLayers & hitBoxLayerNotMask;
   private static readonly RaycastHit[] empty = new RaycastHit[0];
   private static readonly Collider[] emptyCol = new Collider[0];
   /// <summary>

@@ -142,7 +142,7 @@ namespace Facepunch.MeshBatch.Runtime
                 {
                     // Layer 22 is the batched layer; the original layer is restored only if it was
                     // recorded, so a never-combined object keeps its layer.
-                    if (gameObject.layer == 22 && OriginalLayerIndex != -1)
+                    if (gameObject.layer == Utility.LayerIndex && OriginalLayerIndex != -1)
                     {
                         gameObject.layer = OriginalLayerIndex;
 
@@ -156,7 +156,7 @@ namespace Facepunch.MeshBatch.Runtime
 
                     // Never records 22 as the original, so restoring can't leave the object stuck
                     // on the batched layer.
-                    if (layerIndex != 22)
+                    if (layerIndex != Utility.LayerIndex)
                         OriginalLayerIndex = layerIndex;
                 }
             }
@@ -170,7 +170,7 @@ namespace Facepunch.MeshBatch.Runtime
         {
             if (BoundAndAllowed && OriginalLayerIndex != -1)
             {
-                gameObject.layer = 22;
+                gameObject.layer = Utility.LayerIndex;
 
                 if (disableLOD && lodGroup)
                     lodGroup.enabled = false;

@@ -12,7 +12,7 @@ namespace Facepunch.Movement
 			// A new version is created only after the old one is marked stale, so at most one
 			// version per setup is current; a null setup gives null.
 			if (Decrement(setup, false))
-				return setup.zzzzzzvzzzzzezzzzzrzzzzszzzizzozn = new ConfigurationVersion() { STALE = false, SETUP = setup };
+				return setup.currentVersion = new ConfigurationVersion() { STALE = false, SETUP = setup };
 
 			return null;
 		}
@@ -21,10 +21,10 @@ namespace Facepunch.Movement
 		{
 			if (setup)
 			{
-				if (setup.zzzzzzvzzzzzezzzzzrzzzzszzzizzozn != null)
+				if (setup.currentVersion != null)
 				{
-					ConfigurationVersion v = setup.zzzzzzvzzzzzezzzzzrzzzzszzzizzozn;
-					setup.zzzzzzvzzzzzezzzzzrzzzzszzzizzozn = null;
+					ConfigurationVersion v = setup.currentVersion;
+					setup.currentVersion = null;
 
 					// Samplers keep their reference to the old version, so setting STALE here is
 					// how they see that they are out of date.

@@ -86,7 +86,7 @@ public sealed class MovementAnimationSetup : ScriptableObject
   [System.NonSerialized]
   internal Configuration _ingame_conf;
   [NonSerialized]
-  internal ConfigurationVersion zzzzzzvzzzzzezzzzzrzzzzszzzizzozn;
+  internal ConfigurationVersion currentVersion;
   /// <summary>
   /// Rebuilds on every call outside play mode so editor edits are picked up; once built while
   /// playing, the result and any failure are kept.

@@ -15,7 +15,7 @@ namespace Facepunch.MeshBatch
 		#region Fields
 
 		private const bool kDeleteBuffersOnResults = true;
-		private const string kUpdateMeshesCoroutineName = "UpDrEn";
+		private const string kUpdateMeshesCoroutineName = "UpdateMeshesAtEndOfFrame";
 
 		/// <summary>
 		/// This is the perspective of the mesh batch, whether it is intended to be graphical (renders meshes) or physical (collides meshes).
@@ -225,7 +225,7 @@ namespace Facepunch.MeshBatch
 		/// renaming this method requires changing that constant too, and StopCoroutine by the same
 		/// name ends it.
 		/// </summary>
-		IEnumerator UpDrEn()
+		IEnumerator UpdateMeshesAtEndOfFrame()
 		{
 			yield return YieldStatement.WaitFrameEnd;
 			// When the coroutine was just started from StartUpdatingMeshesAtEndOfFrame, it waits

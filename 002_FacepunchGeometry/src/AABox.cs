@@ -120,68 +120,68 @@ namespace Facepunch.Geometry
         public static AABox operator |(AABox a, AABox b)
         {
             var c = new AABox();
-            Vector h_size;
+            Vector a_half_size;
             Vector a_min;
             Vector a_max;
 
             if (a.Size.x <= 0)
-                h_size.x = a.Size.x * -0.5f;
+                a_half_size.x = a.Size.x * -0.5f;
             else
-                h_size.x = a.Size.x * 0.5f;
+                a_half_size.x = a.Size.x * 0.5f;
 
             if (a.Size.y <= 0)
-                h_size.y = a.Size.y * -0.5f;
+                a_half_size.y = a.Size.y * -0.5f;
             else
-                h_size.y = a.Size.y * 0.5f;
+                a_half_size.y = a.Size.y * 0.5f;
 
             if (a.Size.z <= 0)
-                h_size.z = a.Size.z * -0.5f;
+                a_half_size.z = a.Size.z * -0.5f;
             else
-                h_size.z = a.Size.z * 0.5f;
+                a_half_size.z = a.Size.z * 0.5f;
 
-            a_min.x = a.Center.x - h_size.x;
-            a_max.x = a.Center.x + h_size.x;
+            a_min.x = a.Center.x - a_half_size.x;
+            a_max.x = a.Center.x + a_half_size.x;
 
-            a_min.y = a.Center.y - h_size.y;
-            a_max.y = a.Center.y + h_size.y;
+            a_min.y = a.Center.y - a_half_size.y;
+            a_max.y = a.Center.y + a_half_size.y;
 
-            a_min.z = a.Center.z - h_size.z;
-            a_max.z = a.Center.z + h_size.z;
+            a_min.z = a.Center.z - a_half_size.z;
+            a_max.z = a.Center.z + a_half_size.z;
 
-            Vector h_size2;
+            Vector b_half_size;
             Vector b_min;
             Vector b_max;
 
             if (b.Size.x <= 0)
-                h_size2.x = b.Size.x * -0.5f;
+                b_half_size.x = b.Size.x * -0.5f;
             else
-                h_size2.x = b.Size.x * 0.5f;
+                b_half_size.x = b.Size.x * 0.5f;
 
             if (b.Size.y <= 0)
-                h_size2.y = b.Size.y * -0.5f;
+                b_half_size.y = b.Size.y * -0.5f;
             else
-                h_size2.y = b.Size.y * 0.5f;
+                b_half_size.y = b.Size.y * 0.5f;
 
             if (b.Size.z <= 0)
-                h_size2.z = b.Size.z * -0.5f;
+                b_half_size.z = b.Size.z * -0.5f;
             else
-                h_size2.z = b.Size.z * 0.5f;
+                b_half_size.z = b.Size.z * 0.5f;
 
-            b_min.x = b.Center.x - h_size2.x;
-            b_max.x = b.Center.x + h_size2.x;
+            b_min.x = b.Center.x - b_half_size.x;
+            b_max.x = b.Center.x + b_half_size.x;
 
-            b_min.y = b.Center.y - h_size2.y;
-            b_max.y = b.Center.y + h_size2.y;
+            b_min.y = b.Center.y - b_half_size.y;
+            b_max.y = b.Center.y + b_half_size.y;
 
-            b_min.z = b.Center.z - h_size2.z;
-            b_max.z = b.Center.z + h_size2.z;
+            b_min.z = b.Center.z - b_half_size.z;
+            b_max.z = b.Center.z + b_half_size.z;
 
             Vector new_min;
             Vector new_max;
 
-            if (h_size.x >= 0)
+            if (a_half_size.x >= 0)
             {
-                if (h_size2.x >= 0)
+                if (b_half_size.x >= 0)
                 {
                     new_min.x = a_min.x < b_min.x ? a_min.x : b_min.x;
                     new_max.x = a_max.x > b_max.x ? a_max.x : b_max.x;
@@ -192,7 +192,7 @@ namespace Facepunch.Geometry
                     new_max.x = a_max.x;
                 }
             }
-            else if (h_size2.x >= 0)
+            else if (b_half_size.x >= 0)
             {
                 new_min.x = b_min.x;
                 new_max.x = b_max.x;
@@ -205,9 +205,9 @@ namespace Facepunch.Geometry
                 new_min.x = a_max.x > b_max.x ? a_max.x : b_max.x;
             }
 
-            if (h_size.y >= 0)
+            if (a_half_size.y >= 0)
             {
-                if (h_size2.y >= 0)
+                if (b_half_size.y >= 0)
                 {
                     new_min.y = a_min.y < b_min.y ? a_min.y : b_min.y;
                     new_max.y = a_max.y > b_max.y ? a_max.y : b_max.y;
@@ -218,7 +218,7 @@ namespace Facepunch.Geometry
                     new_max.y = a_max.y;
                 }
             }
-            else if (h_size2.y >= 0)
+            else if (b_half_size.y >= 0)
             {
                 new_min.y = b_min.y;
                 new_max.y = b_max.y;
@@ -229,9 +229,9 @@ namespace Facepunch.Geometry
                 new_min.y = a_max.y > b_max.y ? a_max.y : b_max.y;
             }
 
-            if (h_size.z >= 0)
+            if (a_half_size.z >= 0)
             {
-                if (h_size2.z >= 0)
+                if (b_half_size.z >= 0)
                 {
                     new_min.z = a_min.z < b_min.z ? a_min.z : b_min.z;
                     new_max.z = a_max.z > b_max.z ? a_max.z : b_max.z;
@@ -242,7 +242,7 @@ namespace Facepunch.Geometry
                     new_max.z = a_max.z;
                 }
             }
-            else if (h_size2.z >= 0)
+            else if (b_half_size.z >= 0)
             {
                 new_min.z = b_min.z;
                 new_max.z = b_max.z;

@@ -56,18 +56,18 @@ namespace Facepunch.Geometry
             // size (4, 0, 0) with radius 1 gives (6, 2, 2).
             Single diameter = this.Radius + this.Radius;
 
-            Point cps;
-            Scale css;
+            Point lineCenter;
+            Scale lineSize;
 
-            this.Line.GetBounds(out cps, out css);
+            this.Line.GetBounds(out lineCenter, out lineSize);
 
-            Center.x = cps.x;
-            Center.y = cps.y;
-            Center.z = cps.z;
+            Center.x = lineCenter.x;
+            Center.y = lineCenter.y;
+            Center.z = lineCenter.z;
 
-            Size.x = diameter + css.x;
-            Size.y = diameter + css.y;
-            Size.z = diameter + css.z;
+            Size.x = diameter + lineSize.x;
+            Size.y = diameter + lineSize.y;
+            Size.z = diameter + lineSize.z;
         }
 
         /// <summary>

@@ -269,12 +269,12 @@ namespace Facepunch.Geometry
     /// </summary>
     public static bool InfiniteClosest(Line A, out float AFraction, Line B, out float BFraction)
     {
-      bool refle;
+      bool solved;
       Vector AD = new Vector(A.B.x - A.A.x, A.B.y - A.A.y, A.B.z - A.A.z);
       // A has zero length, so A is a point. AFraction stays 0, and the result is always true.
       if (AD.x > -kEps && AD.x < kEps && AD.y > -kEps && AD.y < kEps && AD.z > -kEps && AD.z < kEps)
       {
-        refle = true;
+        solved = true;
         AFraction = kZero;
         Vector BD = new Vector(B.B.x - B.A.x, B.B.y - B.A.y, B.B.z - B.A.z);
         // Both are points. Both fractions are 0.
@@ -284,9 +284,9 @@ namespace Facepunch.Geometry
         }
         else
         {
-          Vector ABO = new Vector(A.A.x - B.A.x, A.A.y - B.A.y, A.A.z - B.A.z);
+          Vector aStartFromB = new Vector(A.A.x - B.A.x, A.A.y - B.A.y, A.A.z - B.A.z);
           // Projection of point A.A onto line B: t = (A.A - B.A)·BD / |BD|².
-          BFraction = (ABO.x * BD.x + ABO.y * BD.y + ABO.z * BD.z) / (BD.x * BD.x + BD.y * BD.y + BD.z * BD.z);
+          BFraction = (aStartFromB.x * BD.x + aStartFromB.y * BD.y + aStartFromB.z * BD.z) / (BD.x * BD.x + BD.y * BD.y + BD.z * BD.z);
         }
       }
       else
@@ -295,33 +295,34 @@ namespace Facepunch.Geometry
         if (BD.x > -kEps && BD.x < kEps && BD.y > -kEps && BD.y < kEps && BD.z > -kEps && BD.z < kEps)
         {
           BFraction = 0;
-          refle = true;
-          Vector BAO = new Vector(B.A.x - A.A.x, B.A.y - A.A.y, B.A.z - A.A.z);
-          AFraction = (BAO.x * AD.x + BAO.y * AD.y + BAO.z * AD.z) / (AD.x * AD.x + AD.y * AD.y + AD.z * AD.z);
+          solved = true;
+          Vector bStartFromA = new Vector(B.A.x - A.A.x, B.A.y - A.A.y, B.A.z - A.A.z);
+          AFraction = (bStartFromA.x * AD.x + bStartFromA.y * AD.y + bStartFromA.z * AD.z) / (AD.x * AD.x + AD.y * AD.y + AD.z * AD.z);
         }
         else
         {
-          Vector ABO = new Vector(A.A.x - B.A.x, A.A.y - B.A.y, A.A.z - B.A.z);
+          Vector aStartFromB = new Vector(A.A.x - B.A.x, A.A.y - B.A.y, A.A.z - B.A.z);
           // All other cases (positive lengths):
-          float ABBA = ABO.x * BD.x + ABO.y * BD.y + ABO.z * BD.z;
-          float BAAD = BD.x * AD.x + BD.y * AD.y + BD.z * AD.z;
-          float ABAD = ABO.x * AD.x + ABO.y * AD.y + ABO.z * AD.z;
-          float BABD = BD.x * BD.x + BD.y * BD.y + BD.z * BD.z;
-          float ADAD = AD.x * AD.x + AD.y * AD.y + AD.z * AD.z;
-          // demni = |AD|²|BD|² - (AD·BD)², which is zero exactly when the directions are parallel.
-          // Worked example: A (0,0,0)->(2,0,0) and B (1,1,-1)->(1,1,1) give ABBA 2, BAAD 0, ABAD
-          // -2, BABD 4, ADAD 4. That makes demni 16, AA 8, AFraction 0.5 and BFraction (2 + 0) / 4
-          // = 0.5, so the closest points are (1,0,0) and (1,1,0).
-          float demni = ADAD * BABD - BAAD * BAAD;
-          refle = demni <= -kEps || demni >= kEps;
-          float AA = ABBA * BAAD - ABAD * BABD;
-          float sapient = refle ? AA / demni : -ABAD / ADAD;
-          AFraction = sapient;
+          float offsetDotDirB = aStartFromB.x * BD.x + aStartFromB.y * BD.y + aStartFromB.z * BD.z;
+          float dirADotDirB = BD.x * AD.x + BD.y * AD.y + BD.z * AD.z;
+          float offsetDotDirA = aStartFromB.x * AD.x + aStartFromB.y * AD.y + aStartFromB.z * AD.z;
+          float dirBLengthSq = BD.x * BD.x + BD.y * BD.y + BD.z * BD.z;
+          float dirALengthSq = AD.x * AD.x + AD.y * AD.y + AD.z * AD.z;
+          // determinant = |AD|²|BD|² - (AD·BD)², which is zero exactly when the directions are
+          // parallel. Worked example: A (0,0,0)->(2,0,0) and B (1,1,-1)->(1,1,1) give
+          // offsetDotDirB 2, dirADotDirB 0, offsetDotDirA -2, dirBLengthSq 4, dirALengthSq 4. That
+          // makes determinant 16, numerator 8, AFraction 0.5 and BFraction (2 + 0) / 4 = 0.5, so the
+          // closest points are (1,0,0) and (1,1,0).
+          float determinant = dirALengthSq * dirBLengthSq - dirADotDirB * dirADotDirB;
+          solved = determinant <= -kEps || determinant >= kEps;
+          float numerator = offsetDotDirB * dirADotDirB - offsetDotDirA * dirBLengthSq;
+          float aFraction = solved ? numerator / determinant : -offsetDotDirA / dirALengthSq;
+          AFraction = aFraction;
           // B's fraction is the projection onto B of the point at AFraction on A.
-          BFraction = (ABBA + BAAD * sapient) / BABD;
+          BFraction = (offsetDotDirB + dirADotDirB * aFraction) / dirBLengthSq;
         }
       }
-      return refle;
+      return solved;
     }
     /// <summary>
     /// One-sided finite solve. The infinite-line fraction for A is clamped to 0..1 first, and only
@@ -331,12 +332,12 @@ namespace Facepunch.Geometry
     /// </summary>
     static bool FiniteClosestA(Line A, out float AFraction, Line B, out float BFraction)
     {
-      bool refle;
-      float aclaim;
+      bool solved;
+      float clampedA;
       Vector AD = new Vector(A.B.x - A.A.x, A.B.y - A.A.y, A.B.z - A.A.z);
       if (AD.x > -kEps && AD.x < kEps && AD.y > -kEps && AD.y < kEps && AD.z > -kEps && AD.z < kEps)
       {
-        refle = true;
+        solved = true;
         AFraction = kZero;
         Vector BD = new Vector(B.B.x - B.A.x, B.B.y - B.A.y, B.B.z - B.A.z);
         if (BD.x > -kEps && BD.x < kEps && BD.y > -kEps && BD.y < kEps && BD.z > -kEps && BD.z < kEps)
@@ -345,20 +346,20 @@ namespace Facepunch.Geometry
         }
         else
         {
-          Vector ABO = new Vector(A.A.x - B.A.x, A.A.y - B.A.y, A.A.z - B.A.z);
-          float floc = (ABO.x * BD.x + ABO.y * BD.y + ABO.z * BD.z) / (BD.x * BD.x + BD.y * BD.y + BD.z * BD.z);
+          Vector aStartFromB = new Vector(A.A.x - B.A.x, A.A.y - B.A.y, A.A.z - B.A.z);
+          float rawFraction = (aStartFromB.x * BD.x + aStartFromB.y * BD.y + aStartFromB.z * BD.z) / (BD.x * BD.x + BD.y * BD.y + BD.z * BD.z);
           // Point A against segment B: the projection is clamped so it stays on B.
-          if (floc > kOne)
+          if (rawFraction > kOne)
           {
             BFraction = kOne;
           }
-          else if (floc < kZero)
+          else if (rawFraction < kZero)
           {
             BFraction = kZero;
           }
           else
           {
-            BFraction = floc;
+            BFraction = rawFraction;
           }
         }
       }
@@ -368,64 +369,64 @@ namespace Facepunch.Geometry
         if (BD.x > -kEps && BD.x < kEps && BD.y > -kEps && BD.y < kEps && BD.z > -kEps && BD.z < kEps)
         {
           BFraction = 0;
-          refle = true;
-          Vector BAO = new Vector(B.A.x - A.A.x, B.A.y - A.A.y, B.A.z - A.A.z);
-          float floc = (BAO.x * AD.x + BAO.y * AD.y + BAO.z * AD.z) / (AD.x * AD.x + AD.y * AD.y + AD.z * AD.z);
-          if (floc > kOne)
+          solved = true;
+          Vector bStartFromA = new Vector(B.A.x - A.A.x, B.A.y - A.A.y, B.A.z - A.A.z);
+          float rawFraction = (bStartFromA.x * AD.x + bStartFromA.y * AD.y + bStartFromA.z * AD.z) / (AD.x * AD.x + AD.y * AD.y + AD.z * AD.z);
+          if (rawFraction > kOne)
           {
             AFraction = kOne;
           }
-          else if (floc < kZero)
+          else if (rawFraction < kZero)
           {
             AFraction = kZero;
           }
           else
           {
-            AFraction = floc;
+            AFraction = rawFraction;
           }
         }
         else
         {
-          Vector ABO = new Vector(A.A.x - B.A.x, A.A.y - B.A.y, A.A.z - B.A.z);
+          Vector aStartFromB = new Vector(A.A.x - B.A.x, A.A.y - B.A.y, A.A.z - B.A.z);
           // All other cases (positive lengths):
-          float ABBA = ABO.x * BD.x + ABO.y * BD.y + ABO.z * BD.z;
-          float BAAD = BD.x * AD.x + BD.y * AD.y + BD.z * AD.z;
-          float ABAD = ABO.x * AD.x + ABO.y * AD.y + ABO.z * AD.z;
-          float BABD = BD.x * BD.x + BD.y * BD.y + BD.z * BD.z;
-          float ADAD = AD.x * AD.x + AD.y * AD.y + AD.z * AD.z;
-          float demni = ADAD * BABD - BAAD * BAAD;
-          refle = demni <= -kEps || demni >= kEps;
-          float AA = ABBA * BAAD - ABAD * BABD;
-          float sapient = refle ? AA / demni : -ABAD / ADAD;
+          float offsetDotDirB = aStartFromB.x * BD.x + aStartFromB.y * BD.y + aStartFromB.z * BD.z;
+          float dirADotDirB = BD.x * AD.x + BD.y * AD.y + BD.z * AD.z;
+          float offsetDotDirA = aStartFromB.x * AD.x + aStartFromB.y * AD.y + aStartFromB.z * AD.z;
+          float dirBLengthSq = BD.x * BD.x + BD.y * BD.y + BD.z * BD.z;
+          float dirALengthSq = AD.x * AD.x + AD.y * AD.y + AD.z * AD.z;
+          float determinant = dirALengthSq * dirBLengthSq - dirADotDirB * dirADotDirB;
+          solved = determinant <= -kEps || determinant >= kEps;
+          float numerator = offsetDotDirB * dirADotDirB - offsetDotDirA * dirBLengthSq;
+          float aFraction = solved ? numerator / determinant : -offsetDotDirA / dirALengthSq;
           // A's fraction is clamped before B is computed from it; this ordering is what the
           // one-sided solve depends on.
-          if (sapient > kOne)
+          if (aFraction > kOne)
           {
-            sapient = kOne;
+            aFraction = kOne;
           }
-          else if (sapient < kZero)
+          else if (aFraction < kZero)
           {
-            sapient = kZero;
+            aFraction = kZero;
           }
-          aclaim = sapient;
+          clampedA = aFraction;
           // B is projected from the clamped point on A, not from the unclamped infinite solution.
-          float floc = (ABBA + BAAD * sapient) / BABD;
-          if (floc >= kOne)
+          float rawFraction = (offsetDotDirB + dirADotDirB * aFraction) / dirBLengthSq;
+          if (rawFraction >= kOne)
           {
             BFraction = kOne;
           }
-          else if (floc <= kZero)
+          else if (rawFraction <= kZero)
           {
             BFraction = kZero;
           }
           else
           {
-            BFraction = floc;
+            BFraction = rawFraction;
           }
-          AFraction = aclaim;
+          AFraction = clampedA;
         }
       }
-      return refle;
+      return solved;
     }
     /// <summary>
     /// Runs the one-sided solve in both orders and keeps whichever pair of points lies closer. On a
@@ -434,22 +435,22 @@ namespace Facepunch.Geometry
     /// </summary>
     public static bool FiniteClosest(Line A, out float AFraction, Line B, out float BFraction)
     {
-      float supple, aclaim, reverseA, reverseB;
-      bool refle = FiniteClosestA(A, out supple, B, out aclaim);
+      float forwardA, forwardB, reverseA, reverseB;
+      bool solved = FiniteClosestA(A, out forwardA, B, out forwardB);
       // Swapped call. Its outputs come back as (B fraction, A fraction), so they are stored as
       // reverseB and reverseA.
-      bool demni = FiniteClosestA(B, out reverseB, A, out reverseA);
-      if (SquareLength(A.A.x + (A.B.x - A.A.x) * supple - (B.A.x + (B.B.x - B.A.x) * aclaim), (A.A.y + (A.B.y - A.A.y) * supple - (B.A.y + (B.B.y - B.A.y) * aclaim)), (A.A.z + (A.B.z - A.A.z) * supple - (B.A.z + (B.B.z - B.A.z) * aclaim))) < SquareLength(A.A.x + (A.B.x - A.A.x) * reverseA - (B.A.x + (B.B.x - B.A.x) * reverseB), (A.A.y + (A.B.y - A.A.y) * reverseA - (B.A.y + (B.B.y - B.A.y) * reverseB)), (A.A.z + (A.B.z - A.A.z) * reverseA - (B.A.z + (B.B.z - B.A.z) * reverseB))))
+      bool swappedSolved = FiniteClosestA(B, out reverseB, A, out reverseA);
+      if (SquareLength(A.A.x + (A.B.x - A.A.x) * forwardA - (B.A.x + (B.B.x - B.A.x) * forwardB), (A.A.y + (A.B.y - A.A.y) * forwardA - (B.A.y + (B.B.y - B.A.y) * forwardB)), (A.A.z + (A.B.z - A.A.z) * forwardA - (B.A.z + (B.B.z - B.A.z) * forwardB))) < SquareLength(A.A.x + (A.B.x - A.A.x) * reverseA - (B.A.x + (B.B.x - B.A.x) * reverseB), (A.A.y + (A.B.y - A.A.y) * reverseA - (B.A.y + (B.B.y - B.A.y) * reverseB)), (A.A.z + (A.B.z - A.A.z) * reverseA - (B.A.z + (B.B.z - B.A.z) * reverseB))))
       {
-        AFraction = supple;
-        BFraction = aclaim;
-        return refle;
+        AFraction = forwardA;
+        BFraction = forwardB;
+        return solved;
       }
       else
       {
         AFraction = reverseA;
         BFraction = reverseB;
-        return demni;
+        return swappedSolved;
       }
     }
     /// <summary>
@@ -468,51 +469,51 @@ namespace Facepunch.Geometry
     /// </summary>
     public static float FiniteDistanceSquared(Line A, Line B)
     {
-      float foot, magi;
-      FiniteClosest(A, out foot, B, out magi);
-      if (foot <= kZero)
+      float aFraction, bFraction;
+      FiniteClosest(A, out aFraction, B, out bFraction);
+      if (aFraction <= kZero)
       {
-        if (magi <= kZero)
+        if (bFraction <= kZero)
         {
           return SquareLength(A.A.x - B.A.x, A.A.y - B.A.y, A.A.z - B.A.z);
         }
-        else if (magi >= kOne)
+        else if (bFraction >= kOne)
         {
           return SquareLength(A.A.x - B.B.x, A.A.y - B.B.y, A.A.z - B.B.z);
         }
         else
         {
-          return SquareLength(A.A.x - (B.A.x + (B.B.x - B.A.x) * magi), (A.A.y - (B.A.y + (B.B.y - B.A.y) * magi)), (A.A.z - (B.A.z + (B.B.z - B.A.z) * magi)));
+          return SquareLength(A.A.x - (B.A.x + (B.B.x - B.A.x) * bFraction), (A.A.y - (B.A.y + (B.B.y - B.A.y) * bFraction)), (A.A.z - (B.A.z + (B.B.z - B.A.z) * bFraction)));
         }
       }
-      else if (foot >= kOne)
+      else if (aFraction >= kOne)
       {
-        if (magi <= kZero)
+        if (bFraction <= kZero)
         {
           return SquareLength(A.B.x - B.A.x, A.B.y - B.A.y, A.B.z - B.A.z);
         }
-        else if (magi >= kOne)
+        else if (bFraction >= kOne)
         {
           return SquareLength(A.B.x - B.B.x, A.B.y - B.B.y, A.B.z - B.B.z);
         }
         else
         {
-          return SquareLength(A.B.x - (B.A.x + (B.B.x - B.A.x) * magi), (A.B.y - (B.A.y + (B.B.y - B.A.y) * magi)), (A.B.z - (B.A.z + (B.B.z - B.A.z) * magi)));
+          return SquareLength(A.B.x - (B.A.x + (B.B.x - B.A.x) * bFraction), (A.B.y - (B.A.y + (B.B.y - B.A.y) * bFraction)), (A.B.z - (B.A.z + (B.B.z - B.A.z) * bFraction)));
         }
       }
       else
       {
-        if (magi <= kZero)
+        if (bFraction <= kZero)
         {
-          return SquareLength(A.A.x + (A.B.x - A.A.x) * foot - B.A.x, A.A.y + (A.B.y - A.A.y) * foot - B.A.y, A.A.z + (A.B.z - A.A.z) * foot - B.A.z);
+          return SquareLength(A.A.x + (A.B.x - A.A.x) * aFraction - B.A.x, A.A.y + (A.B.y - A.A.y) * aFraction - B.A.y, A.A.z + (A.B.z - A.A.z) * aFraction - B.A.z);
         }
-        else if (magi >= kOne)
+        else if (bFraction >= kOne)
         {
-          return SquareLength(A.A.x + (A.B.x - A.A.x) * foot - B.B.x, A.A.y + (A.B.y - A.A.y) * foot - B.B.y, A.A.z + (A.B.z - A.A.z) * foot - B.B.z);
+          return SquareLength(A.A.x + (A.B.x - A.A.x) * aFraction - B.B.x, A.A.y + (A.B.y - A.A.y) * aFraction - B.B.y, A.A.z + (A.B.z - A.A.z) * aFraction - B.B.z);
         }
         else
         {
-          return SquareLength(A.A.x + (A.B.x - A.A.x) * foot - (B.A.x + (B.B.x - B.A.x) * magi), (A.A.y + (A.B.y - A.A.y) * foot - (B.A.y + (B.B.y - B.A.y) * magi)), (A.A.z + (A.B.z - A.A.z) * foot - (B.A.z + (B.B.z - B.A.z) * magi)));
+          return SquareLength(A.A.x + (A.B.x - A.A.x) * aFraction - (B.A.x + (B.B.x - B.A.x) * bFraction), (A.A.y + (A.B.y - A.A.y) * aFraction - (B.A.y + (B.B.y - B.A.y) * bFraction)), (A.A.z + (A.B.z - A.A.z) * aFraction - (B.A.z + (B.B.z - B.A.z) * bFraction)));
         }
       }
     }
@@ -522,17 +523,17 @@ namespace Facepunch.Geometry
     /// </summary>
     public static bool InfiniteClosestLine(Line A, out float AFraction, Line B, out float BFraction, out Line Between)
     {
-      float foot, magi;
-      bool modish = InfiniteClosest(A, out foot, B, out magi);
-      AFraction = foot;
-      BFraction = magi;
-      Between.A.x = A.A.x + (A.B.x - A.A.x) * foot;
-      Between.A.y = A.A.y + (A.B.y - A.A.y) * foot;
-      Between.A.z = A.A.z + (A.B.z - A.A.z) * foot;
-      Between.B.x = B.A.x + (B.B.x - B.A.x) * magi;
-      Between.B.y = B.A.y + (B.B.y - B.A.y) * magi;
-      Between.B.z = B.A.z + (B.B.z - B.A.z) * magi;
-      return modish;
+      float aFraction, bFraction;
+      bool solved = InfiniteClosest(A, out aFraction, B, out bFraction);
+      AFraction = aFraction;
+      BFraction = bFraction;
+      Between.A.x = A.A.x + (A.B.x - A.A.x) * aFraction;
+      Between.A.y = A.A.y + (A.B.y - A.A.y) * aFraction;
+      Between.A.z = A.A.z + (A.B.z - A.A.z) * aFraction;
+      Between.B.x = B.A.x + (B.B.x - B.A.x) * bFraction;
+      Between.B.y = B.A.y + (B.B.y - B.A.y) * bFraction;
+      Between.B.z = B.A.z + (B.B.z - B.A.z) * bFraction;
+      return solved;
     }
     public static bool InfiniteClosestLine(Line A, Line B, out Line Between)
     {
@@ -545,16 +546,16 @@ namespace Facepunch.Geometry
     /// </summary>
     public static bool FiniteClosestLine(Line A, out float AFraction, Line B, out float BFraction, out Line Between)
     {
-      float foot, magi;
-      bool modish = FiniteClosest(A, out foot, B, out magi);
-      if (foot <= kZero)
+      float aFraction, bFraction;
+      bool solved = FiniteClosest(A, out aFraction, B, out bFraction);
+      if (aFraction <= kZero)
       {
         AFraction = kZero;
         Between.A.x = A.A.x;
         Between.A.y = A.A.y;
         Between.A.z = A.A.z;
       }
-      else if (foot >= kOne)
+      else if (aFraction >= kOne)
       {
         AFraction = kOne;
         Between.A.x = A.B.x;
@@ -563,19 +564,19 @@ namespace Facepunch.Geometry
       }
       else
       {
-        AFraction = foot;
-        Between.A.x = A.A.x + (A.B.x - A.A.x) * foot;
-        Between.A.y = A.A.y + (A.B.y - A.A.y) * foot;
-        Between.A.z = A.A.z + (A.B.z - A.A.z) * foot;
+        AFraction = aFraction;
+        Between.A.x = A.A.x + (A.B.x - A.A.x) * aFraction;
+        Between.A.y = A.A.y + (A.B.y - A.A.y) * aFraction;
+        Between.A.z = A.A.z + (A.B.z - A.A.z) * aFraction;
       }
-      if (magi <= kZero)
+      if (bFraction <= kZero)
       {
         BFraction = kZero;
         Between.B.x = B.A.x;
         Between.B.y = B.A.y;
         Between.B.z = B.A.z;
       }
-      else if (magi >= kOne)
+      else if (bFraction >= kOne)
       {
         BFraction = kOne;
         Between.B.x = B.B.x;
@@ -584,12 +585,12 @@ namespace Facepunch.Geometry
       }
       else
       {
-        BFraction = magi;
-        Between.B.x = B.A.x + (B.B.x - B.A.x) * magi;
-        Between.B.y = B.A.y + (B.B.y - B.A.y) * magi;
-        Between.B.z = B.A.z + (B.B.z - B.A.z) * magi;
+        BFraction = bFraction;
+        Between.B.x = B.A.x + (B.B.x - B.A.x) * bFraction;
+        Between.B.y = B.A.y + (B.B.y - B.A.y) * bFraction;
+        Between.B.z = B.A.z + (B.B.z - B.A.z) * bFraction;
       }
-      return modish;
+      return solved;
     }
     public static bool FiniteClosestLine(Line A, Line B, out Line Between)
     {
@@ -604,32 +605,32 @@ namespace Facepunch.Geometry
     public static bool IntersectDirect(Box Box, Box Other)
     {
       // Other's center relative to Box, followed by its projection onto Box's axes.
-      Point OCenter = new Point(Other.Center.x - Box.Center.x, Other.Center.y - Box.Center.y, Other.Center.z - Box.Center.z);
-      Box Box2 = default(Box);
-      Box2.Center.x = Box.X.x * OCenter.x + Box.X.y * OCenter.y + Box.X.z * OCenter.z;
-      Box2.Center.y = Box.Y.x * OCenter.x + Box.Y.y * OCenter.y + Box.Y.z * OCenter.z;
-      Box2.Center.z = Box.Z.x * OCenter.x + Box.Z.y * OCenter.y + Box.Z.z * OCenter.z;
-      Scale Boxex = new Scale(Box.Size.x * kHalf, Box.Size.y * kHalf, Box.Size.z * kHalf);
+      Point otherCenterOffset = new Point(Other.Center.x - Box.Center.x, Other.Center.y - Box.Center.y, Other.Center.z - Box.Center.z);
+      Box otherInBoxFrame = default(Box);
+      otherInBoxFrame.Center.x = Box.X.x * otherCenterOffset.x + Box.X.y * otherCenterOffset.y + Box.X.z * otherCenterOffset.z;
+      otherInBoxFrame.Center.y = Box.Y.x * otherCenterOffset.x + Box.Y.y * otherCenterOffset.y + Box.Y.z * otherCenterOffset.z;
+      otherInBoxFrame.Center.z = Box.Z.x * otherCenterOffset.x + Box.Z.y * otherCenterOffset.y + Box.Z.z * otherCenterOffset.z;
+      Scale boxHalfExtents = new Scale(Box.Size.x * kHalf, Box.Size.y * kHalf, Box.Size.z * kHalf);
       Vector BoxX = new Vector(Box.X.x, Box.X.y, Box.X.z);
       Vector BoxY = new Vector(Box.Y.x, Box.Y.y, Box.Y.z);
       Vector BoxZ = new Vector(Box.Z.x, Box.Z.y, Box.Z.z);
       // Other's axes scaled by its half-extents, so that center ± X ± Y ± Z reaches its corners.
-      Scale OtherXBoxex = new Scale(Other.Size.x * kHalf, Other.Size.y * kHalf, Other.Size.z * kHalf);
-      Vector OtherXX = new Vector(Other.X.x * OtherXBoxex.x, Other.X.y * OtherXBoxex.x, Other.X.z * OtherXBoxex.x);
-      Vector OtherXY = new Vector(Other.Y.x * OtherXBoxex.y, Other.Y.y * OtherXBoxex.y, Other.Y.z * OtherXBoxex.y);
-      Vector OtherXZ = new Vector(Other.Z.x * OtherXBoxex.z, Other.Z.y * OtherXBoxex.z, Other.Z.z * OtherXBoxex.z);
-      // Box2 holds Other's half-axis vectors rotated into Box's local frame. Box2.X.x is Box's X
-      // axis dotted with Other's scaled X axis, and so on.
-      Box2.X.x = BoxX.x * OtherXX.x + BoxX.y * OtherXX.y + BoxX.z * OtherXX.z;
-      Box2.Y.x = BoxX.x * OtherXY.x + BoxX.y * OtherXY.y + BoxX.z * OtherXY.z;
-      Box2.Z.x = BoxX.x * OtherXZ.x + BoxX.y * OtherXZ.y + BoxX.z * OtherXZ.z;
-      Box2.X.y = BoxY.x * OtherXX.x + BoxY.y * OtherXX.y + BoxY.z * OtherXX.z;
-      Box2.Y.y = BoxY.x * OtherXY.x + BoxY.y * OtherXY.y + BoxY.z * OtherXY.z;
-      Box2.Z.y = BoxY.x * OtherXZ.x + BoxY.y * OtherXZ.y + BoxY.z * OtherXZ.z;
-      Box2.X.z = BoxZ.x * OtherXX.x + BoxZ.y * OtherXX.y + BoxZ.z * OtherXX.z;
-      Box2.Y.z = BoxZ.x * OtherXY.x + BoxZ.y * OtherXY.y + BoxZ.z * OtherXY.z;
-      Box2.Z.z = BoxZ.x * OtherXZ.x + BoxZ.y * OtherXZ.y + BoxZ.z * OtherXZ.z;
-      float XEnd = Boxex.x;
+      Scale otherHalfExtents = new Scale(Other.Size.x * kHalf, Other.Size.y * kHalf, Other.Size.z * kHalf);
+      Vector otherHalfAxisX = new Vector(Other.X.x * otherHalfExtents.x, Other.X.y * otherHalfExtents.x, Other.X.z * otherHalfExtents.x);
+      Vector otherHalfAxisY = new Vector(Other.Y.x * otherHalfExtents.y, Other.Y.y * otherHalfExtents.y, Other.Y.z * otherHalfExtents.y);
+      Vector otherHalfAxisZ = new Vector(Other.Z.x * otherHalfExtents.z, Other.Z.y * otherHalfExtents.z, Other.Z.z * otherHalfExtents.z);
+      // otherInBoxFrame holds Other's half-axis vectors rotated into Box's local frame.
+      // otherInBoxFrame.X.x is Box's X axis dotted with Other's scaled X axis, and so on.
+      otherInBoxFrame.X.x = BoxX.x * otherHalfAxisX.x + BoxX.y * otherHalfAxisX.y + BoxX.z * otherHalfAxisX.z;
+      otherInBoxFrame.Y.x = BoxX.x * otherHalfAxisY.x + BoxX.y * otherHalfAxisY.y + BoxX.z * otherHalfAxisY.z;
+      otherInBoxFrame.Z.x = BoxX.x * otherHalfAxisZ.x + BoxX.y * otherHalfAxisZ.y + BoxX.z * otherHalfAxisZ.z;
+      otherInBoxFrame.X.y = BoxY.x * otherHalfAxisX.x + BoxY.y * otherHalfAxisX.y + BoxY.z * otherHalfAxisX.z;
+      otherInBoxFrame.Y.y = BoxY.x * otherHalfAxisY.x + BoxY.y * otherHalfAxisY.y + BoxY.z * otherHalfAxisY.z;
+      otherInBoxFrame.Z.y = BoxY.x * otherHalfAxisZ.x + BoxY.y * otherHalfAxisZ.y + BoxY.z * otherHalfAxisZ.z;
+      otherInBoxFrame.X.z = BoxZ.x * otherHalfAxisX.x + BoxZ.y * otherHalfAxisX.y + BoxZ.z * otherHalfAxisX.z;
+      otherInBoxFrame.Y.z = BoxZ.x * otherHalfAxisY.x + BoxZ.y * otherHalfAxisY.y + BoxZ.z * otherHalfAxisY.z;
+      otherInBoxFrame.Z.z = BoxZ.x * otherHalfAxisZ.x + BoxZ.y * otherHalfAxisZ.y + BoxZ.z * otherHalfAxisZ.z;
+      float XEnd = boxHalfExtents.x;
       // Each of Other's 8 corners in turn. The bits pick the sign of each half-axis, as the corner
       // constants describe.
       for (int bits = kCornerBegin; bits < kCornerEnd; bits++)
@@ -637,59 +638,59 @@ namespace Facepunch.Geometry
         Vector cornerB;
         if ((bits & kBitX) == kBitX)
         {
-          cornerB.x = Box2.X.x;
-          cornerB.y = Box2.X.y;
-          cornerB.z = Box2.X.z;
+          cornerB.x = otherInBoxFrame.X.x;
+          cornerB.y = otherInBoxFrame.X.y;
+          cornerB.z = otherInBoxFrame.X.z;
         }
         else
         {
-          cornerB.x = -Box2.X.x;
-          cornerB.y = -Box2.X.y;
-          cornerB.z = -Box2.X.z;
+          cornerB.x = -otherInBoxFrame.X.x;
+          cornerB.y = -otherInBoxFrame.X.y;
+          cornerB.z = -otherInBoxFrame.X.z;
         }
         if ((bits & kBitY) == kBitY)
         {
-          cornerB.x += Box2.Y.x;
-          cornerB.y += Box2.Y.y;
-          cornerB.z += Box2.Y.z;
+          cornerB.x += otherInBoxFrame.Y.x;
+          cornerB.y += otherInBoxFrame.Y.y;
+          cornerB.z += otherInBoxFrame.Y.z;
         }
         else
         {
-          cornerB.x -= Box2.Y.x;
-          cornerB.y -= Box2.Y.y;
-          cornerB.z -= Box2.Y.z;
+          cornerB.x -= otherInBoxFrame.Y.x;
+          cornerB.y -= otherInBoxFrame.Y.y;
+          cornerB.z -= otherInBoxFrame.Y.z;
         }
         if ((bits & kBitZ) == kBitZ)
         {
-          cornerB.x += Box2.Z.x;
-          cornerB.y += Box2.Z.y;
-          cornerB.z += Box2.Z.z;
+          cornerB.x += otherInBoxFrame.Z.x;
+          cornerB.y += otherInBoxFrame.Z.y;
+          cornerB.z += otherInBoxFrame.Z.z;
         }
         else
         {
-          cornerB.x -= Box2.Z.x;
-          cornerB.y -= Box2.Z.y;
-          cornerB.z -= Box2.Z.z;
+          cornerB.x -= otherInBoxFrame.Z.x;
+          cornerB.y -= otherInBoxFrame.Z.y;
+          cornerB.z -= otherInBoxFrame.Z.z;
         }
         Point corner;
-        corner.x = Box2.Center.x + cornerB.x;
-        corner.y = Box2.Center.y + cornerB.y;
-        corner.z = Box2.Center.z + cornerB.z;
+        corner.x = otherInBoxFrame.Center.x + cornerB.x;
+        corner.y = otherInBoxFrame.Center.y + cornerB.y;
+        corner.z = otherInBoxFrame.Center.z + cornerB.z;
         // On each axis the test passes when the corner lies within -End..End. When the corner lies
         // beyond +End, the test instead checks the mirrored corner (center - offset) against +End.
         // The result is true as soon as one corner passes on all three axes.
         if (corner.x > XEnd
-          ? Box2.Center.x - cornerB.x <= XEnd
+          ? otherInBoxFrame.Center.x - cornerB.x <= XEnd
           : corner.x >= -XEnd)
         {
-          float YEnd = Boxex.y;
+          float YEnd = boxHalfExtents.y;
           if (corner.y > YEnd
-            ? Box2.Center.y - cornerB.y <= YEnd
+            ? otherInBoxFrame.Center.y - cornerB.y <= YEnd
             : corner.y >= -YEnd)
           {
-            float ZEnd = Boxex.z;
+            float ZEnd = boxHalfExtents.z;
             if (corner.z > ZEnd
-              ? Box2.Center.z - cornerB.z <= ZEnd
+              ? otherInBoxFrame.Center.z - cornerB.z <= ZEnd
               : corner.z >= -ZEnd)
               return true;
           }
@@ -705,27 +706,27 @@ namespace Facepunch.Geometry
     /// </summary>
     public static bool IntersectDirect(Box Box, Capsule Capsule)
     {
-      Point OCenter = new Point(Capsule.Line.A.x - Box.Center.x, Capsule.Line.A.y - Box.Center.y, Capsule.Line.A.z - Box.Center.z);
-      Point OCenter2 = new Point(Capsule.Line.B.x - Box.Center.x, Capsule.Line.B.y - Box.Center.y, Capsule.Line.B.z - Box.Center.z);
-      Line Line1 = default(Line);
-      Line1.A.x = Box.X.x * OCenter.x + Box.X.y * OCenter.y + Box.X.z * OCenter.z;
-      Line1.A.y = Box.Y.x * OCenter.x + Box.Y.y * OCenter.y + Box.Y.z * OCenter.z;
-      Line1.A.z = Box.Z.x * OCenter.x + Box.Z.y * OCenter.y + Box.Z.z * OCenter.z;
-      Line1.B.x = Box.X.x * OCenter2.x + Box.X.y * OCenter2.y + Box.X.z * OCenter2.z;
-      Line1.B.y = Box.Y.x * OCenter2.x + Box.Y.y * OCenter2.y + Box.Y.z * OCenter2.z;
-      Line1.B.z = Box.Z.x * OCenter2.x + Box.Z.y * OCenter2.y + Box.Z.z * OCenter2.z;
+      Point endAOffset = new Point(Capsule.Line.A.x - Box.Center.x, Capsule.Line.A.y - Box.Center.y, Capsule.Line.A.z - Box.Center.z);
+      Point endBOffset = new Point(Capsule.Line.B.x - Box.Center.x, Capsule.Line.B.y - Box.Center.y, Capsule.Line.B.z - Box.Center.z);
+      Line localSegment = default(Line);
+      localSegment.A.x = Box.X.x * endAOffset.x + Box.X.y * endAOffset.y + Box.X.z * endAOffset.z;
+      localSegment.A.y = Box.Y.x * endAOffset.x + Box.Y.y * endAOffset.y + Box.Y.z * endAOffset.z;
+      localSegment.A.z = Box.Z.x * endAOffset.x + Box.Z.y * endAOffset.y + Box.Z.z * endAOffset.z;
+      localSegment.B.x = Box.X.x * endBOffset.x + Box.X.y * endBOffset.y + Box.X.z * endBOffset.z;
+      localSegment.B.y = Box.Y.x * endBOffset.x + Box.Y.y * endBOffset.y + Box.Y.z * endBOffset.z;
+      localSegment.B.z = Box.Z.x * endBOffset.x + Box.Z.y * endBOffset.y + Box.Z.z * endBOffset.z;
       Scale minB, maxB;
       minB.x = -(maxB.x = Box.Size.x * kHalf);
       minB.y = -(maxB.y = Box.Size.y * kHalf);
       minB.z = -(maxB.z = Box.Size.z * kHalf);
-      Line Line2 = default(Line);
-      Line2.A.x = Line1.A.x < minB.x ? minB.x : Line1.A.x > maxB.x ? maxB.x : Line1.A.x;
-      Line2.A.y = Line1.A.y < minB.y ? minB.y : Line1.A.y > maxB.y ? maxB.y : Line1.A.y;
-      Line2.A.z = Line1.A.z < minB.z ? minB.z : Line1.A.z > maxB.z ? maxB.z : Line1.A.z;
-      Line2.B.x = Line1.B.x < minB.x ? minB.x : Line1.B.x > maxB.x ? maxB.x : Line1.B.x;
-      Line2.B.y = Line1.B.y < minB.y ? minB.y : Line1.B.y > maxB.y ? maxB.y : Line1.B.y;
-      Line2.B.z = Line1.B.z < minB.z ? minB.z : Line1.B.z > maxB.z ? maxB.z : Line1.B.z;
-      return FiniteDistanceSquared(Line2, Line1) <= Capsule.Radius * Capsule.Radius;
+      Line clampedSegment = default(Line);
+      clampedSegment.A.x = localSegment.A.x < minB.x ? minB.x : localSegment.A.x > maxB.x ? maxB.x : localSegment.A.x;
+      clampedSegment.A.y = localSegment.A.y < minB.y ? minB.y : localSegment.A.y > maxB.y ? maxB.y : localSegment.A.y;
+      clampedSegment.A.z = localSegment.A.z < minB.z ? minB.z : localSegment.A.z > maxB.z ? maxB.z : localSegment.A.z;
+      clampedSegment.B.x = localSegment.B.x < minB.x ? minB.x : localSegment.B.x > maxB.x ? maxB.x : localSegment.B.x;
+      clampedSegment.B.y = localSegment.B.y < minB.y ? minB.y : localSegment.B.y > maxB.y ? maxB.y : localSegment.B.y;
+      clampedSegment.B.z = localSegment.B.z < minB.z ? minB.z : localSegment.B.z > maxB.z ? maxB.z : localSegment.B.z;
+      return FiniteDistanceSquared(clampedSegment, localSegment) <= Capsule.Radius * Capsule.Radius;
     }
     /// <summary>
     /// The segment is moved into Box's local frame, so the test becomes an axis-aligned one against
@@ -761,30 +762,30 @@ namespace Facepunch.Geometry
     /// </summary>
     public static bool IntersectDirect(Box Box, Sphere Sphere)
     {
-      Point OCenter = new Point(Sphere.Center.x - Box.Center.x, Sphere.Center.y - Box.Center.y, Sphere.Center.z - Box.Center.z);
-      Point Box2;
-      Box2.x = Box.X.x * OCenter.x + Box.X.y * OCenter.y + Box.X.z * OCenter.z;
-      Box2.y = Box.Y.x * OCenter.x + Box.Y.y * OCenter.y + Box.Y.z * OCenter.z;
-      Box2.z = Box.Z.x * OCenter.x + Box.Z.y * OCenter.y + Box.Z.z * OCenter.z;
+      Point centerOffset = new Point(Sphere.Center.x - Box.Center.x, Sphere.Center.y - Box.Center.y, Sphere.Center.z - Box.Center.z);
+      Point localCenter;
+      localCenter.x = Box.X.x * centerOffset.x + Box.X.y * centerOffset.y + Box.X.z * centerOffset.z;
+      localCenter.y = Box.Y.x * centerOffset.x + Box.Y.y * centerOffset.y + Box.Y.z * centerOffset.z;
+      localCenter.z = Box.Z.x * centerOffset.x + Box.Z.y * centerOffset.y + Box.Z.z * centerOffset.z;
       Scale minB, maxB;
       minB.x = -(maxB.x = Box.Size.x * kHalf);
       minB.y = -(maxB.y = Box.Size.y * kHalf);
       minB.z = -(maxB.z = Box.Size.z * kHalf);
       return SquareLength(
-        Box2.x < minB.x
-        ? Box2.x - minB.x
-        : Box2.x > maxB.x
-        ? Box2.x - maxB.x
+        localCenter.x < minB.x
+        ? localCenter.x - minB.x
+        : localCenter.x > maxB.x
+        ? localCenter.x - maxB.x
         : kZero,
-        Box2.y < minB.y
-        ? Box2.y - minB.y
-        : Box2.y > maxB.y
-        ? Box2.y - maxB.y
+        localCenter.y < minB.y
+        ? localCenter.y - minB.y
+        : localCenter.y > maxB.y
+        ? localCenter.y - maxB.y
         : kZero,
-        Box2.z < minB.z
-        ? Box2.z - minB.z
-        : Box2.z > maxB.z
-        ? Box2.z - maxB.z
+        localCenter.z < minB.z
+        ? localCenter.z - minB.z
+        : localCenter.z > maxB.z
+        ? localCenter.z - maxB.z
         : kZero) <= Sphere.Radius * Sphere.Radius;
     }
     /// <summary>
@@ -793,22 +794,22 @@ namespace Facepunch.Geometry
     /// </summary>
     public static bool IntersectDirect(Box Box, Point Point)
     {
-      Point OCenter = new Point(Point.x - Box.Center.x, Point.y - Box.Center.y, Point.z - Box.Center.z);
-      Point OTransform = default(Point);
-      OTransform.x = Box.X.x * OCenter.x + Box.X.y * OCenter.y + Box.X.z * OCenter.z;
-      if (OTransform.x < kZero
-        ? OTransform.x >= Box.Size.x * -kHalf
-        : OTransform.x <= Box.Size.x * kHalf)
+      Point pointOffset = new Point(Point.x - Box.Center.x, Point.y - Box.Center.y, Point.z - Box.Center.z);
+      Point localPoint = default(Point);
+      localPoint.x = Box.X.x * pointOffset.x + Box.X.y * pointOffset.y + Box.X.z * pointOffset.z;
+      if (localPoint.x < kZero
+        ? localPoint.x >= Box.Size.x * -kHalf
+        : localPoint.x <= Box.Size.x * kHalf)
       {
-        OTransform.y = Box.Y.x * OCenter.x + Box.Y.y * OCenter.y + Box.Y.z * OCenter.z;
-        if (OTransform.y < kZero
-          ? OTransform.y >= Box.Size.y * -kHalf
-          : OTransform.y <= Box.Size.y * kHalf)
+        localPoint.y = Box.Y.x * pointOffset.x + Box.Y.y * pointOffset.y + Box.Y.z * pointOffset.z;
+        if (localPoint.y < kZero
+          ? localPoint.y >= Box.Size.y * -kHalf
+          : localPoint.y <= Box.Size.y * kHalf)
         {
-          OTransform.z = Box.Z.x * OCenter.x + Box.Z.y * OCenter.y + Box.Z.z * OCenter.z;
-          return OTransform.z < kZero
-            ? OTransform.z >= Box.Size.z * -kHalf
-            : OTransform.z <= Box.Size.z * kHalf;
+          localPoint.z = Box.Z.x * pointOffset.x + Box.Z.y * pointOffset.y + Box.Z.z * pointOffset.z;
+          return localPoint.z < kZero
+            ? localPoint.z >= Box.Size.z * -kHalf
+            : localPoint.z <= Box.Size.z * kHalf;
         }
       }
       return false;

@@ -247,8 +247,8 @@ public static class BodyParts
 		// Every value from 0 up to kCount - 1 gets an info, including values with no enum member.
 		for(BodyPart bp = BodyPart.Undefined; (int)bp < kCount; ++bp)
 		{
-			ref BodyPartInfo nm = ref infos[(int)bp];
-			nm = new BodyPartInfo(bp);
+			ref BodyPartInfo info = ref infos[(int)bp];
+			info = new BodyPartInfo(bp);
 		}
 	}
 

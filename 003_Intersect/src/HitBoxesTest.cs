@@ -90,21 +90,21 @@ public class HitBoxesTest : MonoBehaviour
 
 			// The hit point is found again from the stored ray and fraction, then brought into
 			// local space because the gizmo matrix is the local-to-world matrix.
-			Vector3 imr = ray3D.GetPoint(test.fraction);
+			Vector3 impactPoint = ray3D.GetPoint(test.fraction);
 
 			Gizmos.color = impact;
 
-			Vector3 imrL = transform.InverseTransformPoint(imr);
-			Gizmos.DrawLine(Vector3.zero, imrL);
-			Gizmos.DrawWireSphere(imrL, impactRadius2);
+			Vector3 impactPointLocal = transform.InverseTransformPoint(impactPoint);
+			Gizmos.DrawLine(Vector3.zero, impactPointLocal);
+			Gizmos.DrawWireSphere(impactPointLocal, impactRadius2);
 			Gizmos.color = point;
-			DrawEnter(imrL.z, enterMarkSize);
+			DrawEnter(impactPointLocal.z, enterMarkSize);
 
 			// Normalized again after the inverse transform, since a scaled transform would change
 			// its length and so the drawn normal length.
 			Vector3 normalL = transform.InverseTransformDirection(test.normal).normalized;
 			Gizmos.color = normal;
-			Gizmos.DrawLine(imrL, imrL + normalL * normalLength);
+			Gizmos.DrawLine(impactPointLocal, impactPointLocal + normalL * normalLength);
 
 			Gizmos.color = impact;
 			// The struck shape draws itself in the impact color, so the color has to be set before

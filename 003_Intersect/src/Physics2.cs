@@ -171,57 +171,57 @@ public class Physics2 : UnityEngine.Physics
     {
       Collider col;
       HitShapeHit hsHit;
-      HitBoxSystem hbs;
-      int icc = 0;
+      HitBoxSystem hitBoxSystem;
+      int insideCount = 0;
       for (int i = 0; i < inside.Length ; i++)
       {
         col = inside[i];
-        if (col.gameObject.layer == hitBoxLayer && (hbs = col.GetComponent<HitBoxSystem>()))
+        if (col.gameObject.layer == hitBoxLayer && (hitBoxSystem = col.GetComponent<HitBoxSystem>()))
         {
-          // Compacts inside in place so that only hitbox colliders remain in its first icc slots.
-          inside[icc++] = col;
-          if (hbs.Raycast(ref ray, out hsHit))
+          // Compacts inside in place so that only hitbox colliders remain in its first insideCount slots.
+          inside[insideCount++] = col;
+          if (hitBoxSystem.Raycast(ref ray, out hsHit))
           {
             // Shapes without their own identity fall back to the owning HitBoxSystem, so Is() can
             // still match the entity.
-            cShape.Put(ref hsHit, hsHit.fraction, hsHit.identity ?? hbs);
+            cShape.Put(ref hsHit, hsHit.fraction, hsHit.identity ?? hitBoxSystem);
           }
         }
       }
-      int hc = hits.Length;
-      if (hc == 0) return;
+      int hitCount = hits.Length;
+      if (hitCount == 0) return;
       int h = 0;
       // Each RaycastAll entry for a collider still in inside is dropped from inside and not tested
       // again, since it was already tested from the origin.
-      if (icc > 0)
+      if (insideCount > 0)
       {
         do
         {
           col = hits[h].collider;
           {
-            int nextIcc = 0;
+            int keptCount = 0;
             Collider c;
-            for (int j = 0; j < icc; j++)
+            for (int j = 0; j < insideCount; j++)
             {
               if ((c = inside[j]) != col)
               {
-                inside[nextIcc++] = c;
+                inside[keptCount++] = c;
               }
             }
             // A shrunk count means col was one of the inside colliders; it has been removed and is
             // not tested again.
-            if (nextIcc < icc)
+            if (keptCount < insideCount)
             {
               // was inside col;
-              icc = nextIcc;
+              insideCount = keptCount;
             }
             else
             {
-              if (col.gameObject.layer == hitBoxLayer && (hbs = col.GetComponent<HitBoxSystem>()))
+              if (col.gameObject.layer == hitBoxLayer && (hitBoxSystem = col.GetComponent<HitBoxSystem>()))
               {
-                if (hbs.Raycast(ref ray, out hsHit))
+                if (hitBoxSystem.Raycast(ref ray, out hsHit))
                 {
-                  cShape.Put(ref hsHit, hsHit.fraction, hsHit.identity ?? hbs);
+                  cShape.Put(ref hsHit, hsHit.fraction, hsHit.identity ?? hitBoxSystem);
                 }
               }
               else
@@ -232,10 +232,10 @@ public class Physics2 : UnityEngine.Physics
           }
           // Once only one inside collider is left, the loop below checks it with a single
           // comparison per hit.
-          if (++h >= hc) return; // done...
-        } while (icc > 1);
+          if (++h >= hitCount) return; // done...
+        } while (insideCount > 1);
         // do a fast inside check here
-        if (icc == 1)
+        if (insideCount == 1)
         {
           var first_inside = inside[0];
           do
@@ -245,22 +245,22 @@ public class Physics2 : UnityEngine.Physics
             {
               // After the last inside collider is matched, the remaining hits go to the general
               // loop.
-              if (++h >= hc) return;
+              if (++h >= hitCount) return;
               else break;
             }
-            if (col.gameObject.layer == hitBoxLayer && (hbs = col.GetComponent<HitBoxSystem>()))
+            if (col.gameObject.layer == hitBoxLayer && (hitBoxSystem = col.GetComponent<HitBoxSystem>()))
             {
-              if (hbs.Raycast(ref ray, out hsHit))
+              if (hitBoxSystem.Raycast(ref ray, out hsHit))
               {
-                cShape.Put(ref hsHit, hsHit.fraction, hsHit.identity ?? hbs);
+                cShape.Put(ref hsHit, hsHit.fraction, hsHit.identity ?? hitBoxSystem);
               }
             }
             else
             {
               cRay.PutGather(h, hits[h].distance, col);
             }
-          } while (++h < hc);
-          if (h >= hc) return;
+          } while (++h < hitCount);
+          if (h >= hitCount) return;
         }
       }
       // General loop for hits after all inside colliders are accounted for, or for every hit when
@@ -268,18 +268,18 @@ public class Physics2 : UnityEngine.Physics
       do
       {
         col = hits[h].collider;
-        if (col.gameObject.layer == hitBoxLayer && (hbs = col.GetComponent<HitBoxSystem>()))
+        if (col.gameObject.layer == hitBoxLayer && (hitBoxSystem = col.GetComponent<HitBoxSystem>()))
         {
-          if (hbs.Raycast(ref ray, out hsHit))
+          if (hitBoxSystem.Raycast(ref ray, out hsHit))
           {
-            cShape.Put(ref hsHit, hsHit.fraction, hsHit.identity ?? hbs);
+            cShape.Put(ref hsHit, hsHit.fraction, hsHit.identity ?? hitBoxSystem);
           }
         }
         else
         {
           cRay.PutGather(h, hits[h].distance, col);
         }
-      } while (++h < hc);
+      } while (++h < hitCount);
     }
     public bool Best(out RaycastHit2 hit)
     {

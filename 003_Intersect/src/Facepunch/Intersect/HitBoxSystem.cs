@@ -243,18 +243,18 @@ namespace Facepunch.Intersect
                 fraction = float.PositiveInfinity,
                 hitboxes = this
             };
-            HitShape.Result rslt = HitShape.Result.NoHit;
-            int priority = int.MinValue, spri;
+            HitShape.Result result = HitShape.Result.NoHit;
+            int priority = int.MinValue, shapePriority;
             // Shapes below the best priority already hit are skipped. Any result other than Hit or
             // NoHit stops the search at once, so that shape's result stands.
             for (int i = 0; i < this.shapes.Length; i++)
-                if ((spri = this.shapes[i].hitPriority) >= priority)
+                if ((shapePriority = this.shapes[i].hitPriority) >= priority)
                 {
-                    rslt = this.shapes[i].RaycastTest(ref test);
-                    if (rslt != HitShape.Result.NoHit)
+                    result = this.shapes[i].RaycastTest(ref test);
+                    if (result != HitShape.Result.NoHit)
                     {
-                        if (rslt == HitShape.Result.Hit)
-                            priority = spri;
+                        if (result == HitShape.Result.Hit)
+                            priority = shapePriority;
                         else
                             break;
                     }

@@ -814,14 +814,14 @@ namespace Facepunch.MeshBatch
 
 		public bool CheckForGraphicalMovement()
 		{
-			var NWA = transform.position;
+			var position = transform.position;
 			// Exact float comparison; any change in position counts as movement, and the stored
 			// position is updated.
-			if (NWA.x != PositionX || NWA.y != PositionY || NWA.z != PositionZ)
+			if (position.x != PositionX || position.y != PositionY || position.z != PositionZ)
 			{
-				PositionX = NWA.x;
-				PositionY = NWA.y;
-				PositionZ = NWA.z;
+				PositionX = position.x;
+				PositionY = position.y;
+				PositionZ = position.z;
 				return true;
 			}
 			return false;

@@ -129,11 +129,11 @@ namespace Facepunch.MeshBatch.Internal
 			where U : UnityEngine.Object
 			where T : MeshBatchAsset
 		{
-			MeshBatchAsset casset;
-			if ( Implemented && CurrentImplemenation.LocateMeshBatchVersion( obj, kind, out casset ) )
+			MeshBatchAsset foundAsset;
+			if ( Implemented && CurrentImplemenation.LocateMeshBatchVersion( obj, kind, out foundAsset ) )
 			{
 				// The cast throws if the implementation returns an asset of another kind than T.
-				asset = (T)casset;
+				asset = (T)foundAsset;
 				return true;
 			}
 			else

@@ -187,11 +187,11 @@ namespace Facepunch.MeshBatch.Runtime
 
                 case ResultCode.State_Processed:
                 {
-                    Layout LYT = (Layout) JOB_DONE.MainLock;
+                    Layout LAYOUT = (Layout) JOB_DONE.MainLock;
                     
-                    var     MAT = (MeshBatchPhysicMaterial) LYT.Tag;
+                    var     MAT = (MeshBatchPhysicMaterial) LAYOUT.Tag;
 
-                    var    args = new MeshBatchPhysicalOutput.SetupConfiguration(this, base.gameObject.layer, MAT, JOB_RESULTS, LYT, false);
+                    var    args = new MeshBatchPhysicalOutput.SetupConfiguration(this, base.gameObject.layer, MAT, JOB_RESULTS, LAYOUT, false);
 
                     // Output for a material replaces any earlier output for the same material, so
                     // each material keeps a single merged set.
@@ -199,9 +199,9 @@ namespace Facepunch.MeshBatch.Runtime
 
                     // Walks the layout's meshes from Last back through Prev, one step per mesh in
                     // MeshCount.
-                    var LINK = LYT.Last;
+                    var LINK = LAYOUT.Last;
 
-                    for (int n = 0; n < LYT.MeshCount; ++n)
+                    for (int n = 0; n < LAYOUT.MeshCount; ++n)
                     {
                         MeshBatchInstance mbi = (MeshBatchInstance) LINK.Node.Pair.Tag;
 		                // An instance is told only if it still lives, is allowed, and is still

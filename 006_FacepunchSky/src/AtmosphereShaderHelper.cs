@@ -86,11 +86,11 @@ namespace Facepunch.Sky
         /// </summary>
         public static String[] SetPhase(String[] keywords, SkyPhase phase)
         {
-            bool nul = keywords == null;
+            bool keywordsNull = keywords == null;
 
             // The unknown-phase exception is raised only for a null or empty input. A non-empty
             // array with an unknown phase is returned unchanged.
-            if (nul || keywords.Length == 0)
+            if (keywordsNull || keywords.Length == 0)
             {
                 switch (phase)
                 {
@@ -104,7 +104,7 @@ namespace Facepunch.Sky
                         return new[] { kKeywordBit0 };
                     case SkyPhase.Day:
                         // A non-null empty array is returned as is, rather than a new one.
-                        if (!nul) return keywords;
+                        if (!keywordsNull) return keywords;
                         return new String[0];
                 }
             }

@@ -27,15 +27,15 @@ namespace Facepunch.Sky
             { // Configure offscreen bufffer
                 // The square target side is one sixteenth of the larger screen side, rounded up to
                 // a power of two. For example, 1920 gives 120, which rounds up to 128.
-                var ww = Mathf.NextPowerOfTwo(Mathf.CeilToInt(Mathf.Max(wide, tall) / 16.0f));
+                var offscreenTextureSize = Mathf.NextPowerOfTwo(Mathf.CeilToInt(Mathf.Max(wide, tall) / 16.0f));
 
                 // The small target is recreated only when its side length changes.
-                if (!Environment.RenderTargets.Offscreen || Environment.RenderTargets.Offscreen.width != ww)
+                if (!Environment.RenderTargets.Offscreen || Environment.RenderTargets.Offscreen.width != offscreenTextureSize)
                 {
                     if (Environment.RenderTargets.Offscreen)
                         Object.Destroy(Environment.RenderTargets.Offscreen);
 
-                    Environment.RenderTargets.Offscreen = new RenderTexture(ww, ww, 24);
+                    Environment.RenderTargets.Offscreen = new RenderTexture(offscreenTextureSize, offscreenTextureSize, 24);
                     Environment.RenderTargets.Offscreen.filterMode = FilterMode.Bilinear;
                     Environment.RenderTargets.Offscreen.Create();
                     EnvironmentShaderConstants.OffScreen.Target.value = Environment.RenderTargets.Offscreen;

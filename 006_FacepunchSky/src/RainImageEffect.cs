@@ -28,16 +28,16 @@ namespace Facepunch.Sky
             { // Droplet buffer
                 // Square droplet buffer side is a quarter of the larger screen side, rounded up to
                 // a power of two. For example, 1920x1080 gives 480, which rounds up to 512.
-                var ww = Mathf.NextPowerOfTwo(Mathf.CeilToInt(Mathf.Max(wide, tall) / 4.0f));
+                var dropletTextureSize = Mathf.NextPowerOfTwo(Mathf.CeilToInt(Mathf.Max(wide, tall) / 4.0f));
 
                 // The droplet buffer is kept across resizes unless its side length changes, so
                 // droplets already drawn survive a resize that maps to the same size.
-                if (!Environment.RenderTargets.Droplet || Environment.RenderTargets.Droplet.width != ww)
+                if (!Environment.RenderTargets.Droplet || Environment.RenderTargets.Droplet.width != dropletTextureSize)
                 {
                     if (Environment.RenderTargets.Droplet)
                         Object.Destroy(Environment.RenderTargets.Droplet);
 
-                    Environment.RenderTargets.Droplet = new RenderTexture(ww, ww, 24);
+                    Environment.RenderTargets.Droplet = new RenderTexture(dropletTextureSize, dropletTextureSize, 24);
                     Environment.RenderTargets.Droplet.filterMode = FilterMode.Bilinear;
                     Environment.RenderTargets.Droplet.Create();
                     EnvironmentShaderConstants.Droplets.Target.value = Environment.RenderTargets.Droplet;
@@ -90,10 +90,10 @@ namespace Facepunch.Sky
                     // Fade is applied only in whole steps of 0.003, and the remainder carries
                     // over. For example, 0.016 s × 0.3 = 0.0048 gives one step of 0.003 and leaves
                     // 0.0018.
-                    double amt = Math.Floor(accumulateFade/accumulateStep) * accumulateStep;
-                    EnvironmentShaderConstants.Droplets.FadeThisFrame.value = (float)amt;
+                    double fadeThisFrame = Math.Floor(accumulateFade/accumulateStep) * accumulateStep;
+                    EnvironmentShaderConstants.Droplets.FadeThisFrame.value = (float)fadeThisFrame;
                     Graphics.Blit(Environment.RenderTargets.Droplet, Environment.RenderTargets.Droplet, Environment.Materials.DropletComposite, 1);
-                    accumulateFade -= amt;
+                    accumulateFade -= fadeThisFrame;
                     Environment.Cameras.Droplet.aspect = (float)(source.width / (double)source.height);
                     // The camera stays disabled so it draws only through the explicit Render call
                     // below, once per applied fade step.

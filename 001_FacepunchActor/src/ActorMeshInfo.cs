@@ -200,19 +200,19 @@ namespace Facepunch.Actor
 
 			for (int i = 0; i < allImportedObjectRepresentations.Length; i++)
 			{
-				var pr = allImportedObjectRepresentations[i];
+				var representation = allImportedObjectRepresentations[i];
 
 				// When several meshes share the name, the last one in the array wins.
-				if (pr != null && pr is Mesh)
+				if (representation != null && representation is Mesh)
 				{
 					// Because of the else, a mesh that is both m_Mesh and still named m_MeshName
 					// sets only actualNameIndex; that case ends in the branch at 228 and reports a
 					// change.
-					if (pr.name == m_MeshName)
+					if (representation.name == m_MeshName)
 					{
 						actualNameIndex = i;
 					}
-					else if (pr == m_Mesh)
+					else if (representation == m_Mesh)
 					{
 						actualIndex = i;
 					}

@@ -137,12 +137,12 @@ namespace Facepunch.Actor
 		public Transform[] BuildBoneTransformArray(Transform pathRoot)
 		{
 			// Transform.Find returns null for a path it cannot find, so entries may be null.
-			var al = new Transform[boneCount];
-			for (int i = 0; i < al.Length; ++i)
+			var bones = new Transform[boneCount];
+			for (int i = 0; i < bones.Length; ++i)
 			{
-				al[i] = pathRoot.Find(m_BonePaths[i]);
+				bones[i] = pathRoot.Find(m_BonePaths[i]);
 			}
-			return al;
+			return bones;
 		}
 
 		internal void ResetCalculatedData()

@@ -155,7 +155,7 @@ public abstract class IDBase : Facepunch.MonoBehaviour
 	/// Runs once per field pair: didSet stays true even when no view was found, so a view added
 	/// later is not picked up.
 	/// </summary>
-	internal void SetupNetworkView(ref bool didSet, ref Facepunch.NetworkView view, byte nf)
+	internal void SetupNetworkView(ref bool didSet, ref Facepunch.NetworkView view, byte extraFlags)
 	{
 		if (didSet) return;
 		view = base.GetComponent<Facepunch.NetworkView>();
@@ -164,7 +164,7 @@ public abstract class IDBase : Facepunch.MonoBehaviour
 			// Sets the base flag first, then adds the caller's bits, so stale flags from an
 			// earlier owner are cleared.
 			view.__idFlags = 4;
-			view.__idFlags |= nf;
+			view.__idFlags |= extraFlags;
 			// Ties the view back to this ID, which is what Get(NetworkView) reads.
 			view.__id = this;
 		}

@@ -1556,10 +1556,10 @@ namespace LitJson
 				return count;
 			case JsonType.None:
                 var data = value as JsonData ?? new JsonData(value);
-				var list2 = new JsonArray();
-				list2.Add(data);
+				var array = new JsonArray();
+				array.Add(data);
 				inst.Type = JsonType.Array;
-				inst.ObjectValue = list2;
+				inst.ObjectValue = array;
 				return 0;
 			}
 			throw new JsonTypeInvalidException(inst.Type, JsonType.Array);
@@ -1573,10 +1573,10 @@ namespace LitJson
 				list.Add(value);
 				return count;
 			case JsonType.None: 
-				var list2 = new JsonArray();
-				list2.Add(value);
+				var array = new JsonArray();
+				array.Add(value);
 				inst.Type = JsonType.Array;
-				inst.ObjectValue = list2;
+				inst.ObjectValue = array;
 				return 0;
 			}
 			throw new JsonTypeInvalidException(inst.Type, JsonType.Array);
@@ -1619,9 +1619,9 @@ namespace LitJson
 			case JsonType.None:
 				if (index == 0) {
 					inst.Type = JsonType.Array;
-					var list2 = new JsonArray();
-					list2.Add(data);
-					inst.ObjectValue = list2;
+					var array = new JsonArray();
+					array.Add(data);
+					inst.ObjectValue = array;
 					return;
 				} else {
 					throw new ArgumentOutOfRangeException ("index");

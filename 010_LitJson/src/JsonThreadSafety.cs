@@ -3,7 +3,7 @@ namespace LitJson
 	// The following class exists to encapsulate static state.
 	public static class JsonThreadSafety
 	{
-		internal static JsonThreadSafetyChangeEvent evnt;
+		internal static JsonThreadSafetyChangeEvent changed;
 		internal static bool threadSafe;
 
 		// This operation is not THREAD-SAFE! Do not use it and do not set
@@ -27,7 +27,7 @@ namespace LitJson
 				//
 				// For more information:
 				// http://msdn.microsoft.com/en-us/library/ms182512.aspx
-				if (evnt != null) evnt(value);
+				if (changed != null) changed(value);
 			}
 		}
 
@@ -35,8 +35,8 @@ namespace LitJson
 		{
 			// A new handler is invoked once with the current setting before it is added, so it
 			// starts in sync. A null handler throws here.
-			add { value(threadSafe); evnt += value; }
-			remove { evnt -= value; }
+			add { value(threadSafe); changed += value; }
+			remove { changed -= value; }
 		}
 	}
 }

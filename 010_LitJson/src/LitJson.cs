@@ -236,7 +236,7 @@ namespace LitJson
 					return Union.U != 0;
 				// "true" and "false" are tried first. Other text counts as true only when it
 				// parses as a nonzero number, so "2" is true and "abc" is false.
-				case JsonType.String: if (ObjectValue == null) return false; if (!bool.TryParse((string)ObjectValue, out var sb)) { if (double.TryParse((string)ObjectValue, out var sd)) { sb = sd != 0; } else return false; } return sb;
+				case JsonType.String: if (ObjectValue == null) return false; if (!bool.TryParse((string)ObjectValue, out var sb)) { if (double.TryParse((string)ObjectValue, out var number)) { sb = number != 0; } else return false; } return sb;
 				case JsonType.Int:
 					return !(Union.I == 0);
 				default:

@@ -1440,7 +1440,7 @@ namespace LitJson.Binary
         {
             if (count == 0)
             {
-                return nill;
+                return emptyBytes;
             }
             if (count < 0)
             {
@@ -1523,7 +1523,7 @@ namespace LitJson.Binary
         /// <summary>
         /// Shared empty result for zero-length strings. It is never written to.
         /// </summary>
-        static readonly byte[] nill = new byte[0];
+        static readonly byte[] emptyBytes = new byte[0];
         
         /// <summary>
         /// Lazily created 4-byte buffer reused for every int and float. The returned array is

@@ -717,7 +717,7 @@ namespace Facepunch.Utility
             /// Yielding null makes Unity resume the coroutine on the next frame, so Wait polls once
             /// per frame.
             /// </summary>
-            private static readonly YieldSpawn defaultYeildSpawn = () => null;
+            private static readonly YieldSpawn defaultYieldSpawn = () => null;
 
             public static Coroutine WaitCustom(string tag, Conditional conditional, YieldSpawn yieldSpawn)
             {
@@ -765,12 +765,12 @@ namespace Facepunch.Utility
             /// </summary>
             public static Coroutine Wait(string tag, Conditional conditional)
             {
-                return WaitCustom(tag, conditional, defaultYeildSpawn);
+                return WaitCustom(tag, conditional, defaultYieldSpawn);
             }
 
             public static Coroutine Wait<T>(string tag, Conditional<T> conditional, T argument)
             {
-                return WaitCustom(tag, conditional, defaultYeildSpawn, argument);
+                return WaitCustom(tag, conditional, defaultYieldSpawn, argument);
             }
         }
     }

@@ -15,61 +15,60 @@ namespace Facepunch.Sky
         {
             // One zeroed buffer per property group, each used by a single block below. Every field
             // is overwritten from a layer before it is read, so the zero start never reaches
-            // current. buffer04 serves day scattering and buffer03 night scattering; the pairing
-            // is by use, not by number.
-            var buffer00 = default(Structs.M324);
-            var buffer01 = default(Structs.M324);
-            var buffer02 = default(Structs.M64);
-            var buffer03 = default(Structs.M54);
-            var buffer04 = default(Structs.M54);
-            var buffer05 = default(Structs.M44);
-            var buffer06 = default(Structs.M44);
-            var buffer07 = default(Structs.M44);
-            var buffer08 = default(Structs.M34);
-            var buffer09 = default(Structs.M34);
-            var buffer0A = default(Structs.M34);
-            var buffer0B = default(Structs.M34);
-            var buffer0C = default(Structs.M34);
-            var buffer0D = default(Structs.M34);
-            var buffer0E = default(Structs.M14);
-            var buffer0F = default(Structs.M14);
+            // current. Each buffer is named after the property it serves.
+            var cloudColorVariance = default(Structs.M324);
+            var cloudNearColorVariance = default(Structs.M324);
+            var weatherFog = default(Structs.M64);
+            var nightSkyScattering = default(Structs.M54);
+            var daySkyScattering = default(Structs.M54);
+            var daySkyLightIntensity = default(Structs.M44);
+            var nightSkyLightIntensity = default(Structs.M44);
+            var skyAmbientIntensity = default(Structs.M44);
+            var cloudNearSpeed = default(Structs.M34);
+            var cloudSpeed = default(Structs.M34);
+            var daySkyLightFrequencies = default(Structs.M34);
+            var daySkyRadii = default(Structs.M34);
+            var nightSkyLightFrequencies = default(Structs.M34);
+            var nightSkyRadii = default(Structs.M34);
+            var daySkyLightBrightness = default(Structs.M14);
+            var nightSkyLightBrightness = default(Structs.M14);
 
             // Captured before the first pass clears finished properties from interpolating. So the
             // step in which the last fade completes still returns true, and only the following
             // step returns false.
-            bool a00 = interpolating != ModFlags.None;
-            int b00 = maxImportance + 1, c00 = -1; bool c01 = false;
+            bool wasInterpolating = interpolating != ModFlags.None;
+            int lowestImportance = maxImportance + 1, lowestImportanceFound = -1; bool lowestImportanceShared = false;
 
             // First pass, bottom layer (index 0) to top. It drops idle layers, advances fades and
             // commits finished ones. Blending comes after it, so the blend sees this step's fade
             // values and this step's interpolating set.
-            for (int i00 = 0; i00 < size; ++i00)
+            for (int i = 0; i < size; ++i)
             {
                 // A layer with no active properties is still kept while any of its flags is being
                 // faded.
-                if (array[i00].activeFlags == ModFlags.None)
+                if (array[i].activeFlags == ModFlags.None)
                 {
                     // True exactly when flags and interpolating share no bit. Example: flags
                     // 0b0110 with interpolating 0b0100 leaves 0b0010, which differs from flags, so
                     // the layer stays. With interpolating 0b1000 the result equals flags and the
                     // layer goes.
-                    if ((array[i00].flags & ~interpolating)
-                        == array[i00].flags)
+                    if ((array[i].flags & ~interpolating)
+                        == array[i].flags)
                     {
                         // Stepping the index back makes the next iteration examine this same slot
                         // again instead of the one after it. The continue skips the fade update
                         // for the removed entry.
-                        Remove(i00--);
+                        Remove(i--);
                         continue;
                     }
                 }
-                else if (b00 > array[i00].importance)
+                else if (lowestImportance > array[i].importance)
                 {
-                    b00 = c00 = array[i00].importance;
+                    lowestImportance = lowestImportanceFound = array[i].importance;
                 }
-                else if (c01 == false && c00 >= array[i00].importance)
+                else if (lowestImportanceShared == false && lowestImportanceFound >= array[i].importance)
                 {
-                    c01 = true;
+                    lowestImportanceShared = true;
                 }
 
                 // This also runs for layers whose activeFlags is None but survived the check
@@ -77,389 +76,389 @@ namespace Facepunch.Sky
                 // gains 0.01 a step and crosses 1 around the 100th step, about 2 seconds of summed
                 // dt. With dt 0 nothing advances, but the blend pass below still rewrites fading
                 // properties with the same weights.
-                if (array[i00].fade < 1.0f)
+                if (array[i].fade < 1.0f)
                 {
-                    array[i00].fade += (dt * array[i00].fadeRate);
+                    array[i].fade += (dt * array[i].fadeRate);
                     // A fade completes only in the step where it crosses 1. Afterwards the check
                     // above fails, so this commit block never runs twice for the same layer.
-                    if (array[i00].fade >= 1.0f)
+                    if (array[i].fade >= 1.0f)
                     {
                         // Leaves fade at exactly 1 rather than an overshoot such as 1.04. Any
                         // later read of this layer's fade then stays within 0..1.
-                        array[i00].fade = 1.0f;
+                        array[i].fade = 1.0f;
                         // Complement of the layer's active set; ANDing with it clears exactly
                         // those properties. Example: activeFlags 0b0101 turns interpolating 0b0111
                         // into 0b0010.
-                        ModFlags b01 = (ModFlags)~(int)array[i00].activeFlags;
+                        ModFlags inactiveFlags = (ModFlags)~(int)array[i].activeFlags;
                         // Once these bits are cleared, the blend pass below neither mixes nor
                         // writes these properties. The values committed next are what current
                         // keeps until another fade touches them.
-                        interpolating &= b01;
+                        interpolating &= inactiveFlags;
                         // Commit: each property the layer has active is copied field by field from
                         // its interp into current, whether or not it is in controlling. Layers are
                         // visited bottom to top. If several finish in the same step, the newest
                         // one's values are left in current.
-                        if ((array[i00].activeFlags & ModFlags.cloud_ColorVariance) == ModFlags.cloud_ColorVariance)
-                        { current.cloud_ColorVariance.i.a.x = array[i00].interp.cloud_ColorVariance.i.a.x;
-                            current.cloud_ColorVariance.i.a.y = array[i00].interp.cloud_ColorVariance.i.a.y;
-                            current.cloud_ColorVariance.i.a.z = array[i00].interp.cloud_ColorVariance.i.a.z;
-                            current.cloud_ColorVariance.i.b.x = array[i00].interp.cloud_ColorVariance.i.b.x;
-                            current.cloud_ColorVariance.i.b.y = array[i00].interp.cloud_ColorVariance.i.b.y;
-                            current.cloud_ColorVariance.i.b.z = array[i00].interp.cloud_ColorVariance.i.b.z;
-                            current.cloud_ColorVariance.j.a.x = array[i00].interp.cloud_ColorVariance.j.a.x;
-                            current.cloud_ColorVariance.j.a.y = array[i00].interp.cloud_ColorVariance.j.a.y;
-                            current.cloud_ColorVariance.j.a.z = array[i00].interp.cloud_ColorVariance.j.a.z;
-                            current.cloud_ColorVariance.j.b.x = array[i00].interp.cloud_ColorVariance.j.b.x;
-                            current.cloud_ColorVariance.j.b.y = array[i00].interp.cloud_ColorVariance.j.b.y;
-                            current.cloud_ColorVariance.j.b.z = array[i00].interp.cloud_ColorVariance.j.b.z;
-                            current.cloud_ColorVariance.k.a.x = array[i00].interp.cloud_ColorVariance.k.a.x;
-                            current.cloud_ColorVariance.k.a.y = array[i00].interp.cloud_ColorVariance.k.a.y;
-                            current.cloud_ColorVariance.k.a.z = array[i00].interp.cloud_ColorVariance.k.a.z;
-                            current.cloud_ColorVariance.k.b.x = array[i00].interp.cloud_ColorVariance.k.b.x;
-                            current.cloud_ColorVariance.k.b.y = array[i00].interp.cloud_ColorVariance.k.b.y;
-                            current.cloud_ColorVariance.k.b.z = array[i00].interp.cloud_ColorVariance.k.b.z;
-                            current.cloud_ColorVariance.l.a.x = array[i00].interp.cloud_ColorVariance.l.a.x;
-                            current.cloud_ColorVariance.l.a.y = array[i00].interp.cloud_ColorVariance.l.a.y;
-                            current.cloud_ColorVariance.l.a.z = array[i00].interp.cloud_ColorVariance.l.a.z;
-                            current.cloud_ColorVariance.l.b.x = array[i00].interp.cloud_ColorVariance.l.b.x;
-                            current.cloud_ColorVariance.l.b.y = array[i00].interp.cloud_ColorVariance.l.b.y;
-                            current.cloud_ColorVariance.l.b.z = array[i00].interp.cloud_ColorVariance.l.b.z;
+                        if ((array[i].activeFlags & ModFlags.cloud_ColorVariance) == ModFlags.cloud_ColorVariance)
+                        { current.cloud_ColorVariance.i.a.x = array[i].interp.cloud_ColorVariance.i.a.x;
+                            current.cloud_ColorVariance.i.a.y = array[i].interp.cloud_ColorVariance.i.a.y;
+                            current.cloud_ColorVariance.i.a.z = array[i].interp.cloud_ColorVariance.i.a.z;
+                            current.cloud_ColorVariance.i.b.x = array[i].interp.cloud_ColorVariance.i.b.x;
+                            current.cloud_ColorVariance.i.b.y = array[i].interp.cloud_ColorVariance.i.b.y;
+                            current.cloud_ColorVariance.i.b.z = array[i].interp.cloud_ColorVariance.i.b.z;
+                            current.cloud_ColorVariance.j.a.x = array[i].interp.cloud_ColorVariance.j.a.x;
+                            current.cloud_ColorVariance.j.a.y = array[i].interp.cloud_ColorVariance.j.a.y;
+                            current.cloud_ColorVariance.j.a.z = array[i].interp.cloud_ColorVariance.j.a.z;
+                            current.cloud_ColorVariance.j.b.x = array[i].interp.cloud_ColorVariance.j.b.x;
+                            current.cloud_ColorVariance.j.b.y = array[i].interp.cloud_ColorVariance.j.b.y;
+                            current.cloud_ColorVariance.j.b.z = array[i].interp.cloud_ColorVariance.j.b.z;
+                            current.cloud_ColorVariance.k.a.x = array[i].interp.cloud_ColorVariance.k.a.x;
+                            current.cloud_ColorVariance.k.a.y = array[i].interp.cloud_ColorVariance.k.a.y;
+                            current.cloud_ColorVariance.k.a.z = array[i].interp.cloud_ColorVariance.k.a.z;
+                            current.cloud_ColorVariance.k.b.x = array[i].interp.cloud_ColorVariance.k.b.x;
+                            current.cloud_ColorVariance.k.b.y = array[i].interp.cloud_ColorVariance.k.b.y;
+                            current.cloud_ColorVariance.k.b.z = array[i].interp.cloud_ColorVariance.k.b.z;
+                            current.cloud_ColorVariance.l.a.x = array[i].interp.cloud_ColorVariance.l.a.x;
+                            current.cloud_ColorVariance.l.a.y = array[i].interp.cloud_ColorVariance.l.a.y;
+                            current.cloud_ColorVariance.l.a.z = array[i].interp.cloud_ColorVariance.l.a.z;
+                            current.cloud_ColorVariance.l.b.x = array[i].interp.cloud_ColorVariance.l.b.x;
+                            current.cloud_ColorVariance.l.b.y = array[i].interp.cloud_ColorVariance.l.b.y;
+                            current.cloud_ColorVariance.l.b.z = array[i].interp.cloud_ColorVariance.l.b.z;
                         }
-                        if ((array[i00].activeFlags & ModFlags.cloud_NearColorVariance) == ModFlags.cloud_NearColorVariance)
-                        { current.cloud_NearColorVariance.i.a.x = array[i00].interp.cloud_NearColorVariance.i.a.x;
-                            current.cloud_NearColorVariance.i.a.y = array[i00].interp.cloud_NearColorVariance.i.a.y;
-                            current.cloud_NearColorVariance.i.a.z = array[i00].interp.cloud_NearColorVariance.i.a.z;
-                            current.cloud_NearColorVariance.i.b.x = array[i00].interp.cloud_NearColorVariance.i.b.x;
-                            current.cloud_NearColorVariance.i.b.y = array[i00].interp.cloud_NearColorVariance.i.b.y;
-                            current.cloud_NearColorVariance.i.b.z = array[i00].interp.cloud_NearColorVariance.i.b.z;
-                            current.cloud_NearColorVariance.j.a.x = array[i00].interp.cloud_NearColorVariance.j.a.x;
-                            current.cloud_NearColorVariance.j.a.y = array[i00].interp.cloud_NearColorVariance.j.a.y;
-                            current.cloud_NearColorVariance.j.a.z = array[i00].interp.cloud_NearColorVariance.j.a.z;
-                            current.cloud_NearColorVariance.j.b.x = array[i00].interp.cloud_NearColorVariance.j.b.x;
-                            current.cloud_NearColorVariance.j.b.y = array[i00].interp.cloud_NearColorVariance.j.b.y;
-                            current.cloud_NearColorVariance.j.b.z = array[i00].interp.cloud_NearColorVariance.j.b.z;
-                            current.cloud_NearColorVariance.k.a.x = array[i00].interp.cloud_NearColorVariance.k.a.x;
-                            current.cloud_NearColorVariance.k.a.y = array[i00].interp.cloud_NearColorVariance.k.a.y;
-                            current.cloud_NearColorVariance.k.a.z = array[i00].interp.cloud_NearColorVariance.k.a.z;
-                            current.cloud_NearColorVariance.k.b.x = array[i00].interp.cloud_NearColorVariance.k.b.x;
-                            current.cloud_NearColorVariance.k.b.y = array[i00].interp.cloud_NearColorVariance.k.b.y;
-                            current.cloud_NearColorVariance.k.b.z = array[i00].interp.cloud_NearColorVariance.k.b.z;
-                            current.cloud_NearColorVariance.l.a.x = array[i00].interp.cloud_NearColorVariance.l.a.x;
-                            current.cloud_NearColorVariance.l.a.y = array[i00].interp.cloud_NearColorVariance.l.a.y;
-                            current.cloud_NearColorVariance.l.a.z = array[i00].interp.cloud_NearColorVariance.l.a.z;
-                            current.cloud_NearColorVariance.l.b.x = array[i00].interp.cloud_NearColorVariance.l.b.x;
-                            current.cloud_NearColorVariance.l.b.y = array[i00].interp.cloud_NearColorVariance.l.b.y;
-                            current.cloud_NearColorVariance.l.b.z = array[i00].interp.cloud_NearColorVariance.l.b.z;
+                        if ((array[i].activeFlags & ModFlags.cloud_NearColorVariance) == ModFlags.cloud_NearColorVariance)
+                        { current.cloud_NearColorVariance.i.a.x = array[i].interp.cloud_NearColorVariance.i.a.x;
+                            current.cloud_NearColorVariance.i.a.y = array[i].interp.cloud_NearColorVariance.i.a.y;
+                            current.cloud_NearColorVariance.i.a.z = array[i].interp.cloud_NearColorVariance.i.a.z;
+                            current.cloud_NearColorVariance.i.b.x = array[i].interp.cloud_NearColorVariance.i.b.x;
+                            current.cloud_NearColorVariance.i.b.y = array[i].interp.cloud_NearColorVariance.i.b.y;
+                            current.cloud_NearColorVariance.i.b.z = array[i].interp.cloud_NearColorVariance.i.b.z;
+                            current.cloud_NearColorVariance.j.a.x = array[i].interp.cloud_NearColorVariance.j.a.x;
+                            current.cloud_NearColorVariance.j.a.y = array[i].interp.cloud_NearColorVariance.j.a.y;
+                            current.cloud_NearColorVariance.j.a.z = array[i].interp.cloud_NearColorVariance.j.a.z;
+                            current.cloud_NearColorVariance.j.b.x = array[i].interp.cloud_NearColorVariance.j.b.x;
+                            current.cloud_NearColorVariance.j.b.y = array[i].interp.cloud_NearColorVariance.j.b.y;
+                            current.cloud_NearColorVariance.j.b.z = array[i].interp.cloud_NearColorVariance.j.b.z;
+                            current.cloud_NearColorVariance.k.a.x = array[i].interp.cloud_NearColorVariance.k.a.x;
+                            current.cloud_NearColorVariance.k.a.y = array[i].interp.cloud_NearColorVariance.k.a.y;
+                            current.cloud_NearColorVariance.k.a.z = array[i].interp.cloud_NearColorVariance.k.a.z;
+                            current.cloud_NearColorVariance.k.b.x = array[i].interp.cloud_NearColorVariance.k.b.x;
+                            current.cloud_NearColorVariance.k.b.y = array[i].interp.cloud_NearColorVariance.k.b.y;
+                            current.cloud_NearColorVariance.k.b.z = array[i].interp.cloud_NearColorVariance.k.b.z;
+                            current.cloud_NearColorVariance.l.a.x = array[i].interp.cloud_NearColorVariance.l.a.x;
+                            current.cloud_NearColorVariance.l.a.y = array[i].interp.cloud_NearColorVariance.l.a.y;
+                            current.cloud_NearColorVariance.l.a.z = array[i].interp.cloud_NearColorVariance.l.a.z;
+                            current.cloud_NearColorVariance.l.b.x = array[i].interp.cloud_NearColorVariance.l.b.x;
+                            current.cloud_NearColorVariance.l.b.y = array[i].interp.cloud_NearColorVariance.l.b.y;
+                            current.cloud_NearColorVariance.l.b.z = array[i].interp.cloud_NearColorVariance.l.b.z;
                         }
                         // Fog groups a to d each have six components, x, y, z, w, u and v, so 24
                         // floats are committed.
-                        if ((array[i00].activeFlags & ModFlags.weather_Fog) == ModFlags.weather_Fog)
-                        { current.weather_Fog.a.x = array[i00].interp.weather_Fog.a.x;
-                            current.weather_Fog.a.y = array[i00].interp.weather_Fog.a.y;
-                            current.weather_Fog.a.z = array[i00].interp.weather_Fog.a.z;
-                            current.weather_Fog.a.w = array[i00].interp.weather_Fog.a.w;
-                            current.weather_Fog.a.u = array[i00].interp.weather_Fog.a.u;
-                            current.weather_Fog.a.v = array[i00].interp.weather_Fog.a.v;
-                            current.weather_Fog.b.x = array[i00].interp.weather_Fog.b.x;
-                            current.weather_Fog.b.y = array[i00].interp.weather_Fog.b.y;
-                            current.weather_Fog.b.z = array[i00].interp.weather_Fog.b.z;
-                            current.weather_Fog.b.w = array[i00].interp.weather_Fog.b.w;
-                            current.weather_Fog.b.u = array[i00].interp.weather_Fog.b.u;
-                            current.weather_Fog.b.v = array[i00].interp.weather_Fog.b.v;
-                            current.weather_Fog.c.x = array[i00].interp.weather_Fog.c.x;
-                            current.weather_Fog.c.y = array[i00].interp.weather_Fog.c.y;
-                            current.weather_Fog.c.z = array[i00].interp.weather_Fog.c.z;
-                            current.weather_Fog.c.w = array[i00].interp.weather_Fog.c.w;
-                            current.weather_Fog.c.u = array[i00].interp.weather_Fog.c.u;
-                            current.weather_Fog.c.v = array[i00].interp.weather_Fog.c.v;
-                            current.weather_Fog.d.x = array[i00].interp.weather_Fog.d.x;
-                            current.weather_Fog.d.y = array[i00].interp.weather_Fog.d.y;
-                            current.weather_Fog.d.z = array[i00].interp.weather_Fog.d.z;
-                            current.weather_Fog.d.w = array[i00].interp.weather_Fog.d.w;
-                            current.weather_Fog.d.u = array[i00].interp.weather_Fog.d.u;
-                            current.weather_Fog.d.v = array[i00].interp.weather_Fog.d.v;
+                        if ((array[i].activeFlags & ModFlags.weather_Fog) == ModFlags.weather_Fog)
+                        { current.weather_Fog.a.x = array[i].interp.weather_Fog.a.x;
+                            current.weather_Fog.a.y = array[i].interp.weather_Fog.a.y;
+                            current.weather_Fog.a.z = array[i].interp.weather_Fog.a.z;
+                            current.weather_Fog.a.w = array[i].interp.weather_Fog.a.w;
+                            current.weather_Fog.a.u = array[i].interp.weather_Fog.a.u;
+                            current.weather_Fog.a.v = array[i].interp.weather_Fog.a.v;
+                            current.weather_Fog.b.x = array[i].interp.weather_Fog.b.x;
+                            current.weather_Fog.b.y = array[i].interp.weather_Fog.b.y;
+                            current.weather_Fog.b.z = array[i].interp.weather_Fog.b.z;
+                            current.weather_Fog.b.w = array[i].interp.weather_Fog.b.w;
+                            current.weather_Fog.b.u = array[i].interp.weather_Fog.b.u;
+                            current.weather_Fog.b.v = array[i].interp.weather_Fog.b.v;
+                            current.weather_Fog.c.x = array[i].interp.weather_Fog.c.x;
+                            current.weather_Fog.c.y = array[i].interp.weather_Fog.c.y;
+                            current.weather_Fog.c.z = array[i].interp.weather_Fog.c.z;
+                            current.weather_Fog.c.w = array[i].interp.weather_Fog.c.w;
+                            current.weather_Fog.c.u = array[i].interp.weather_Fog.c.u;
+                            current.weather_Fog.c.v = array[i].interp.weather_Fog.c.v;
+                            current.weather_Fog.d.x = array[i].interp.weather_Fog.d.x;
+                            current.weather_Fog.d.y = array[i].interp.weather_Fog.d.y;
+                            current.weather_Fog.d.z = array[i].interp.weather_Fog.d.z;
+                            current.weather_Fog.d.w = array[i].interp.weather_Fog.d.w;
+                            current.weather_Fog.d.u = array[i].interp.weather_Fog.d.u;
+                            current.weather_Fog.d.v = array[i].interp.weather_Fog.d.v;
                         }
                         // Day scattering groups a to d carry five components each, x to u, so 20
                         // floats are committed.
-                        if ((array[i00].activeFlags & ModFlags.daySky_Scattering) == ModFlags.daySky_Scattering)
-                        { current.daySky_Scattering.a.x = array[i00].interp.daySky_Scattering.a.x;
-                            current.daySky_Scattering.a.y = array[i00].interp.daySky_Scattering.a.y;
-                            current.daySky_Scattering.a.z = array[i00].interp.daySky_Scattering.a.z;
-                            current.daySky_Scattering.a.w = array[i00].interp.daySky_Scattering.a.w;
-                            current.daySky_Scattering.a.u = array[i00].interp.daySky_Scattering.a.u;
-                            current.daySky_Scattering.b.x = array[i00].interp.daySky_Scattering.b.x;
-                            current.daySky_Scattering.b.y = array[i00].interp.daySky_Scattering.b.y;
-                            current.daySky_Scattering.b.z = array[i00].interp.daySky_Scattering.b.z;
-                            current.daySky_Scattering.b.w = array[i00].interp.daySky_Scattering.b.w;
-                            current.daySky_Scattering.b.u = array[i00].interp.daySky_Scattering.b.u;
-                            current.daySky_Scattering.c.x = array[i00].interp.daySky_Scattering.c.x;
-                            current.daySky_Scattering.c.y = array[i00].interp.daySky_Scattering.c.y;
-                            current.daySky_Scattering.c.z = array[i00].interp.daySky_Scattering.c.z;
-                            current.daySky_Scattering.c.w = array[i00].interp.daySky_Scattering.c.w;
-                            current.daySky_Scattering.c.u = array[i00].interp.daySky_Scattering.c.u;
-                            current.daySky_Scattering.d.x = array[i00].interp.daySky_Scattering.d.x;
-                            current.daySky_Scattering.d.y = array[i00].interp.daySky_Scattering.d.y;
-                            current.daySky_Scattering.d.z = array[i00].interp.daySky_Scattering.d.z;
-                            current.daySky_Scattering.d.w = array[i00].interp.daySky_Scattering.d.w;
-                            current.daySky_Scattering.d.u = array[i00].interp.daySky_Scattering.d.u;
+                        if ((array[i].activeFlags & ModFlags.daySky_Scattering) == ModFlags.daySky_Scattering)
+                        { current.daySky_Scattering.a.x = array[i].interp.daySky_Scattering.a.x;
+                            current.daySky_Scattering.a.y = array[i].interp.daySky_Scattering.a.y;
+                            current.daySky_Scattering.a.z = array[i].interp.daySky_Scattering.a.z;
+                            current.daySky_Scattering.a.w = array[i].interp.daySky_Scattering.a.w;
+                            current.daySky_Scattering.a.u = array[i].interp.daySky_Scattering.a.u;
+                            current.daySky_Scattering.b.x = array[i].interp.daySky_Scattering.b.x;
+                            current.daySky_Scattering.b.y = array[i].interp.daySky_Scattering.b.y;
+                            current.daySky_Scattering.b.z = array[i].interp.daySky_Scattering.b.z;
+                            current.daySky_Scattering.b.w = array[i].interp.daySky_Scattering.b.w;
+                            current.daySky_Scattering.b.u = array[i].interp.daySky_Scattering.b.u;
+                            current.daySky_Scattering.c.x = array[i].interp.daySky_Scattering.c.x;
+                            current.daySky_Scattering.c.y = array[i].interp.daySky_Scattering.c.y;
+                            current.daySky_Scattering.c.z = array[i].interp.daySky_Scattering.c.z;
+                            current.daySky_Scattering.c.w = array[i].interp.daySky_Scattering.c.w;
+                            current.daySky_Scattering.c.u = array[i].interp.daySky_Scattering.c.u;
+                            current.daySky_Scattering.d.x = array[i].interp.daySky_Scattering.d.x;
+                            current.daySky_Scattering.d.y = array[i].interp.daySky_Scattering.d.y;
+                            current.daySky_Scattering.d.z = array[i].interp.daySky_Scattering.d.z;
+                            current.daySky_Scattering.d.w = array[i].interp.daySky_Scattering.d.w;
+                            current.daySky_Scattering.d.u = array[i].interp.daySky_Scattering.d.u;
                         }
-                        if ((array[i00].activeFlags & ModFlags.nightSky_Scattering) == ModFlags.nightSky_Scattering)
-                        { current.nightSky_Scattering.a.x = array[i00].interp.nightSky_Scattering.a.x;
-                            current.nightSky_Scattering.a.y = array[i00].interp.nightSky_Scattering.a.y;
-                            current.nightSky_Scattering.a.z = array[i00].interp.nightSky_Scattering.a.z;
-                            current.nightSky_Scattering.a.w = array[i00].interp.nightSky_Scattering.a.w;
-                            current.nightSky_Scattering.a.u = array[i00].interp.nightSky_Scattering.a.u;
-                            current.nightSky_Scattering.b.x = array[i00].interp.nightSky_Scattering.b.x;
-                            current.nightSky_Scattering.b.y = array[i00].interp.nightSky_Scattering.b.y;
-                            current.nightSky_Scattering.b.z = array[i00].interp.nightSky_Scattering.b.z;
-                            current.nightSky_Scattering.b.w = array[i00].interp.nightSky_Scattering.b.w;
-                            current.nightSky_Scattering.b.u = array[i00].interp.nightSky_Scattering.b.u;
-                            current.nightSky_Scattering.c.x = array[i00].interp.nightSky_Scattering.c.x;
-                            current.nightSky_Scattering.c.y = array[i00].interp.nightSky_Scattering.c.y;
-                            current.nightSky_Scattering.c.z = array[i00].interp.nightSky_Scattering.c.z;
-                            current.nightSky_Scattering.c.w = array[i00].interp.nightSky_Scattering.c.w;
-                            current.nightSky_Scattering.c.u = array[i00].interp.nightSky_Scattering.c.u;
-                            current.nightSky_Scattering.d.x = array[i00].interp.nightSky_Scattering.d.x;
-                            current.nightSky_Scattering.d.y = array[i00].interp.nightSky_Scattering.d.y;
-                            current.nightSky_Scattering.d.z = array[i00].interp.nightSky_Scattering.d.z;
-                            current.nightSky_Scattering.d.w = array[i00].interp.nightSky_Scattering.d.w;
-                            current.nightSky_Scattering.d.u = array[i00].interp.nightSky_Scattering.d.u;
+                        if ((array[i].activeFlags & ModFlags.nightSky_Scattering) == ModFlags.nightSky_Scattering)
+                        { current.nightSky_Scattering.a.x = array[i].interp.nightSky_Scattering.a.x;
+                            current.nightSky_Scattering.a.y = array[i].interp.nightSky_Scattering.a.y;
+                            current.nightSky_Scattering.a.z = array[i].interp.nightSky_Scattering.a.z;
+                            current.nightSky_Scattering.a.w = array[i].interp.nightSky_Scattering.a.w;
+                            current.nightSky_Scattering.a.u = array[i].interp.nightSky_Scattering.a.u;
+                            current.nightSky_Scattering.b.x = array[i].interp.nightSky_Scattering.b.x;
+                            current.nightSky_Scattering.b.y = array[i].interp.nightSky_Scattering.b.y;
+                            current.nightSky_Scattering.b.z = array[i].interp.nightSky_Scattering.b.z;
+                            current.nightSky_Scattering.b.w = array[i].interp.nightSky_Scattering.b.w;
+                            current.nightSky_Scattering.b.u = array[i].interp.nightSky_Scattering.b.u;
+                            current.nightSky_Scattering.c.x = array[i].interp.nightSky_Scattering.c.x;
+                            current.nightSky_Scattering.c.y = array[i].interp.nightSky_Scattering.c.y;
+                            current.nightSky_Scattering.c.z = array[i].interp.nightSky_Scattering.c.z;
+                            current.nightSky_Scattering.c.w = array[i].interp.nightSky_Scattering.c.w;
+                            current.nightSky_Scattering.c.u = array[i].interp.nightSky_Scattering.c.u;
+                            current.nightSky_Scattering.d.x = array[i].interp.nightSky_Scattering.d.x;
+                            current.nightSky_Scattering.d.y = array[i].interp.nightSky_Scattering.d.y;
+                            current.nightSky_Scattering.d.z = array[i].interp.nightSky_Scattering.d.z;
+                            current.nightSky_Scattering.d.w = array[i].interp.nightSky_Scattering.d.w;
+                            current.nightSky_Scattering.d.u = array[i].interp.nightSky_Scattering.d.u;
                         }
                         // Light intensity groups a to d carry x, y, z, w, so 16 floats are
                         // committed.
-                        if ((array[i00].activeFlags & ModFlags.daySky_LightIntensity) == ModFlags.daySky_LightIntensity)
-                        { current.daySky_LightIntensity.a.x = array[i00].interp.daySky_LightIntensity.a.x;
-                            current.daySky_LightIntensity.a.y = array[i00].interp.daySky_LightIntensity.a.y;
-                            current.daySky_LightIntensity.a.z = array[i00].interp.daySky_LightIntensity.a.z;
-                            current.daySky_LightIntensity.a.w = array[i00].interp.daySky_LightIntensity.a.w;
-                            current.daySky_LightIntensity.b.x = array[i00].interp.daySky_LightIntensity.b.x;
-                            current.daySky_LightIntensity.b.y = array[i00].interp.daySky_LightIntensity.b.y;
-                            current.daySky_LightIntensity.b.z = array[i00].interp.daySky_LightIntensity.b.z;
-                            current.daySky_LightIntensity.b.w = array[i00].interp.daySky_LightIntensity.b.w;
-                            current.daySky_LightIntensity.c.x = array[i00].interp.daySky_LightIntensity.c.x;
-                            current.daySky_LightIntensity.c.y = array[i00].interp.daySky_LightIntensity.c.y;
-                            current.daySky_LightIntensity.c.z = array[i00].interp.daySky_LightIntensity.c.z;
-                            current.daySky_LightIntensity.c.w = array[i00].interp.daySky_LightIntensity.c.w;
-                            current.daySky_LightIntensity.d.x = array[i00].interp.daySky_LightIntensity.d.x;
-                            current.daySky_LightIntensity.d.y = array[i00].interp.daySky_LightIntensity.d.y;
-                            current.daySky_LightIntensity.d.z = array[i00].interp.daySky_LightIntensity.d.z;
-                            current.daySky_LightIntensity.d.w = array[i00].interp.daySky_LightIntensity.d.w;
+                        if ((array[i].activeFlags & ModFlags.daySky_LightIntensity) == ModFlags.daySky_LightIntensity)
+                        { current.daySky_LightIntensity.a.x = array[i].interp.daySky_LightIntensity.a.x;
+                            current.daySky_LightIntensity.a.y = array[i].interp.daySky_LightIntensity.a.y;
+                            current.daySky_LightIntensity.a.z = array[i].interp.daySky_LightIntensity.a.z;
+                            current.daySky_LightIntensity.a.w = array[i].interp.daySky_LightIntensity.a.w;
+                            current.daySky_LightIntensity.b.x = array[i].interp.daySky_LightIntensity.b.x;
+                            current.daySky_LightIntensity.b.y = array[i].interp.daySky_LightIntensity.b.y;
+                            current.daySky_LightIntensity.b.z = array[i].interp.daySky_LightIntensity.b.z;
+                            current.daySky_LightIntensity.b.w = array[i].interp.daySky_LightIntensity.b.w;
+                            current.daySky_LightIntensity.c.x = array[i].interp.daySky_LightIntensity.c.x;
+                            current.daySky_LightIntensity.c.y = array[i].interp.daySky_LightIntensity.c.y;
+                            current.daySky_LightIntensity.c.z = array[i].interp.daySky_LightIntensity.c.z;
+                            current.daySky_LightIntensity.c.w = array[i].interp.daySky_LightIntensity.c.w;
+                            current.daySky_LightIntensity.d.x = array[i].interp.daySky_LightIntensity.d.x;
+                            current.daySky_LightIntensity.d.y = array[i].interp.daySky_LightIntensity.d.y;
+                            current.daySky_LightIntensity.d.z = array[i].interp.daySky_LightIntensity.d.z;
+                            current.daySky_LightIntensity.d.w = array[i].interp.daySky_LightIntensity.d.w;
                         }
-                        if ((array[i00].activeFlags & ModFlags.nightSky_LightIntensity) == ModFlags.nightSky_LightIntensity)
-                        { current.nightSky_LightIntensity.a.x = array[i00].interp.nightSky_LightIntensity.a.x;
-                            current.nightSky_LightIntensity.a.y = array[i00].interp.nightSky_LightIntensity.a.y;
-                            current.nightSky_LightIntensity.a.z = array[i00].interp.nightSky_LightIntensity.a.z;
-                            current.nightSky_LightIntensity.a.w = array[i00].interp.nightSky_LightIntensity.a.w;
-                            current.nightSky_LightIntensity.b.x = array[i00].interp.nightSky_LightIntensity.b.x;
-                            current.nightSky_LightIntensity.b.y = array[i00].interp.nightSky_LightIntensity.b.y;
-                            current.nightSky_LightIntensity.b.z = array[i00].interp.nightSky_LightIntensity.b.z;
-                            current.nightSky_LightIntensity.b.w = array[i00].interp.nightSky_LightIntensity.b.w;
-                            current.nightSky_LightIntensity.c.x = array[i00].interp.nightSky_LightIntensity.c.x;
-                            current.nightSky_LightIntensity.c.y = array[i00].interp.nightSky_LightIntensity.c.y;
-                            current.nightSky_LightIntensity.c.z = array[i00].interp.nightSky_LightIntensity.c.z;
-                            current.nightSky_LightIntensity.c.w = array[i00].interp.nightSky_LightIntensity.c.w;
-                            current.nightSky_LightIntensity.d.x = array[i00].interp.nightSky_LightIntensity.d.x;
-                            current.nightSky_LightIntensity.d.y = array[i00].interp.nightSky_LightIntensity.d.y;
-                            current.nightSky_LightIntensity.d.z = array[i00].interp.nightSky_LightIntensity.d.z;
-                            current.nightSky_LightIntensity.d.w = array[i00].interp.nightSky_LightIntensity.d.w;
+                        if ((array[i].activeFlags & ModFlags.nightSky_LightIntensity) == ModFlags.nightSky_LightIntensity)
+                        { current.nightSky_LightIntensity.a.x = array[i].interp.nightSky_LightIntensity.a.x;
+                            current.nightSky_LightIntensity.a.y = array[i].interp.nightSky_LightIntensity.a.y;
+                            current.nightSky_LightIntensity.a.z = array[i].interp.nightSky_LightIntensity.a.z;
+                            current.nightSky_LightIntensity.a.w = array[i].interp.nightSky_LightIntensity.a.w;
+                            current.nightSky_LightIntensity.b.x = array[i].interp.nightSky_LightIntensity.b.x;
+                            current.nightSky_LightIntensity.b.y = array[i].interp.nightSky_LightIntensity.b.y;
+                            current.nightSky_LightIntensity.b.z = array[i].interp.nightSky_LightIntensity.b.z;
+                            current.nightSky_LightIntensity.b.w = array[i].interp.nightSky_LightIntensity.b.w;
+                            current.nightSky_LightIntensity.c.x = array[i].interp.nightSky_LightIntensity.c.x;
+                            current.nightSky_LightIntensity.c.y = array[i].interp.nightSky_LightIntensity.c.y;
+                            current.nightSky_LightIntensity.c.z = array[i].interp.nightSky_LightIntensity.c.z;
+                            current.nightSky_LightIntensity.c.w = array[i].interp.nightSky_LightIntensity.c.w;
+                            current.nightSky_LightIntensity.d.x = array[i].interp.nightSky_LightIntensity.d.x;
+                            current.nightSky_LightIntensity.d.y = array[i].interp.nightSky_LightIntensity.d.y;
+                            current.nightSky_LightIntensity.d.z = array[i].interp.nightSky_LightIntensity.d.z;
+                            current.nightSky_LightIntensity.d.w = array[i].interp.nightSky_LightIntensity.d.w;
                         }
-                        if ((array[i00].activeFlags & ModFlags.sky_ambientIntensity) == ModFlags.sky_ambientIntensity)
-                        { current.sky_ambientIntensity.a.x = array[i00].interp.sky_ambientIntensity.a.x;
-                            current.sky_ambientIntensity.a.y = array[i00].interp.sky_ambientIntensity.a.y;
-                            current.sky_ambientIntensity.a.z = array[i00].interp.sky_ambientIntensity.a.z;
-                            current.sky_ambientIntensity.a.w = array[i00].interp.sky_ambientIntensity.a.w;
-                            current.sky_ambientIntensity.b.x = array[i00].interp.sky_ambientIntensity.b.x;
-                            current.sky_ambientIntensity.b.y = array[i00].interp.sky_ambientIntensity.b.y;
-                            current.sky_ambientIntensity.b.z = array[i00].interp.sky_ambientIntensity.b.z;
-                            current.sky_ambientIntensity.b.w = array[i00].interp.sky_ambientIntensity.b.w;
-                            current.sky_ambientIntensity.c.x = array[i00].interp.sky_ambientIntensity.c.x;
-                            current.sky_ambientIntensity.c.y = array[i00].interp.sky_ambientIntensity.c.y;
-                            current.sky_ambientIntensity.c.z = array[i00].interp.sky_ambientIntensity.c.z;
-                            current.sky_ambientIntensity.c.w = array[i00].interp.sky_ambientIntensity.c.w;
-                            current.sky_ambientIntensity.d.x = array[i00].interp.sky_ambientIntensity.d.x;
-                            current.sky_ambientIntensity.d.y = array[i00].interp.sky_ambientIntensity.d.y;
-                            current.sky_ambientIntensity.d.z = array[i00].interp.sky_ambientIntensity.d.z;
-                            current.sky_ambientIntensity.d.w = array[i00].interp.sky_ambientIntensity.d.w;
+                        if ((array[i].activeFlags & ModFlags.sky_ambientIntensity) == ModFlags.sky_ambientIntensity)
+                        { current.sky_ambientIntensity.a.x = array[i].interp.sky_ambientIntensity.a.x;
+                            current.sky_ambientIntensity.a.y = array[i].interp.sky_ambientIntensity.a.y;
+                            current.sky_ambientIntensity.a.z = array[i].interp.sky_ambientIntensity.a.z;
+                            current.sky_ambientIntensity.a.w = array[i].interp.sky_ambientIntensity.a.w;
+                            current.sky_ambientIntensity.b.x = array[i].interp.sky_ambientIntensity.b.x;
+                            current.sky_ambientIntensity.b.y = array[i].interp.sky_ambientIntensity.b.y;
+                            current.sky_ambientIntensity.b.z = array[i].interp.sky_ambientIntensity.b.z;
+                            current.sky_ambientIntensity.b.w = array[i].interp.sky_ambientIntensity.b.w;
+                            current.sky_ambientIntensity.c.x = array[i].interp.sky_ambientIntensity.c.x;
+                            current.sky_ambientIntensity.c.y = array[i].interp.sky_ambientIntensity.c.y;
+                            current.sky_ambientIntensity.c.z = array[i].interp.sky_ambientIntensity.c.z;
+                            current.sky_ambientIntensity.c.w = array[i].interp.sky_ambientIntensity.c.w;
+                            current.sky_ambientIntensity.d.x = array[i].interp.sky_ambientIntensity.d.x;
+                            current.sky_ambientIntensity.d.y = array[i].interp.sky_ambientIntensity.d.y;
+                            current.sky_ambientIntensity.d.z = array[i].interp.sky_ambientIntensity.d.z;
+                            current.sky_ambientIntensity.d.w = array[i].interp.sky_ambientIntensity.d.w;
                         }
                         // Speed, light frequency and radii groups carry x, y, z for a to d, so 12
                         // floats each.
-                        if ((array[i00].activeFlags & ModFlags.cloud_NearSpeed) == ModFlags.cloud_NearSpeed)
-                        { current.cloud_NearSpeed.a.x = array[i00].interp.cloud_NearSpeed.a.x;
-                            current.cloud_NearSpeed.a.y = array[i00].interp.cloud_NearSpeed.a.y;
-                            current.cloud_NearSpeed.a.z = array[i00].interp.cloud_NearSpeed.a.z;
-                            current.cloud_NearSpeed.b.x = array[i00].interp.cloud_NearSpeed.b.x;
-                            current.cloud_NearSpeed.b.y = array[i00].interp.cloud_NearSpeed.b.y;
-                            current.cloud_NearSpeed.b.z = array[i00].interp.cloud_NearSpeed.b.z;
-                            current.cloud_NearSpeed.c.x = array[i00].interp.cloud_NearSpeed.c.x;
-                            current.cloud_NearSpeed.c.y = array[i00].interp.cloud_NearSpeed.c.y;
-                            current.cloud_NearSpeed.c.z = array[i00].interp.cloud_NearSpeed.c.z;
-                            current.cloud_NearSpeed.d.x = array[i00].interp.cloud_NearSpeed.d.x;
-                            current.cloud_NearSpeed.d.y = array[i00].interp.cloud_NearSpeed.d.y;
-                            current.cloud_NearSpeed.d.z = array[i00].interp.cloud_NearSpeed.d.z;
+                        if ((array[i].activeFlags & ModFlags.cloud_NearSpeed) == ModFlags.cloud_NearSpeed)
+                        { current.cloud_NearSpeed.a.x = array[i].interp.cloud_NearSpeed.a.x;
+                            current.cloud_NearSpeed.a.y = array[i].interp.cloud_NearSpeed.a.y;
+                            current.cloud_NearSpeed.a.z = array[i].interp.cloud_NearSpeed.a.z;
+                            current.cloud_NearSpeed.b.x = array[i].interp.cloud_NearSpeed.b.x;
+                            current.cloud_NearSpeed.b.y = array[i].interp.cloud_NearSpeed.b.y;
+                            current.cloud_NearSpeed.b.z = array[i].interp.cloud_NearSpeed.b.z;
+                            current.cloud_NearSpeed.c.x = array[i].interp.cloud_NearSpeed.c.x;
+                            current.cloud_NearSpeed.c.y = array[i].interp.cloud_NearSpeed.c.y;
+                            current.cloud_NearSpeed.c.z = array[i].interp.cloud_NearSpeed.c.z;
+                            current.cloud_NearSpeed.d.x = array[i].interp.cloud_NearSpeed.d.x;
+                            current.cloud_NearSpeed.d.y = array[i].interp.cloud_NearSpeed.d.y;
+                            current.cloud_NearSpeed.d.z = array[i].interp.cloud_NearSpeed.d.z;
                         }
-                        if ((array[i00].activeFlags & ModFlags.cloud_Speed) == ModFlags.cloud_Speed)
-                        { current.cloud_Speed.a.x = array[i00].interp.cloud_Speed.a.x;
-                            current.cloud_Speed.a.y = array[i00].interp.cloud_Speed.a.y;
-                            current.cloud_Speed.a.z = array[i00].interp.cloud_Speed.a.z;
-                            current.cloud_Speed.b.x = array[i00].interp.cloud_Speed.b.x;
-                            current.cloud_Speed.b.y = array[i00].interp.cloud_Speed.b.y;
-                            current.cloud_Speed.b.z = array[i00].interp.cloud_Speed.b.z;
-                            current.cloud_Speed.c.x = array[i00].interp.cloud_Speed.c.x;
-                            current.cloud_Speed.c.y = array[i00].interp.cloud_Speed.c.y;
-                            current.cloud_Speed.c.z = array[i00].interp.cloud_Speed.c.z;
-                            current.cloud_Speed.d.x = array[i00].interp.cloud_Speed.d.x;
-                            current.cloud_Speed.d.y = array[i00].interp.cloud_Speed.d.y;
-                            current.cloud_Speed.d.z = array[i00].interp.cloud_Speed.d.z;
+                        if ((array[i].activeFlags & ModFlags.cloud_Speed) == ModFlags.cloud_Speed)
+                        { current.cloud_Speed.a.x = array[i].interp.cloud_Speed.a.x;
+                            current.cloud_Speed.a.y = array[i].interp.cloud_Speed.a.y;
+                            current.cloud_Speed.a.z = array[i].interp.cloud_Speed.a.z;
+                            current.cloud_Speed.b.x = array[i].interp.cloud_Speed.b.x;
+                            current.cloud_Speed.b.y = array[i].interp.cloud_Speed.b.y;
+                            current.cloud_Speed.b.z = array[i].interp.cloud_Speed.b.z;
+                            current.cloud_Speed.c.x = array[i].interp.cloud_Speed.c.x;
+                            current.cloud_Speed.c.y = array[i].interp.cloud_Speed.c.y;
+                            current.cloud_Speed.c.z = array[i].interp.cloud_Speed.c.z;
+                            current.cloud_Speed.d.x = array[i].interp.cloud_Speed.d.x;
+                            current.cloud_Speed.d.y = array[i].interp.cloud_Speed.d.y;
+                            current.cloud_Speed.d.z = array[i].interp.cloud_Speed.d.z;
                         }
-                        if ((array[i00].activeFlags & ModFlags.daySky_LightFrequencies) == ModFlags.daySky_LightFrequencies)
-                        { current.daySky_LightFrequencies.a.x = array[i00].interp.daySky_LightFrequencies.a.x;
-                            current.daySky_LightFrequencies.a.y = array[i00].interp.daySky_LightFrequencies.a.y;
-                            current.daySky_LightFrequencies.a.z = array[i00].interp.daySky_LightFrequencies.a.z;
-                            current.daySky_LightFrequencies.b.x = array[i00].interp.daySky_LightFrequencies.b.x;
-                            current.daySky_LightFrequencies.b.y = array[i00].interp.daySky_LightFrequencies.b.y;
-                            current.daySky_LightFrequencies.b.z = array[i00].interp.daySky_LightFrequencies.b.z;
-                            current.daySky_LightFrequencies.c.x = array[i00].interp.daySky_LightFrequencies.c.x;
-                            current.daySky_LightFrequencies.c.y = array[i00].interp.daySky_LightFrequencies.c.y;
-                            current.daySky_LightFrequencies.c.z = array[i00].interp.daySky_LightFrequencies.c.z;
-                            current.daySky_LightFrequencies.d.x = array[i00].interp.daySky_LightFrequencies.d.x;
-                            current.daySky_LightFrequencies.d.y = array[i00].interp.daySky_LightFrequencies.d.y;
-                            current.daySky_LightFrequencies.d.z = array[i00].interp.daySky_LightFrequencies.d.z;
+                        if ((array[i].activeFlags & ModFlags.daySky_LightFrequencies) == ModFlags.daySky_LightFrequencies)
+                        { current.daySky_LightFrequencies.a.x = array[i].interp.daySky_LightFrequencies.a.x;
+                            current.daySky_LightFrequencies.a.y = array[i].interp.daySky_LightFrequencies.a.y;
+                            current.daySky_LightFrequencies.a.z = array[i].interp.daySky_LightFrequencies.a.z;
+                            current.daySky_LightFrequencies.b.x = array[i].interp.daySky_LightFrequencies.b.x;
+                            current.daySky_LightFrequencies.b.y = array[i].interp.daySky_LightFrequencies.b.y;
+                            current.daySky_LightFrequencies.b.z = array[i].interp.daySky_LightFrequencies.b.z;
+                            current.daySky_LightFrequencies.c.x = array[i].interp.daySky_LightFrequencies.c.x;
+                            current.daySky_LightFrequencies.c.y = array[i].interp.daySky_LightFrequencies.c.y;
+                            current.daySky_LightFrequencies.c.z = array[i].interp.daySky_LightFrequencies.c.z;
+                            current.daySky_LightFrequencies.d.x = array[i].interp.daySky_LightFrequencies.d.x;
+                            current.daySky_LightFrequencies.d.y = array[i].interp.daySky_LightFrequencies.d.y;
+                            current.daySky_LightFrequencies.d.z = array[i].interp.daySky_LightFrequencies.d.z;
                         }
-                        if ((array[i00].activeFlags & ModFlags.daySky_Radii) == ModFlags.daySky_Radii)
-                        { current.daySky_Radii.a.x = array[i00].interp.daySky_Radii.a.x;
-                            current.daySky_Radii.a.y = array[i00].interp.daySky_Radii.a.y;
-                            current.daySky_Radii.a.z = array[i00].interp.daySky_Radii.a.z;
-                            current.daySky_Radii.b.x = array[i00].interp.daySky_Radii.b.x;
-                            current.daySky_Radii.b.y = array[i00].interp.daySky_Radii.b.y;
-                            current.daySky_Radii.b.z = array[i00].interp.daySky_Radii.b.z;
-                            current.daySky_Radii.c.x = array[i00].interp.daySky_Radii.c.x;
-                            current.daySky_Radii.c.y = array[i00].interp.daySky_Radii.c.y;
-                            current.daySky_Radii.c.z = array[i00].interp.daySky_Radii.c.z;
-                            current.daySky_Radii.d.x = array[i00].interp.daySky_Radii.d.x;
-                            current.daySky_Radii.d.y = array[i00].interp.daySky_Radii.d.y;
-                            current.daySky_Radii.d.z = array[i00].interp.daySky_Radii.d.z;
+                        if ((array[i].activeFlags & ModFlags.daySky_Radii) == ModFlags.daySky_Radii)
+                        { current.daySky_Radii.a.x = array[i].interp.daySky_Radii.a.x;
+                            current.daySky_Radii.a.y = array[i].interp.daySky_Radii.a.y;
+                            current.daySky_Radii.a.z = array[i].interp.daySky_Radii.a.z;
+                            current.daySky_Radii.b.x = array[i].interp.daySky_Radii.b.x;
+                            current.daySky_Radii.b.y = array[i].interp.daySky_Radii.b.y;
+                            current.daySky_Radii.b.z = array[i].interp.daySky_Radii.b.z;
+                            current.daySky_Radii.c.x = array[i].interp.daySky_Radii.c.x;
+                            current.daySky_Radii.c.y = array[i].interp.daySky_Radii.c.y;
+                            current.daySky_Radii.c.z = array[i].interp.daySky_Radii.c.z;
+                            current.daySky_Radii.d.x = array[i].interp.daySky_Radii.d.x;
+                            current.daySky_Radii.d.y = array[i].interp.daySky_Radii.d.y;
+                            current.daySky_Radii.d.z = array[i].interp.daySky_Radii.d.z;
                         }
-                        if ((array[i00].activeFlags & ModFlags.nightSky_LightFrequencies) == ModFlags.nightSky_LightFrequencies)
-                        { current.nightSky_LightFrequencies.a.x = array[i00].interp.nightSky_LightFrequencies.a.x;
-                            current.nightSky_LightFrequencies.a.y = array[i00].interp.nightSky_LightFrequencies.a.y;
-                            current.nightSky_LightFrequencies.a.z = array[i00].interp.nightSky_LightFrequencies.a.z;
-                            current.nightSky_LightFrequencies.b.x = array[i00].interp.nightSky_LightFrequencies.b.x;
-                            current.nightSky_LightFrequencies.b.y = array[i00].interp.nightSky_LightFrequencies.b.y;
-                            current.nightSky_LightFrequencies.b.z = array[i00].interp.nightSky_LightFrequencies.b.z;
-                            current.nightSky_LightFrequencies.c.x = array[i00].interp.nightSky_LightFrequencies.c.x;
-                            current.nightSky_LightFrequencies.c.y = array[i00].interp.nightSky_LightFrequencies.c.y;
-                            current.nightSky_LightFrequencies.c.z = array[i00].interp.nightSky_LightFrequencies.c.z;
-                            current.nightSky_LightFrequencies.d.x = array[i00].interp.nightSky_LightFrequencies.d.x;
-                            current.nightSky_LightFrequencies.d.y = array[i00].interp.nightSky_LightFrequencies.d.y;
-                            current.nightSky_LightFrequencies.d.z = array[i00].interp.nightSky_LightFrequencies.d.z;
+                        if ((array[i].activeFlags & ModFlags.nightSky_LightFrequencies) == ModFlags.nightSky_LightFrequencies)
+                        { current.nightSky_LightFrequencies.a.x = array[i].interp.nightSky_LightFrequencies.a.x;
+                            current.nightSky_LightFrequencies.a.y = array[i].interp.nightSky_LightFrequencies.a.y;
+                            current.nightSky_LightFrequencies.a.z = array[i].interp.nightSky_LightFrequencies.a.z;
+                            current.nightSky_LightFrequencies.b.x = array[i].interp.nightSky_LightFrequencies.b.x;
+                            current.nightSky_LightFrequencies.b.y = array[i].interp.nightSky_LightFrequencies.b.y;
+                            current.nightSky_LightFrequencies.b.z = array[i].interp.nightSky_LightFrequencies.b.z;
+                            current.nightSky_LightFrequencies.c.x = array[i].interp.nightSky_LightFrequencies.c.x;
+                            current.nightSky_LightFrequencies.c.y = array[i].interp.nightSky_LightFrequencies.c.y;
+                            current.nightSky_LightFrequencies.c.z = array[i].interp.nightSky_LightFrequencies.c.z;
+                            current.nightSky_LightFrequencies.d.x = array[i].interp.nightSky_LightFrequencies.d.x;
+                            current.nightSky_LightFrequencies.d.y = array[i].interp.nightSky_LightFrequencies.d.y;
+                            current.nightSky_LightFrequencies.d.z = array[i].interp.nightSky_LightFrequencies.d.z;
                         }
-                        if ((array[i00].activeFlags & ModFlags.nightSky_Radii) == ModFlags.nightSky_Radii)
-                        { current.nightSky_Radii.a.x = array[i00].interp.nightSky_Radii.a.x;
-                            current.nightSky_Radii.a.y = array[i00].interp.nightSky_Radii.a.y;
-                            current.nightSky_Radii.a.z = array[i00].interp.nightSky_Radii.a.z;
-                            current.nightSky_Radii.b.x = array[i00].interp.nightSky_Radii.b.x;
-                            current.nightSky_Radii.b.y = array[i00].interp.nightSky_Radii.b.y;
-                            current.nightSky_Radii.b.z = array[i00].interp.nightSky_Radii.b.z;
-                            current.nightSky_Radii.c.x = array[i00].interp.nightSky_Radii.c.x;
-                            current.nightSky_Radii.c.y = array[i00].interp.nightSky_Radii.c.y;
-                            current.nightSky_Radii.c.z = array[i00].interp.nightSky_Radii.c.z;
-                            current.nightSky_Radii.d.x = array[i00].interp.nightSky_Radii.d.x;
-                            current.nightSky_Radii.d.y = array[i00].interp.nightSky_Radii.d.y;
-                            current.nightSky_Radii.d.z = array[i00].interp.nightSky_Radii.d.z;
+                        if ((array[i].activeFlags & ModFlags.nightSky_Radii) == ModFlags.nightSky_Radii)
+                        { current.nightSky_Radii.a.x = array[i].interp.nightSky_Radii.a.x;
+                            current.nightSky_Radii.a.y = array[i].interp.nightSky_Radii.a.y;
+                            current.nightSky_Radii.a.z = array[i].interp.nightSky_Radii.a.z;
+                            current.nightSky_Radii.b.x = array[i].interp.nightSky_Radii.b.x;
+                            current.nightSky_Radii.b.y = array[i].interp.nightSky_Radii.b.y;
+                            current.nightSky_Radii.b.z = array[i].interp.nightSky_Radii.b.z;
+                            current.nightSky_Radii.c.x = array[i].interp.nightSky_Radii.c.x;
+                            current.nightSky_Radii.c.y = array[i].interp.nightSky_Radii.c.y;
+                            current.nightSky_Radii.c.z = array[i].interp.nightSky_Radii.c.z;
+                            current.nightSky_Radii.d.x = array[i].interp.nightSky_Radii.d.x;
+                            current.nightSky_Radii.d.y = array[i].interp.nightSky_Radii.d.y;
+                            current.nightSky_Radii.d.z = array[i].interp.nightSky_Radii.d.z;
                         }
                         // The cover, glow, precipitation, view distance and moon size values each
                         // hold four fields: morning, noon, afternoon and midnight. All four are
                         // committed together.
-                        if ((array[i00].activeFlags & ModFlags.cloud_Cover) == ModFlags.cloud_Cover)
-                        { current.cloud_Cover.morning = array[i00].interp.cloud_Cover.morning;
-                            current.cloud_Cover.noon = array[i00].interp.cloud_Cover.noon;
-                            current.cloud_Cover.afternoon = array[i00].interp.cloud_Cover.afternoon;
-                            current.cloud_Cover.midnight = array[i00].interp.cloud_Cover.midnight;
+                        if ((array[i].activeFlags & ModFlags.cloud_Cover) == ModFlags.cloud_Cover)
+                        { current.cloud_Cover.morning = array[i].interp.cloud_Cover.morning;
+                            current.cloud_Cover.noon = array[i].interp.cloud_Cover.noon;
+                            current.cloud_Cover.afternoon = array[i].interp.cloud_Cover.afternoon;
+                            current.cloud_Cover.midnight = array[i].interp.cloud_Cover.midnight;
                         }
-                        if ((array[i00].activeFlags & ModFlags.cloud_GlowVariance) == ModFlags.cloud_GlowVariance)
-                        { current.cloud_GlowVariance.morning = array[i00].interp.cloud_GlowVariance.morning;
-                            current.cloud_GlowVariance.noon = array[i00].interp.cloud_GlowVariance.noon;
-                            current.cloud_GlowVariance.afternoon = array[i00].interp.cloud_GlowVariance.afternoon;
-                            current.cloud_GlowVariance.midnight = array[i00].interp.cloud_GlowVariance.midnight;
+                        if ((array[i].activeFlags & ModFlags.cloud_GlowVariance) == ModFlags.cloud_GlowVariance)
+                        { current.cloud_GlowVariance.morning = array[i].interp.cloud_GlowVariance.morning;
+                            current.cloud_GlowVariance.noon = array[i].interp.cloud_GlowVariance.noon;
+                            current.cloud_GlowVariance.afternoon = array[i].interp.cloud_GlowVariance.afternoon;
+                            current.cloud_GlowVariance.midnight = array[i].interp.cloud_GlowVariance.midnight;
                         }
-                        if ((array[i00].activeFlags & ModFlags.cloud_NearCover) == ModFlags.cloud_NearCover)
-                        { current.cloud_NearCover.morning = array[i00].interp.cloud_NearCover.morning;
-                            current.cloud_NearCover.noon = array[i00].interp.cloud_NearCover.noon;
-                            current.cloud_NearCover.afternoon = array[i00].interp.cloud_NearCover.afternoon;
-                            current.cloud_NearCover.midnight = array[i00].interp.cloud_NearCover.midnight;
+                        if ((array[i].activeFlags & ModFlags.cloud_NearCover) == ModFlags.cloud_NearCover)
+                        { current.cloud_NearCover.morning = array[i].interp.cloud_NearCover.morning;
+                            current.cloud_NearCover.noon = array[i].interp.cloud_NearCover.noon;
+                            current.cloud_NearCover.afternoon = array[i].interp.cloud_NearCover.afternoon;
+                            current.cloud_NearCover.midnight = array[i].interp.cloud_NearCover.midnight;
                         }
-                        if ((array[i00].activeFlags & ModFlags.cloud_NearGlowVariance) == ModFlags.cloud_NearGlowVariance)
-                        { current.cloud_NearGlowVariance.morning = array[i00].interp.cloud_NearGlowVariance.morning;
-                            current.cloud_NearGlowVariance.noon = array[i00].interp.cloud_NearGlowVariance.noon;
-                            current.cloud_NearGlowVariance.afternoon = array[i00].interp.cloud_NearGlowVariance.afternoon;
-                            current.cloud_NearGlowVariance.midnight = array[i00].interp.cloud_NearGlowVariance.midnight;
+                        if ((array[i].activeFlags & ModFlags.cloud_NearGlowVariance) == ModFlags.cloud_NearGlowVariance)
+                        { current.cloud_NearGlowVariance.morning = array[i].interp.cloud_NearGlowVariance.morning;
+                            current.cloud_NearGlowVariance.noon = array[i].interp.cloud_NearGlowVariance.noon;
+                            current.cloud_NearGlowVariance.afternoon = array[i].interp.cloud_NearGlowVariance.afternoon;
+                            current.cloud_NearGlowVariance.midnight = array[i].interp.cloud_NearGlowVariance.midnight;
                         }
-                        if ((array[i00].activeFlags & ModFlags.cloud_NearPrecipitationLevel) == ModFlags.cloud_NearPrecipitationLevel)
-                        { current.cloud_NearPrecipitationLevel.morning = array[i00].interp.cloud_NearPrecipitationLevel.morning;
-                            current.cloud_NearPrecipitationLevel.noon = array[i00].interp.cloud_NearPrecipitationLevel.noon;
-                            current.cloud_NearPrecipitationLevel.afternoon = array[i00].interp.cloud_NearPrecipitationLevel.afternoon;
-                            current.cloud_NearPrecipitationLevel.midnight = array[i00].interp.cloud_NearPrecipitationLevel.midnight;
+                        if ((array[i].activeFlags & ModFlags.cloud_NearPrecipitationLevel) == ModFlags.cloud_NearPrecipitationLevel)
+                        { current.cloud_NearPrecipitationLevel.morning = array[i].interp.cloud_NearPrecipitationLevel.morning;
+                            current.cloud_NearPrecipitationLevel.noon = array[i].interp.cloud_NearPrecipitationLevel.noon;
+                            current.cloud_NearPrecipitationLevel.afternoon = array[i].interp.cloud_NearPrecipitationLevel.afternoon;
+                            current.cloud_NearPrecipitationLevel.midnight = array[i].interp.cloud_NearPrecipitationLevel.midnight;
                         }
-                        if ((array[i00].activeFlags & ModFlags.cloud_NearViewDistance) == ModFlags.cloud_NearViewDistance)
-                        { current.cloud_NearViewDistance.morning = array[i00].interp.cloud_NearViewDistance.morning;
-                            current.cloud_NearViewDistance.noon = array[i00].interp.cloud_NearViewDistance.noon;
-                            current.cloud_NearViewDistance.afternoon = array[i00].interp.cloud_NearViewDistance.afternoon;
-                            current.cloud_NearViewDistance.midnight = array[i00].interp.cloud_NearViewDistance.midnight;
+                        if ((array[i].activeFlags & ModFlags.cloud_NearViewDistance) == ModFlags.cloud_NearViewDistance)
+                        { current.cloud_NearViewDistance.morning = array[i].interp.cloud_NearViewDistance.morning;
+                            current.cloud_NearViewDistance.noon = array[i].interp.cloud_NearViewDistance.noon;
+                            current.cloud_NearViewDistance.afternoon = array[i].interp.cloud_NearViewDistance.afternoon;
+                            current.cloud_NearViewDistance.midnight = array[i].interp.cloud_NearViewDistance.midnight;
                         }
-                        if ((array[i00].activeFlags & ModFlags.cloud_PrecipitationLevel) == ModFlags.cloud_PrecipitationLevel)
-                        { current.cloud_PrecipitationLevel.morning = array[i00].interp.cloud_PrecipitationLevel.morning;
-                            current.cloud_PrecipitationLevel.noon = array[i00].interp.cloud_PrecipitationLevel.noon;
-                            current.cloud_PrecipitationLevel.afternoon = array[i00].interp.cloud_PrecipitationLevel.afternoon;
-                            current.cloud_PrecipitationLevel.midnight = array[i00].interp.cloud_PrecipitationLevel.midnight;
+                        if ((array[i].activeFlags & ModFlags.cloud_PrecipitationLevel) == ModFlags.cloud_PrecipitationLevel)
+                        { current.cloud_PrecipitationLevel.morning = array[i].interp.cloud_PrecipitationLevel.morning;
+                            current.cloud_PrecipitationLevel.noon = array[i].interp.cloud_PrecipitationLevel.noon;
+                            current.cloud_PrecipitationLevel.afternoon = array[i].interp.cloud_PrecipitationLevel.afternoon;
+                            current.cloud_PrecipitationLevel.midnight = array[i].interp.cloud_PrecipitationLevel.midnight;
                         }
-                        if ((array[i00].activeFlags & ModFlags.cloud_ViewDistance) == ModFlags.cloud_ViewDistance)
-                        { current.cloud_ViewDistance.morning = array[i00].interp.cloud_ViewDistance.morning;
-                            current.cloud_ViewDistance.noon = array[i00].interp.cloud_ViewDistance.noon;
-                            current.cloud_ViewDistance.afternoon = array[i00].interp.cloud_ViewDistance.afternoon;
-                            current.cloud_ViewDistance.midnight = array[i00].interp.cloud_ViewDistance.midnight;
+                        if ((array[i].activeFlags & ModFlags.cloud_ViewDistance) == ModFlags.cloud_ViewDistance)
+                        { current.cloud_ViewDistance.morning = array[i].interp.cloud_ViewDistance.morning;
+                            current.cloud_ViewDistance.noon = array[i].interp.cloud_ViewDistance.noon;
+                            current.cloud_ViewDistance.afternoon = array[i].interp.cloud_ViewDistance.afternoon;
+                            current.cloud_ViewDistance.midnight = array[i].interp.cloud_ViewDistance.midnight;
                         }
                         // Only the x component of a to d is committed. The blend pass for this
                         // property also reads and writes only x, so the two stay consistent.
-                        if ((array[i00].activeFlags & ModFlags.daySky_LightBrightness) == ModFlags.daySky_LightBrightness)
-                        { current.daySky_LightBrightness.a.x = array[i00].interp.daySky_LightBrightness.a.x;
-                            current.daySky_LightBrightness.b.x = array[i00].interp.daySky_LightBrightness.b.x;
-                            current.daySky_LightBrightness.c.x = array[i00].interp.daySky_LightBrightness.c.x;
-                            current.daySky_LightBrightness.d.x = array[i00].interp.daySky_LightBrightness.d.x;
+                        if ((array[i].activeFlags & ModFlags.daySky_LightBrightness) == ModFlags.daySky_LightBrightness)
+                        { current.daySky_LightBrightness.a.x = array[i].interp.daySky_LightBrightness.a.x;
+                            current.daySky_LightBrightness.b.x = array[i].interp.daySky_LightBrightness.b.x;
+                            current.daySky_LightBrightness.c.x = array[i].interp.daySky_LightBrightness.c.x;
+                            current.daySky_LightBrightness.d.x = array[i].interp.daySky_LightBrightness.d.x;
                         }
-                        if ((array[i00].activeFlags & ModFlags.moon_Size) == ModFlags.moon_Size)
-                        { current.moon_Size.morning = array[i00].interp.moon_Size.morning;
-                            current.moon_Size.noon = array[i00].interp.moon_Size.noon;
-                            current.moon_Size.afternoon = array[i00].interp.moon_Size.afternoon;
-                            current.moon_Size.midnight = array[i00].interp.moon_Size.midnight;
+                        if ((array[i].activeFlags & ModFlags.moon_Size) == ModFlags.moon_Size)
+                        { current.moon_Size.morning = array[i].interp.moon_Size.morning;
+                            current.moon_Size.noon = array[i].interp.moon_Size.noon;
+                            current.moon_Size.afternoon = array[i].interp.moon_Size.afternoon;
+                            current.moon_Size.midnight = array[i].interp.moon_Size.midnight;
                         }
-                        if ((array[i00].activeFlags & ModFlags.nightSky_LightBrightness) == ModFlags.nightSky_LightBrightness)
-                        { current.nightSky_LightBrightness.a.x = array[i00].interp.nightSky_LightBrightness.a.x;
-                            current.nightSky_LightBrightness.b.x = array[i00].interp.nightSky_LightBrightness.b.x;
-                            current.nightSky_LightBrightness.c.x = array[i00].interp.nightSky_LightBrightness.c.x;
-                            current.nightSky_LightBrightness.d.x = array[i00].interp.nightSky_LightBrightness.d.x;
+                        if ((array[i].activeFlags & ModFlags.nightSky_LightBrightness) == ModFlags.nightSky_LightBrightness)
+                        { current.nightSky_LightBrightness.a.x = array[i].interp.nightSky_LightBrightness.a.x;
+                            current.nightSky_LightBrightness.b.x = array[i].interp.nightSky_LightBrightness.b.x;
+                            current.nightSky_LightBrightness.c.x = array[i].interp.nightSky_LightBrightness.c.x;
+                            current.nightSky_LightBrightness.d.x = array[i].interp.nightSky_LightBrightness.d.x;
                         }
-                        if ((array[i00].activeFlags & ModFlags.rainCloud_Cover) == ModFlags.rainCloud_Cover)
-                        { current.rainCloud_Cover.morning = array[i00].interp.rainCloud_Cover.morning;
-                            current.rainCloud_Cover.noon = array[i00].interp.rainCloud_Cover.noon;
-                            current.rainCloud_Cover.afternoon = array[i00].interp.rainCloud_Cover.afternoon;
-                            current.rainCloud_Cover.midnight = array[i00].interp.rainCloud_Cover.midnight;
+                        if ((array[i].activeFlags & ModFlags.rainCloud_Cover) == ModFlags.rainCloud_Cover)
+                        { current.rainCloud_Cover.morning = array[i].interp.rainCloud_Cover.morning;
+                            current.rainCloud_Cover.noon = array[i].interp.rainCloud_Cover.noon;
+                            current.rainCloud_Cover.afternoon = array[i].interp.rainCloud_Cover.afternoon;
+                            current.rainCloud_Cover.midnight = array[i].interp.rainCloud_Cover.midnight;
                         }
                         // The rain and lightning properties hold a single x value each.
-                        if ((array[i00].activeFlags & ModFlags.weather_DropletLevel) == ModFlags.weather_DropletLevel)
+                        if ((array[i].activeFlags & ModFlags.weather_DropletLevel) == ModFlags.weather_DropletLevel)
                         {
-                            current.weather_DropletLevel.x = array[i00].interp.weather_DropletLevel.x;
+                            current.weather_DropletLevel.x = array[i].interp.weather_DropletLevel.x;
                         }
-                        if ((array[i00].activeFlags & ModFlags.weather_HeavyRainLevel) == ModFlags.weather_HeavyRainLevel)
+                        if ((array[i].activeFlags & ModFlags.weather_HeavyRainLevel) == ModFlags.weather_HeavyRainLevel)
                         {
-                            current.weather_HeavyRainLevel.x = array[i00].interp.weather_HeavyRainLevel.x;
+                            current.weather_HeavyRainLevel.x = array[i].interp.weather_HeavyRainLevel.x;
                         }
-                        if ((array[i00].activeFlags & ModFlags.weather_LightningFrequency) == ModFlags.weather_LightningFrequency)
+                        if ((array[i].activeFlags & ModFlags.weather_LightningFrequency) == ModFlags.weather_LightningFrequency)
                         {
-                            current.weather_LightningFrequency.x = array[i00].interp.weather_LightningFrequency.x;
+                            current.weather_LightningFrequency.x = array[i].interp.weather_LightningFrequency.x;
                         }
-                        if ((array[i00].activeFlags & ModFlags.weather_LightRainLevel) == ModFlags.weather_LightRainLevel)
+                        if ((array[i].activeFlags & ModFlags.weather_LightRainLevel) == ModFlags.weather_LightRainLevel)
                         {
-                            current.weather_LightRainLevel.x = array[i00].interp.weather_LightRainLevel.x;
+                            current.weather_LightRainLevel.x = array[i].interp.weather_LightRainLevel.x;
                         }
                         // Layers beneath this one lose every property it now owns, so an older
                         // layer can no longer supply them. This loop only reaches slots already
@@ -467,8 +466,8 @@ namespace Facepunch.Sky
                         // removed by the last pass, not by the check at the top. Example: layer 2
                         // finishes with fog active, so layer 1, holding only fog, ends with flags
                         // None.
-                        for (int i01 = i00 - 1; i01 >= 0; --i01)
-                            array[i01].flags &= b01;
+                        for (int below = i - 1; below >= 0; --below)
+                            array[below].flags &= inactiveFlags;
                     }
                 }
             }
@@ -481,19 +480,19 @@ namespace Facepunch.Sky
                 // Searches from the top index down, so the newest layer with the property active
                 // wins. If no layer has it active, the index ends at -1 and current keeps its
                 // previous value for this property.
-                int i02 = size - 1;
-                for (; i02 >= 0; --i02)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[i02].activeFlags & ModFlags.cloud_ColorVariance) == ModFlags.cloud_ColorVariance)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_ColorVariance) == ModFlags.cloud_ColorVariance)
                         break;
                 }
 
-                if (i02 != -1)
+                if (topIndex != -1)
                 {
-                    int i03 = i02;
+                    int layer = topIndex;
                     // Start from the top layer's own values. They stand as they are unless the
                     // property is mid-fade and a value beneath is found.
-                    buffer00.i.a.x = array[i03].interp.cloud_ColorVariance.i.a.x; buffer00.i.a.y = array[i03].interp.cloud_ColorVariance.i.a.y; buffer00.i.a.z = array[i03].interp.cloud_ColorVariance.i.a.z; buffer00.i.b.x = array[i03].interp.cloud_ColorVariance.i.b.x; buffer00.i.b.y = array[i03].interp.cloud_ColorVariance.i.b.y; buffer00.i.b.z = array[i03].interp.cloud_ColorVariance.i.b.z; buffer00.j.a.x = array[i03].interp.cloud_ColorVariance.j.a.x; buffer00.j.a.y = array[i03].interp.cloud_ColorVariance.j.a.y; buffer00.j.a.z = array[i03].interp.cloud_ColorVariance.j.a.z; buffer00.j.b.x = array[i03].interp.cloud_ColorVariance.j.b.x; buffer00.j.b.y = array[i03].interp.cloud_ColorVariance.j.b.y; buffer00.j.b.z = array[i03].interp.cloud_ColorVariance.j.b.z; buffer00.k.a.x = array[i03].interp.cloud_ColorVariance.k.a.x; buffer00.k.a.y = array[i03].interp.cloud_ColorVariance.k.a.y; buffer00.k.a.z = array[i03].interp.cloud_ColorVariance.k.a.z; buffer00.k.b.x = array[i03].interp.cloud_ColorVariance.k.b.x; buffer00.k.b.y = array[i03].interp.cloud_ColorVariance.k.b.y; buffer00.k.b.z = array[i03].interp.cloud_ColorVariance.k.b.z; buffer00.l.a.x = array[i03].interp.cloud_ColorVariance.l.a.x; buffer00.l.a.y = array[i03].interp.cloud_ColorVariance.l.a.y; buffer00.l.a.z = array[i03].interp.cloud_ColorVariance.l.a.z; buffer00.l.b.x = array[i03].interp.cloud_ColorVariance.l.b.x; buffer00.l.b.y = array[i03].interp.cloud_ColorVariance.l.b.y; buffer00.l.b.z = array[i03].interp.cloud_ColorVariance.l.b.z;
+                    cloudColorVariance.i.a.x = array[layer].interp.cloud_ColorVariance.i.a.x; cloudColorVariance.i.a.y = array[layer].interp.cloud_ColorVariance.i.a.y; cloudColorVariance.i.a.z = array[layer].interp.cloud_ColorVariance.i.a.z; cloudColorVariance.i.b.x = array[layer].interp.cloud_ColorVariance.i.b.x; cloudColorVariance.i.b.y = array[layer].interp.cloud_ColorVariance.i.b.y; cloudColorVariance.i.b.z = array[layer].interp.cloud_ColorVariance.i.b.z; cloudColorVariance.j.a.x = array[layer].interp.cloud_ColorVariance.j.a.x; cloudColorVariance.j.a.y = array[layer].interp.cloud_ColorVariance.j.a.y; cloudColorVariance.j.a.z = array[layer].interp.cloud_ColorVariance.j.a.z; cloudColorVariance.j.b.x = array[layer].interp.cloud_ColorVariance.j.b.x; cloudColorVariance.j.b.y = array[layer].interp.cloud_ColorVariance.j.b.y; cloudColorVariance.j.b.z = array[layer].interp.cloud_ColorVariance.j.b.z; cloudColorVariance.k.a.x = array[layer].interp.cloud_ColorVariance.k.a.x; cloudColorVariance.k.a.y = array[layer].interp.cloud_ColorVariance.k.a.y; cloudColorVariance.k.a.z = array[layer].interp.cloud_ColorVariance.k.a.z; cloudColorVariance.k.b.x = array[layer].interp.cloud_ColorVariance.k.b.x; cloudColorVariance.k.b.y = array[layer].interp.cloud_ColorVariance.k.b.y; cloudColorVariance.k.b.z = array[layer].interp.cloud_ColorVariance.k.b.z; cloudColorVariance.l.a.x = array[layer].interp.cloud_ColorVariance.l.a.x; cloudColorVariance.l.a.y = array[layer].interp.cloud_ColorVariance.l.a.y; cloudColorVariance.l.a.z = array[layer].interp.cloud_ColorVariance.l.a.z; cloudColorVariance.l.b.x = array[layer].interp.cloud_ColorVariance.l.b.x; cloudColorVariance.l.b.y = array[layer].interp.cloud_ColorVariance.l.b.y; cloudColorVariance.l.b.z = array[layer].interp.cloud_ColorVariance.l.b.z;
 
 
                     // current is written only while the property is fading. Outside a fade it is
@@ -501,106 +500,106 @@ namespace Facepunch.Sky
                     // pass.
                     if ((interpolating & ModFlags.cloud_ColorVariance) == ModFlags.cloud_ColorVariance)
                     {
-                        Structs.M324 buffer10;
+                        Structs.M324 beneath;
                         // Fetches the value beneath the top layer for this property. When this
                         // returns false, the top layer's values are written unblended, so the
                         // property jumps straight to them.
-                        if (__interp_up_cloud_ColorVariance__(i03, out buffer10))
+                        if (__interp_up_cloud_ColorVariance__(layer, out beneath))
                         {
                             // fade weights the top layer and 1 - fade weights the value beneath.
                             // At fade 0 the result equals the value beneath, so a new layer starts
                             // without a visible jump, and at fade 1 it equals the top layer.
                             // Example: fade 0.25, beneath 10, top 30 gives 10 * 0.75 + 30 * 0.25 =
                             // 15.
-                            float f00 = array[i03].fade;
-                            float f01 = 1.0f - f00;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
                             // Each field is read and replaced in one statement, and no field reads
                             // another. The statements can therefore run in any order without
                             // mixing old and new values.
-                            buffer00.i.a.x = (buffer10.i.a.x * f01) + (buffer00.i.a.x * f00);
-                buffer00.i.a.y = (buffer10.i.a.y * f01) + (buffer00.i.a.y * f00);
-                buffer00.i.a.z = (buffer10.i.a.z * f01) + (buffer00.i.a.z * f00);
-                buffer00.i.b.x = (buffer10.i.b.x * f01) + (buffer00.i.b.x * f00);
-                buffer00.i.b.y = (buffer10.i.b.y * f01) + (buffer00.i.b.y * f00);
-                buffer00.i.b.z = (buffer10.i.b.z * f01) + (buffer00.i.b.z * f00);
-                buffer00.j.a.x = (buffer10.j.a.x * f01) + (buffer00.j.a.x * f00);
-                buffer00.j.a.y = (buffer10.j.a.y * f01) + (buffer00.j.a.y * f00);
-                buffer00.j.a.z = (buffer10.j.a.z * f01) + (buffer00.j.a.z * f00);
-                buffer00.j.b.x = (buffer10.j.b.x * f01) + (buffer00.j.b.x * f00);
-                buffer00.j.b.y = (buffer10.j.b.y * f01) + (buffer00.j.b.y * f00);
-                buffer00.j.b.z = (buffer10.j.b.z * f01) + (buffer00.j.b.z * f00);
-                buffer00.k.a.x = (buffer10.k.a.x * f01) + (buffer00.k.a.x * f00);
-                buffer00.k.a.y = (buffer10.k.a.y * f01) + (buffer00.k.a.y * f00);
-                buffer00.k.a.z = (buffer10.k.a.z * f01) + (buffer00.k.a.z * f00);
-                buffer00.k.b.x = (buffer10.k.b.x * f01) + (buffer00.k.b.x * f00);
-                buffer00.k.b.y = (buffer10.k.b.y * f01) + (buffer00.k.b.y * f00);
-                buffer00.k.b.z = (buffer10.k.b.z * f01) + (buffer00.k.b.z * f00);
-                buffer00.l.a.x = (buffer10.l.a.x * f01) + (buffer00.l.a.x * f00);
-                buffer00.l.a.y = (buffer10.l.a.y * f01) + (buffer00.l.a.y * f00);
-                buffer00.l.a.z = (buffer10.l.a.z * f01) + (buffer00.l.a.z * f00);
-                buffer00.l.b.x = (buffer10.l.b.x * f01) + (buffer00.l.b.x * f00);
-                buffer00.l.b.y = (buffer10.l.b.y * f01) + (buffer00.l.b.y * f00);
-                buffer00.l.b.z = (buffer10.l.b.z * f01) + (buffer00.l.b.z * f00);
+                            cloudColorVariance.i.a.x = (beneath.i.a.x * beneathWeight) + (cloudColorVariance.i.a.x * fade);
+                cloudColorVariance.i.a.y = (beneath.i.a.y * beneathWeight) + (cloudColorVariance.i.a.y * fade);
+                cloudColorVariance.i.a.z = (beneath.i.a.z * beneathWeight) + (cloudColorVariance.i.a.z * fade);
+                cloudColorVariance.i.b.x = (beneath.i.b.x * beneathWeight) + (cloudColorVariance.i.b.x * fade);
+                cloudColorVariance.i.b.y = (beneath.i.b.y * beneathWeight) + (cloudColorVariance.i.b.y * fade);
+                cloudColorVariance.i.b.z = (beneath.i.b.z * beneathWeight) + (cloudColorVariance.i.b.z * fade);
+                cloudColorVariance.j.a.x = (beneath.j.a.x * beneathWeight) + (cloudColorVariance.j.a.x * fade);
+                cloudColorVariance.j.a.y = (beneath.j.a.y * beneathWeight) + (cloudColorVariance.j.a.y * fade);
+                cloudColorVariance.j.a.z = (beneath.j.a.z * beneathWeight) + (cloudColorVariance.j.a.z * fade);
+                cloudColorVariance.j.b.x = (beneath.j.b.x * beneathWeight) + (cloudColorVariance.j.b.x * fade);
+                cloudColorVariance.j.b.y = (beneath.j.b.y * beneathWeight) + (cloudColorVariance.j.b.y * fade);
+                cloudColorVariance.j.b.z = (beneath.j.b.z * beneathWeight) + (cloudColorVariance.j.b.z * fade);
+                cloudColorVariance.k.a.x = (beneath.k.a.x * beneathWeight) + (cloudColorVariance.k.a.x * fade);
+                cloudColorVariance.k.a.y = (beneath.k.a.y * beneathWeight) + (cloudColorVariance.k.a.y * fade);
+                cloudColorVariance.k.a.z = (beneath.k.a.z * beneathWeight) + (cloudColorVariance.k.a.z * fade);
+                cloudColorVariance.k.b.x = (beneath.k.b.x * beneathWeight) + (cloudColorVariance.k.b.x * fade);
+                cloudColorVariance.k.b.y = (beneath.k.b.y * beneathWeight) + (cloudColorVariance.k.b.y * fade);
+                cloudColorVariance.k.b.z = (beneath.k.b.z * beneathWeight) + (cloudColorVariance.k.b.z * fade);
+                cloudColorVariance.l.a.x = (beneath.l.a.x * beneathWeight) + (cloudColorVariance.l.a.x * fade);
+                cloudColorVariance.l.a.y = (beneath.l.a.y * beneathWeight) + (cloudColorVariance.l.a.y * fade);
+                cloudColorVariance.l.a.z = (beneath.l.a.z * beneathWeight) + (cloudColorVariance.l.a.z * fade);
+                cloudColorVariance.l.b.x = (beneath.l.b.x * beneathWeight) + (cloudColorVariance.l.b.x * fade);
+                cloudColorVariance.l.b.y = (beneath.l.b.y * beneathWeight) + (cloudColorVariance.l.b.y * fade);
+                cloudColorVariance.l.b.z = (beneath.l.b.z * beneathWeight) + (cloudColorVariance.l.b.z * fade);
                 
                         }
-                        current.cloud_ColorVariance.i.a.x = buffer00.i.a.x; current.cloud_ColorVariance.i.a.y = buffer00.i.a.y; current.cloud_ColorVariance.i.a.z = buffer00.i.a.z; current.cloud_ColorVariance.i.b.x = buffer00.i.b.x; current.cloud_ColorVariance.i.b.y = buffer00.i.b.y; current.cloud_ColorVariance.i.b.z = buffer00.i.b.z; current.cloud_ColorVariance.j.a.x = buffer00.j.a.x; current.cloud_ColorVariance.j.a.y = buffer00.j.a.y; current.cloud_ColorVariance.j.a.z = buffer00.j.a.z; current.cloud_ColorVariance.j.b.x = buffer00.j.b.x; current.cloud_ColorVariance.j.b.y = buffer00.j.b.y; current.cloud_ColorVariance.j.b.z = buffer00.j.b.z; current.cloud_ColorVariance.k.a.x = buffer00.k.a.x; current.cloud_ColorVariance.k.a.y = buffer00.k.a.y; current.cloud_ColorVariance.k.a.z = buffer00.k.a.z; current.cloud_ColorVariance.k.b.x = buffer00.k.b.x; current.cloud_ColorVariance.k.b.y = buffer00.k.b.y; current.cloud_ColorVariance.k.b.z = buffer00.k.b.z; current.cloud_ColorVariance.l.a.x = buffer00.l.a.x; current.cloud_ColorVariance.l.a.y = buffer00.l.a.y; current.cloud_ColorVariance.l.a.z = buffer00.l.a.z; current.cloud_ColorVariance.l.b.x = buffer00.l.b.x; current.cloud_ColorVariance.l.b.y = buffer00.l.b.y; current.cloud_ColorVariance.l.b.z = buffer00.l.b.z;
+                        current.cloud_ColorVariance.i.a.x = cloudColorVariance.i.a.x; current.cloud_ColorVariance.i.a.y = cloudColorVariance.i.a.y; current.cloud_ColorVariance.i.a.z = cloudColorVariance.i.a.z; current.cloud_ColorVariance.i.b.x = cloudColorVariance.i.b.x; current.cloud_ColorVariance.i.b.y = cloudColorVariance.i.b.y; current.cloud_ColorVariance.i.b.z = cloudColorVariance.i.b.z; current.cloud_ColorVariance.j.a.x = cloudColorVariance.j.a.x; current.cloud_ColorVariance.j.a.y = cloudColorVariance.j.a.y; current.cloud_ColorVariance.j.a.z = cloudColorVariance.j.a.z; current.cloud_ColorVariance.j.b.x = cloudColorVariance.j.b.x; current.cloud_ColorVariance.j.b.y = cloudColorVariance.j.b.y; current.cloud_ColorVariance.j.b.z = cloudColorVariance.j.b.z; current.cloud_ColorVariance.k.a.x = cloudColorVariance.k.a.x; current.cloud_ColorVariance.k.a.y = cloudColorVariance.k.a.y; current.cloud_ColorVariance.k.a.z = cloudColorVariance.k.a.z; current.cloud_ColorVariance.k.b.x = cloudColorVariance.k.b.x; current.cloud_ColorVariance.k.b.y = cloudColorVariance.k.b.y; current.cloud_ColorVariance.k.b.z = cloudColorVariance.k.b.z; current.cloud_ColorVariance.l.a.x = cloudColorVariance.l.a.x; current.cloud_ColorVariance.l.a.y = cloudColorVariance.l.a.y; current.cloud_ColorVariance.l.a.z = cloudColorVariance.l.a.z; current.cloud_ColorVariance.l.b.x = cloudColorVariance.l.b.x; current.cloud_ColorVariance.l.b.y = cloudColorVariance.l.b.y; current.cloud_ColorVariance.l.b.z = cloudColorVariance.l.b.z;
                     }
                 }
             }
 
-            // Same scheme as the block above, for the near colour variance, using buffer01 and its
-            // own 24 floats.
+            // Same scheme as the block above, for the near colour variance, using
+            // cloudNearColorVariance and its own 24 floats.
             if ((controlling & ModFlags.cloud_NearColorVariance) == ModFlags.cloud_NearColorVariance)
             {
-                int j00 = size - 1;
-                for (; j00 >= 0; --j00)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j00].activeFlags & ModFlags.cloud_NearColorVariance) == ModFlags.cloud_NearColorVariance)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_NearColorVariance) == ModFlags.cloud_NearColorVariance)
                         break;
                 }
 
-                if (j00 != -1)
+                if (topIndex != -1)
                 {
-                    int j01 = j00;
-                    buffer01.i.a.x = array[j01].interp.cloud_NearColorVariance.i.a.x; buffer01.i.a.y = array[j01].interp.cloud_NearColorVariance.i.a.y; buffer01.i.a.z = array[j01].interp.cloud_NearColorVariance.i.a.z; buffer01.i.b.x = array[j01].interp.cloud_NearColorVariance.i.b.x; buffer01.i.b.y = array[j01].interp.cloud_NearColorVariance.i.b.y; buffer01.i.b.z = array[j01].interp.cloud_NearColorVariance.i.b.z; buffer01.j.a.x = array[j01].interp.cloud_NearColorVariance.j.a.x; buffer01.j.a.y = array[j01].interp.cloud_NearColorVariance.j.a.y; buffer01.j.a.z = array[j01].interp.cloud_NearColorVariance.j.a.z; buffer01.j.b.x = array[j01].interp.cloud_NearColorVariance.j.b.x; buffer01.j.b.y = array[j01].interp.cloud_NearColorVariance.j.b.y; buffer01.j.b.z = array[j01].interp.cloud_NearColorVariance.j.b.z; buffer01.k.a.x = array[j01].interp.cloud_NearColorVariance.k.a.x; buffer01.k.a.y = array[j01].interp.cloud_NearColorVariance.k.a.y; buffer01.k.a.z = array[j01].interp.cloud_NearColorVariance.k.a.z; buffer01.k.b.x = array[j01].interp.cloud_NearColorVariance.k.b.x; buffer01.k.b.y = array[j01].interp.cloud_NearColorVariance.k.b.y; buffer01.k.b.z = array[j01].interp.cloud_NearColorVariance.k.b.z; buffer01.l.a.x = array[j01].interp.cloud_NearColorVariance.l.a.x; buffer01.l.a.y = array[j01].interp.cloud_NearColorVariance.l.a.y; buffer01.l.a.z = array[j01].interp.cloud_NearColorVariance.l.a.z; buffer01.l.b.x = array[j01].interp.cloud_NearColorVariance.l.b.x; buffer01.l.b.y = array[j01].interp.cloud_NearColorVariance.l.b.y; buffer01.l.b.z = array[j01].interp.cloud_NearColorVariance.l.b.z;
+                    int layer = topIndex;
+                    cloudNearColorVariance.i.a.x = array[layer].interp.cloud_NearColorVariance.i.a.x; cloudNearColorVariance.i.a.y = array[layer].interp.cloud_NearColorVariance.i.a.y; cloudNearColorVariance.i.a.z = array[layer].interp.cloud_NearColorVariance.i.a.z; cloudNearColorVariance.i.b.x = array[layer].interp.cloud_NearColorVariance.i.b.x; cloudNearColorVariance.i.b.y = array[layer].interp.cloud_NearColorVariance.i.b.y; cloudNearColorVariance.i.b.z = array[layer].interp.cloud_NearColorVariance.i.b.z; cloudNearColorVariance.j.a.x = array[layer].interp.cloud_NearColorVariance.j.a.x; cloudNearColorVariance.j.a.y = array[layer].interp.cloud_NearColorVariance.j.a.y; cloudNearColorVariance.j.a.z = array[layer].interp.cloud_NearColorVariance.j.a.z; cloudNearColorVariance.j.b.x = array[layer].interp.cloud_NearColorVariance.j.b.x; cloudNearColorVariance.j.b.y = array[layer].interp.cloud_NearColorVariance.j.b.y; cloudNearColorVariance.j.b.z = array[layer].interp.cloud_NearColorVariance.j.b.z; cloudNearColorVariance.k.a.x = array[layer].interp.cloud_NearColorVariance.k.a.x; cloudNearColorVariance.k.a.y = array[layer].interp.cloud_NearColorVariance.k.a.y; cloudNearColorVariance.k.a.z = array[layer].interp.cloud_NearColorVariance.k.a.z; cloudNearColorVariance.k.b.x = array[layer].interp.cloud_NearColorVariance.k.b.x; cloudNearColorVariance.k.b.y = array[layer].interp.cloud_NearColorVariance.k.b.y; cloudNearColorVariance.k.b.z = array[layer].interp.cloud_NearColorVariance.k.b.z; cloudNearColorVariance.l.a.x = array[layer].interp.cloud_NearColorVariance.l.a.x; cloudNearColorVariance.l.a.y = array[layer].interp.cloud_NearColorVariance.l.a.y; cloudNearColorVariance.l.a.z = array[layer].interp.cloud_NearColorVariance.l.a.z; cloudNearColorVariance.l.b.x = array[layer].interp.cloud_NearColorVariance.l.b.x; cloudNearColorVariance.l.b.y = array[layer].interp.cloud_NearColorVariance.l.b.y; cloudNearColorVariance.l.b.z = array[layer].interp.cloud_NearColorVariance.l.b.z;
 
 
                     if ((interpolating & ModFlags.cloud_NearColorVariance) == ModFlags.cloud_NearColorVariance)
                     {
-                        Structs.M324 buffer11;
-                        if (__interp_up_cloud_NearColorVariance__(j01, out buffer11))
+                        Structs.M324 beneath;
+                        if (__interp_up_cloud_NearColorVariance__(layer, out beneath))
                         {
-                            float f02 = array[j01].fade;
-                            float f03 = 1.0f - f02;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer01.i.a.x = (buffer11.i.a.x * f03) + (buffer01.i.a.x * f02);
-                buffer01.i.a.y = (buffer11.i.a.y * f03) + (buffer01.i.a.y * f02);
-                buffer01.i.a.z = (buffer11.i.a.z * f03) + (buffer01.i.a.z * f02);
-                buffer01.i.b.x = (buffer11.i.b.x * f03) + (buffer01.i.b.x * f02);
-                buffer01.i.b.y = (buffer11.i.b.y * f03) + (buffer01.i.b.y * f02);
-                buffer01.i.b.z = (buffer11.i.b.z * f03) + (buffer01.i.b.z * f02);
-                buffer01.j.a.x = (buffer11.j.a.x * f03) + (buffer01.j.a.x * f02);
-                buffer01.j.a.y = (buffer11.j.a.y * f03) + (buffer01.j.a.y * f02);
-                buffer01.j.a.z = (buffer11.j.a.z * f03) + (buffer01.j.a.z * f02);
-                buffer01.j.b.x = (buffer11.j.b.x * f03) + (buffer01.j.b.x * f02);
-                buffer01.j.b.y = (buffer11.j.b.y * f03) + (buffer01.j.b.y * f02);
-                buffer01.j.b.z = (buffer11.j.b.z * f03) + (buffer01.j.b.z * f02);
-                buffer01.k.a.x = (buffer11.k.a.x * f03) + (buffer01.k.a.x * f02);
-                buffer01.k.a.y = (buffer11.k.a.y * f03) + (buffer01.k.a.y * f02);
-                buffer01.k.a.z = (buffer11.k.a.z * f03) + (buffer01.k.a.z * f02);
-                buffer01.k.b.x = (buffer11.k.b.x * f03) + (buffer01.k.b.x * f02);
-                buffer01.k.b.y = (buffer11.k.b.y * f03) + (buffer01.k.b.y * f02);
-                buffer01.k.b.z = (buffer11.k.b.z * f03) + (buffer01.k.b.z * f02);
-                buffer01.l.a.x = (buffer11.l.a.x * f03) + (buffer01.l.a.x * f02);
-                buffer01.l.a.y = (buffer11.l.a.y * f03) + (buffer01.l.a.y * f02);
-                buffer01.l.a.z = (buffer11.l.a.z * f03) + (buffer01.l.a.z * f02);
-                buffer01.l.b.x = (buffer11.l.b.x * f03) + (buffer01.l.b.x * f02);
-                buffer01.l.b.y = (buffer11.l.b.y * f03) + (buffer01.l.b.y * f02);
-                buffer01.l.b.z = (buffer11.l.b.z * f03) + (buffer01.l.b.z * f02);
+                            cloudNearColorVariance.i.a.x = (beneath.i.a.x * beneathWeight) + (cloudNearColorVariance.i.a.x * fade);
+                cloudNearColorVariance.i.a.y = (beneath.i.a.y * beneathWeight) + (cloudNearColorVariance.i.a.y * fade);
+                cloudNearColorVariance.i.a.z = (beneath.i.a.z * beneathWeight) + (cloudNearColorVariance.i.a.z * fade);
+                cloudNearColorVariance.i.b.x = (beneath.i.b.x * beneathWeight) + (cloudNearColorVariance.i.b.x * fade);
+                cloudNearColorVariance.i.b.y = (beneath.i.b.y * beneathWeight) + (cloudNearColorVariance.i.b.y * fade);
+                cloudNearColorVariance.i.b.z = (beneath.i.b.z * beneathWeight) + (cloudNearColorVariance.i.b.z * fade);
+                cloudNearColorVariance.j.a.x = (beneath.j.a.x * beneathWeight) + (cloudNearColorVariance.j.a.x * fade);
+                cloudNearColorVariance.j.a.y = (beneath.j.a.y * beneathWeight) + (cloudNearColorVariance.j.a.y * fade);
+                cloudNearColorVariance.j.a.z = (beneath.j.a.z * beneathWeight) + (cloudNearColorVariance.j.a.z * fade);
+                cloudNearColorVariance.j.b.x = (beneath.j.b.x * beneathWeight) + (cloudNearColorVariance.j.b.x * fade);
+                cloudNearColorVariance.j.b.y = (beneath.j.b.y * beneathWeight) + (cloudNearColorVariance.j.b.y * fade);
+                cloudNearColorVariance.j.b.z = (beneath.j.b.z * beneathWeight) + (cloudNearColorVariance.j.b.z * fade);
+                cloudNearColorVariance.k.a.x = (beneath.k.a.x * beneathWeight) + (cloudNearColorVariance.k.a.x * fade);
+                cloudNearColorVariance.k.a.y = (beneath.k.a.y * beneathWeight) + (cloudNearColorVariance.k.a.y * fade);
+                cloudNearColorVariance.k.a.z = (beneath.k.a.z * beneathWeight) + (cloudNearColorVariance.k.a.z * fade);
+                cloudNearColorVariance.k.b.x = (beneath.k.b.x * beneathWeight) + (cloudNearColorVariance.k.b.x * fade);
+                cloudNearColorVariance.k.b.y = (beneath.k.b.y * beneathWeight) + (cloudNearColorVariance.k.b.y * fade);
+                cloudNearColorVariance.k.b.z = (beneath.k.b.z * beneathWeight) + (cloudNearColorVariance.k.b.z * fade);
+                cloudNearColorVariance.l.a.x = (beneath.l.a.x * beneathWeight) + (cloudNearColorVariance.l.a.x * fade);
+                cloudNearColorVariance.l.a.y = (beneath.l.a.y * beneathWeight) + (cloudNearColorVariance.l.a.y * fade);
+                cloudNearColorVariance.l.a.z = (beneath.l.a.z * beneathWeight) + (cloudNearColorVariance.l.a.z * fade);
+                cloudNearColorVariance.l.b.x = (beneath.l.b.x * beneathWeight) + (cloudNearColorVariance.l.b.x * fade);
+                cloudNearColorVariance.l.b.y = (beneath.l.b.y * beneathWeight) + (cloudNearColorVariance.l.b.y * fade);
+                cloudNearColorVariance.l.b.z = (beneath.l.b.z * beneathWeight) + (cloudNearColorVariance.l.b.z * fade);
                 
                         }
-                        current.cloud_NearColorVariance.i.a.x = buffer01.i.a.x; current.cloud_NearColorVariance.i.a.y = buffer01.i.a.y; current.cloud_NearColorVariance.i.a.z = buffer01.i.a.z; current.cloud_NearColorVariance.i.b.x = buffer01.i.b.x; current.cloud_NearColorVariance.i.b.y = buffer01.i.b.y; current.cloud_NearColorVariance.i.b.z = buffer01.i.b.z; current.cloud_NearColorVariance.j.a.x = buffer01.j.a.x; current.cloud_NearColorVariance.j.a.y = buffer01.j.a.y; current.cloud_NearColorVariance.j.a.z = buffer01.j.a.z; current.cloud_NearColorVariance.j.b.x = buffer01.j.b.x; current.cloud_NearColorVariance.j.b.y = buffer01.j.b.y; current.cloud_NearColorVariance.j.b.z = buffer01.j.b.z; current.cloud_NearColorVariance.k.a.x = buffer01.k.a.x; current.cloud_NearColorVariance.k.a.y = buffer01.k.a.y; current.cloud_NearColorVariance.k.a.z = buffer01.k.a.z; current.cloud_NearColorVariance.k.b.x = buffer01.k.b.x; current.cloud_NearColorVariance.k.b.y = buffer01.k.b.y; current.cloud_NearColorVariance.k.b.z = buffer01.k.b.z; current.cloud_NearColorVariance.l.a.x = buffer01.l.a.x; current.cloud_NearColorVariance.l.a.y = buffer01.l.a.y; current.cloud_NearColorVariance.l.a.z = buffer01.l.a.z; current.cloud_NearColorVariance.l.b.x = buffer01.l.b.x; current.cloud_NearColorVariance.l.b.y = buffer01.l.b.y; current.cloud_NearColorVariance.l.b.z = buffer01.l.b.z;
+                        current.cloud_NearColorVariance.i.a.x = cloudNearColorVariance.i.a.x; current.cloud_NearColorVariance.i.a.y = cloudNearColorVariance.i.a.y; current.cloud_NearColorVariance.i.a.z = cloudNearColorVariance.i.a.z; current.cloud_NearColorVariance.i.b.x = cloudNearColorVariance.i.b.x; current.cloud_NearColorVariance.i.b.y = cloudNearColorVariance.i.b.y; current.cloud_NearColorVariance.i.b.z = cloudNearColorVariance.i.b.z; current.cloud_NearColorVariance.j.a.x = cloudNearColorVariance.j.a.x; current.cloud_NearColorVariance.j.a.y = cloudNearColorVariance.j.a.y; current.cloud_NearColorVariance.j.a.z = cloudNearColorVariance.j.a.z; current.cloud_NearColorVariance.j.b.x = cloudNearColorVariance.j.b.x; current.cloud_NearColorVariance.j.b.y = cloudNearColorVariance.j.b.y; current.cloud_NearColorVariance.j.b.z = cloudNearColorVariance.j.b.z; current.cloud_NearColorVariance.k.a.x = cloudNearColorVariance.k.a.x; current.cloud_NearColorVariance.k.a.y = cloudNearColorVariance.k.a.y; current.cloud_NearColorVariance.k.a.z = cloudNearColorVariance.k.a.z; current.cloud_NearColorVariance.k.b.x = cloudNearColorVariance.k.b.x; current.cloud_NearColorVariance.k.b.y = cloudNearColorVariance.k.b.y; current.cloud_NearColorVariance.k.b.z = cloudNearColorVariance.k.b.z; current.cloud_NearColorVariance.l.a.x = cloudNearColorVariance.l.a.x; current.cloud_NearColorVariance.l.a.y = cloudNearColorVariance.l.a.y; current.cloud_NearColorVariance.l.a.z = cloudNearColorVariance.l.a.z; current.cloud_NearColorVariance.l.b.x = cloudNearColorVariance.l.b.x; current.cloud_NearColorVariance.l.b.y = cloudNearColorVariance.l.b.y; current.cloud_NearColorVariance.l.b.z = cloudNearColorVariance.l.b.z;
                     }
                 }
             }
@@ -609,557 +608,557 @@ namespace Facepunch.Sky
             // gives 0.2 * 0.5 + 0.8 * 0.5 = 0.5.
             if ((controlling & ModFlags.weather_Fog) == ModFlags.weather_Fog)
             {
-                int j02 = size - 1;
-                for (; j02 >= 0; --j02)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j02].activeFlags & ModFlags.weather_Fog) == ModFlags.weather_Fog)
+                    if ((array[topIndex].activeFlags & ModFlags.weather_Fog) == ModFlags.weather_Fog)
                         break;
                 }
 
-                if (j02 != -1)
+                if (topIndex != -1)
                 {
-                    int j03 = j02;
-                    buffer02.a.x = array[j03].interp.weather_Fog.a.x; buffer02.a.y = array[j03].interp.weather_Fog.a.y; buffer02.a.z = array[j03].interp.weather_Fog.a.z; buffer02.a.w = array[j03].interp.weather_Fog.a.w; buffer02.a.u = array[j03].interp.weather_Fog.a.u; buffer02.a.v = array[j03].interp.weather_Fog.a.v; buffer02.b.x = array[j03].interp.weather_Fog.b.x; buffer02.b.y = array[j03].interp.weather_Fog.b.y; buffer02.b.z = array[j03].interp.weather_Fog.b.z; buffer02.b.w = array[j03].interp.weather_Fog.b.w; buffer02.b.u = array[j03].interp.weather_Fog.b.u; buffer02.b.v = array[j03].interp.weather_Fog.b.v; buffer02.c.x = array[j03].interp.weather_Fog.c.x; buffer02.c.y = array[j03].interp.weather_Fog.c.y; buffer02.c.z = array[j03].interp.weather_Fog.c.z; buffer02.c.w = array[j03].interp.weather_Fog.c.w; buffer02.c.u = array[j03].interp.weather_Fog.c.u; buffer02.c.v = array[j03].interp.weather_Fog.c.v; buffer02.d.x = array[j03].interp.weather_Fog.d.x; buffer02.d.y = array[j03].interp.weather_Fog.d.y; buffer02.d.z = array[j03].interp.weather_Fog.d.z; buffer02.d.w = array[j03].interp.weather_Fog.d.w; buffer02.d.u = array[j03].interp.weather_Fog.d.u; buffer02.d.v = array[j03].interp.weather_Fog.d.v;
+                    int layer = topIndex;
+                    weatherFog.a.x = array[layer].interp.weather_Fog.a.x; weatherFog.a.y = array[layer].interp.weather_Fog.a.y; weatherFog.a.z = array[layer].interp.weather_Fog.a.z; weatherFog.a.w = array[layer].interp.weather_Fog.a.w; weatherFog.a.u = array[layer].interp.weather_Fog.a.u; weatherFog.a.v = array[layer].interp.weather_Fog.a.v; weatherFog.b.x = array[layer].interp.weather_Fog.b.x; weatherFog.b.y = array[layer].interp.weather_Fog.b.y; weatherFog.b.z = array[layer].interp.weather_Fog.b.z; weatherFog.b.w = array[layer].interp.weather_Fog.b.w; weatherFog.b.u = array[layer].interp.weather_Fog.b.u; weatherFog.b.v = array[layer].interp.weather_Fog.b.v; weatherFog.c.x = array[layer].interp.weather_Fog.c.x; weatherFog.c.y = array[layer].interp.weather_Fog.c.y; weatherFog.c.z = array[layer].interp.weather_Fog.c.z; weatherFog.c.w = array[layer].interp.weather_Fog.c.w; weatherFog.c.u = array[layer].interp.weather_Fog.c.u; weatherFog.c.v = array[layer].interp.weather_Fog.c.v; weatherFog.d.x = array[layer].interp.weather_Fog.d.x; weatherFog.d.y = array[layer].interp.weather_Fog.d.y; weatherFog.d.z = array[layer].interp.weather_Fog.d.z; weatherFog.d.w = array[layer].interp.weather_Fog.d.w; weatherFog.d.u = array[layer].interp.weather_Fog.d.u; weatherFog.d.v = array[layer].interp.weather_Fog.d.v;
 
 
                     if ((interpolating & ModFlags.weather_Fog) == ModFlags.weather_Fog)
                     {
-                        Structs.M64 buffer12;
-                        if (__interp_up_weather_Fog__(j03, out buffer12))
+                        Structs.M64 beneath;
+                        if (__interp_up_weather_Fog__(layer, out beneath))
                         {
-                            float f04 = array[j03].fade;
-                            float f05 = 1.0f - f04;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer02.a.x = (buffer12.a.x * f05) + (buffer02.a.x * f04);
-                buffer02.a.y = (buffer12.a.y * f05) + (buffer02.a.y * f04);
-                buffer02.a.z = (buffer12.a.z * f05) + (buffer02.a.z * f04);
-                buffer02.a.w = (buffer12.a.w * f05) + (buffer02.a.w * f04);
-                buffer02.a.u = (buffer12.a.u * f05) + (buffer02.a.u * f04);
-                buffer02.a.v = (buffer12.a.v * f05) + (buffer02.a.v * f04);
-                buffer02.b.x = (buffer12.b.x * f05) + (buffer02.b.x * f04);
-                buffer02.b.y = (buffer12.b.y * f05) + (buffer02.b.y * f04);
-                buffer02.b.z = (buffer12.b.z * f05) + (buffer02.b.z * f04);
-                buffer02.b.w = (buffer12.b.w * f05) + (buffer02.b.w * f04);
-                buffer02.b.u = (buffer12.b.u * f05) + (buffer02.b.u * f04);
-                buffer02.b.v = (buffer12.b.v * f05) + (buffer02.b.v * f04);
-                buffer02.c.x = (buffer12.c.x * f05) + (buffer02.c.x * f04);
-                buffer02.c.y = (buffer12.c.y * f05) + (buffer02.c.y * f04);
-                buffer02.c.z = (buffer12.c.z * f05) + (buffer02.c.z * f04);
-                buffer02.c.w = (buffer12.c.w * f05) + (buffer02.c.w * f04);
-                buffer02.c.u = (buffer12.c.u * f05) + (buffer02.c.u * f04);
-                buffer02.c.v = (buffer12.c.v * f05) + (buffer02.c.v * f04);
-                buffer02.d.x = (buffer12.d.x * f05) + (buffer02.d.x * f04);
-                buffer02.d.y = (buffer12.d.y * f05) + (buffer02.d.y * f04);
-                buffer02.d.z = (buffer12.d.z * f05) + (buffer02.d.z * f04);
-                buffer02.d.w = (buffer12.d.w * f05) + (buffer02.d.w * f04);
-                buffer02.d.u = (buffer12.d.u * f05) + (buffer02.d.u * f04);
-                buffer02.d.v = (buffer12.d.v * f05) + (buffer02.d.v * f04);
+                            weatherFog.a.x = (beneath.a.x * beneathWeight) + (weatherFog.a.x * fade);
+                weatherFog.a.y = (beneath.a.y * beneathWeight) + (weatherFog.a.y * fade);
+                weatherFog.a.z = (beneath.a.z * beneathWeight) + (weatherFog.a.z * fade);
+                weatherFog.a.w = (beneath.a.w * beneathWeight) + (weatherFog.a.w * fade);
+                weatherFog.a.u = (beneath.a.u * beneathWeight) + (weatherFog.a.u * fade);
+                weatherFog.a.v = (beneath.a.v * beneathWeight) + (weatherFog.a.v * fade);
+                weatherFog.b.x = (beneath.b.x * beneathWeight) + (weatherFog.b.x * fade);
+                weatherFog.b.y = (beneath.b.y * beneathWeight) + (weatherFog.b.y * fade);
+                weatherFog.b.z = (beneath.b.z * beneathWeight) + (weatherFog.b.z * fade);
+                weatherFog.b.w = (beneath.b.w * beneathWeight) + (weatherFog.b.w * fade);
+                weatherFog.b.u = (beneath.b.u * beneathWeight) + (weatherFog.b.u * fade);
+                weatherFog.b.v = (beneath.b.v * beneathWeight) + (weatherFog.b.v * fade);
+                weatherFog.c.x = (beneath.c.x * beneathWeight) + (weatherFog.c.x * fade);
+                weatherFog.c.y = (beneath.c.y * beneathWeight) + (weatherFog.c.y * fade);
+                weatherFog.c.z = (beneath.c.z * beneathWeight) + (weatherFog.c.z * fade);
+                weatherFog.c.w = (beneath.c.w * beneathWeight) + (weatherFog.c.w * fade);
+                weatherFog.c.u = (beneath.c.u * beneathWeight) + (weatherFog.c.u * fade);
+                weatherFog.c.v = (beneath.c.v * beneathWeight) + (weatherFog.c.v * fade);
+                weatherFog.d.x = (beneath.d.x * beneathWeight) + (weatherFog.d.x * fade);
+                weatherFog.d.y = (beneath.d.y * beneathWeight) + (weatherFog.d.y * fade);
+                weatherFog.d.z = (beneath.d.z * beneathWeight) + (weatherFog.d.z * fade);
+                weatherFog.d.w = (beneath.d.w * beneathWeight) + (weatherFog.d.w * fade);
+                weatherFog.d.u = (beneath.d.u * beneathWeight) + (weatherFog.d.u * fade);
+                weatherFog.d.v = (beneath.d.v * beneathWeight) + (weatherFog.d.v * fade);
                 
                         }
-                        current.weather_Fog.a.x = buffer02.a.x; current.weather_Fog.a.y = buffer02.a.y; current.weather_Fog.a.z = buffer02.a.z; current.weather_Fog.a.w = buffer02.a.w; current.weather_Fog.a.u = buffer02.a.u; current.weather_Fog.a.v = buffer02.a.v; current.weather_Fog.b.x = buffer02.b.x; current.weather_Fog.b.y = buffer02.b.y; current.weather_Fog.b.z = buffer02.b.z; current.weather_Fog.b.w = buffer02.b.w; current.weather_Fog.b.u = buffer02.b.u; current.weather_Fog.b.v = buffer02.b.v; current.weather_Fog.c.x = buffer02.c.x; current.weather_Fog.c.y = buffer02.c.y; current.weather_Fog.c.z = buffer02.c.z; current.weather_Fog.c.w = buffer02.c.w; current.weather_Fog.c.u = buffer02.c.u; current.weather_Fog.c.v = buffer02.c.v; current.weather_Fog.d.x = buffer02.d.x; current.weather_Fog.d.y = buffer02.d.y; current.weather_Fog.d.z = buffer02.d.z; current.weather_Fog.d.w = buffer02.d.w; current.weather_Fog.d.u = buffer02.d.u; current.weather_Fog.d.v = buffer02.d.v;
+                        current.weather_Fog.a.x = weatherFog.a.x; current.weather_Fog.a.y = weatherFog.a.y; current.weather_Fog.a.z = weatherFog.a.z; current.weather_Fog.a.w = weatherFog.a.w; current.weather_Fog.a.u = weatherFog.a.u; current.weather_Fog.a.v = weatherFog.a.v; current.weather_Fog.b.x = weatherFog.b.x; current.weather_Fog.b.y = weatherFog.b.y; current.weather_Fog.b.z = weatherFog.b.z; current.weather_Fog.b.w = weatherFog.b.w; current.weather_Fog.b.u = weatherFog.b.u; current.weather_Fog.b.v = weatherFog.b.v; current.weather_Fog.c.x = weatherFog.c.x; current.weather_Fog.c.y = weatherFog.c.y; current.weather_Fog.c.z = weatherFog.c.z; current.weather_Fog.c.w = weatherFog.c.w; current.weather_Fog.c.u = weatherFog.c.u; current.weather_Fog.c.v = weatherFog.c.v; current.weather_Fog.d.x = weatherFog.d.x; current.weather_Fog.d.y = weatherFog.d.y; current.weather_Fog.d.z = weatherFog.d.z; current.weather_Fog.d.w = weatherFog.d.w; current.weather_Fog.d.u = weatherFog.d.u; current.weather_Fog.d.v = weatherFog.d.v;
                     }
                 }
             }
 
-            // Day scattering fills buffer04. The night block below uses buffer03, so the two never
-            // share a buffer.
+            // Day scattering fills daySkyScattering. The night block below uses nightSkyScattering,
+            // so the two never share a buffer.
             if ((controlling & ModFlags.daySky_Scattering) == ModFlags.daySky_Scattering)
             {
-                int j04 = size - 1;
-                for (; j04 >= 0; --j04)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j04].activeFlags & ModFlags.daySky_Scattering) == ModFlags.daySky_Scattering)
+                    if ((array[topIndex].activeFlags & ModFlags.daySky_Scattering) == ModFlags.daySky_Scattering)
                         break;
                 }
 
-                if (j04 != -1)
+                if (topIndex != -1)
                 {
-                    int j05 = j04;
-                    buffer04.a.x = array[j05].interp.daySky_Scattering.a.x; buffer04.a.y = array[j05].interp.daySky_Scattering.a.y; buffer04.a.z = array[j05].interp.daySky_Scattering.a.z; buffer04.a.w = array[j05].interp.daySky_Scattering.a.w; buffer04.a.u = array[j05].interp.daySky_Scattering.a.u; buffer04.b.x = array[j05].interp.daySky_Scattering.b.x; buffer04.b.y = array[j05].interp.daySky_Scattering.b.y; buffer04.b.z = array[j05].interp.daySky_Scattering.b.z; buffer04.b.w = array[j05].interp.daySky_Scattering.b.w; buffer04.b.u = array[j05].interp.daySky_Scattering.b.u; buffer04.c.x = array[j05].interp.daySky_Scattering.c.x; buffer04.c.y = array[j05].interp.daySky_Scattering.c.y; buffer04.c.z = array[j05].interp.daySky_Scattering.c.z; buffer04.c.w = array[j05].interp.daySky_Scattering.c.w; buffer04.c.u = array[j05].interp.daySky_Scattering.c.u; buffer04.d.x = array[j05].interp.daySky_Scattering.d.x; buffer04.d.y = array[j05].interp.daySky_Scattering.d.y; buffer04.d.z = array[j05].interp.daySky_Scattering.d.z; buffer04.d.w = array[j05].interp.daySky_Scattering.d.w; buffer04.d.u = array[j05].interp.daySky_Scattering.d.u;
+                    int layer = topIndex;
+                    daySkyScattering.a.x = array[layer].interp.daySky_Scattering.a.x; daySkyScattering.a.y = array[layer].interp.daySky_Scattering.a.y; daySkyScattering.a.z = array[layer].interp.daySky_Scattering.a.z; daySkyScattering.a.w = array[layer].interp.daySky_Scattering.a.w; daySkyScattering.a.u = array[layer].interp.daySky_Scattering.a.u; daySkyScattering.b.x = array[layer].interp.daySky_Scattering.b.x; daySkyScattering.b.y = array[layer].interp.daySky_Scattering.b.y; daySkyScattering.b.z = array[layer].interp.daySky_Scattering.b.z; daySkyScattering.b.w = array[layer].interp.daySky_Scattering.b.w; daySkyScattering.b.u = array[layer].interp.daySky_Scattering.b.u; daySkyScattering.c.x = array[layer].interp.daySky_Scattering.c.x; daySkyScattering.c.y = array[layer].interp.daySky_Scattering.c.y; daySkyScattering.c.z = array[layer].interp.daySky_Scattering.c.z; daySkyScattering.c.w = array[layer].interp.daySky_Scattering.c.w; daySkyScattering.c.u = array[layer].interp.daySky_Scattering.c.u; daySkyScattering.d.x = array[layer].interp.daySky_Scattering.d.x; daySkyScattering.d.y = array[layer].interp.daySky_Scattering.d.y; daySkyScattering.d.z = array[layer].interp.daySky_Scattering.d.z; daySkyScattering.d.w = array[layer].interp.daySky_Scattering.d.w; daySkyScattering.d.u = array[layer].interp.daySky_Scattering.d.u;
 
 
                     if ((interpolating & ModFlags.daySky_Scattering) == ModFlags.daySky_Scattering)
                     {
-                        Structs.M54 buffer14;
-                        if (__interp_up_daySky_Scattering__(j05, out buffer14))
+                        Structs.M54 beneath;
+                        if (__interp_up_daySky_Scattering__(layer, out beneath))
                         {
-                            float f06 = array[j05].fade;
-                            float f07 = 1.0f - f06;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer04.a.x = (buffer14.a.x * f07) + (buffer04.a.x * f06);
-                buffer04.a.y = (buffer14.a.y * f07) + (buffer04.a.y * f06);
-                buffer04.a.z = (buffer14.a.z * f07) + (buffer04.a.z * f06);
-                buffer04.a.w = (buffer14.a.w * f07) + (buffer04.a.w * f06);
-                buffer04.a.u = (buffer14.a.u * f07) + (buffer04.a.u * f06);
-                buffer04.b.x = (buffer14.b.x * f07) + (buffer04.b.x * f06);
-                buffer04.b.y = (buffer14.b.y * f07) + (buffer04.b.y * f06);
-                buffer04.b.z = (buffer14.b.z * f07) + (buffer04.b.z * f06);
-                buffer04.b.w = (buffer14.b.w * f07) + (buffer04.b.w * f06);
-                buffer04.b.u = (buffer14.b.u * f07) + (buffer04.b.u * f06);
-                buffer04.c.x = (buffer14.c.x * f07) + (buffer04.c.x * f06);
-                buffer04.c.y = (buffer14.c.y * f07) + (buffer04.c.y * f06);
-                buffer04.c.z = (buffer14.c.z * f07) + (buffer04.c.z * f06);
-                buffer04.c.w = (buffer14.c.w * f07) + (buffer04.c.w * f06);
-                buffer04.c.u = (buffer14.c.u * f07) + (buffer04.c.u * f06);
-                buffer04.d.x = (buffer14.d.x * f07) + (buffer04.d.x * f06);
-                buffer04.d.y = (buffer14.d.y * f07) + (buffer04.d.y * f06);
-                buffer04.d.z = (buffer14.d.z * f07) + (buffer04.d.z * f06);
-                buffer04.d.w = (buffer14.d.w * f07) + (buffer04.d.w * f06);
-                buffer04.d.u = (buffer14.d.u * f07) + (buffer04.d.u * f06);
+                            daySkyScattering.a.x = (beneath.a.x * beneathWeight) + (daySkyScattering.a.x * fade);
+                daySkyScattering.a.y = (beneath.a.y * beneathWeight) + (daySkyScattering.a.y * fade);
+                daySkyScattering.a.z = (beneath.a.z * beneathWeight) + (daySkyScattering.a.z * fade);
+                daySkyScattering.a.w = (beneath.a.w * beneathWeight) + (daySkyScattering.a.w * fade);
+                daySkyScattering.a.u = (beneath.a.u * beneathWeight) + (daySkyScattering.a.u * fade);
+                daySkyScattering.b.x = (beneath.b.x * beneathWeight) + (daySkyScattering.b.x * fade);
+                daySkyScattering.b.y = (beneath.b.y * beneathWeight) + (daySkyScattering.b.y * fade);
+                daySkyScattering.b.z = (beneath.b.z * beneathWeight) + (daySkyScattering.b.z * fade);
+                daySkyScattering.b.w = (beneath.b.w * beneathWeight) + (daySkyScattering.b.w * fade);
+                daySkyScattering.b.u = (beneath.b.u * beneathWeight) + (daySkyScattering.b.u * fade);
+                daySkyScattering.c.x = (beneath.c.x * beneathWeight) + (daySkyScattering.c.x * fade);
+                daySkyScattering.c.y = (beneath.c.y * beneathWeight) + (daySkyScattering.c.y * fade);
+                daySkyScattering.c.z = (beneath.c.z * beneathWeight) + (daySkyScattering.c.z * fade);
+                daySkyScattering.c.w = (beneath.c.w * beneathWeight) + (daySkyScattering.c.w * fade);
+                daySkyScattering.c.u = (beneath.c.u * beneathWeight) + (daySkyScattering.c.u * fade);
+                daySkyScattering.d.x = (beneath.d.x * beneathWeight) + (daySkyScattering.d.x * fade);
+                daySkyScattering.d.y = (beneath.d.y * beneathWeight) + (daySkyScattering.d.y * fade);
+                daySkyScattering.d.z = (beneath.d.z * beneathWeight) + (daySkyScattering.d.z * fade);
+                daySkyScattering.d.w = (beneath.d.w * beneathWeight) + (daySkyScattering.d.w * fade);
+                daySkyScattering.d.u = (beneath.d.u * beneathWeight) + (daySkyScattering.d.u * fade);
                 
                         }
-                        current.daySky_Scattering.a.x = buffer04.a.x; current.daySky_Scattering.a.y = buffer04.a.y; current.daySky_Scattering.a.z = buffer04.a.z; current.daySky_Scattering.a.w = buffer04.a.w; current.daySky_Scattering.a.u = buffer04.a.u; current.daySky_Scattering.b.x = buffer04.b.x; current.daySky_Scattering.b.y = buffer04.b.y; current.daySky_Scattering.b.z = buffer04.b.z; current.daySky_Scattering.b.w = buffer04.b.w; current.daySky_Scattering.b.u = buffer04.b.u; current.daySky_Scattering.c.x = buffer04.c.x; current.daySky_Scattering.c.y = buffer04.c.y; current.daySky_Scattering.c.z = buffer04.c.z; current.daySky_Scattering.c.w = buffer04.c.w; current.daySky_Scattering.c.u = buffer04.c.u; current.daySky_Scattering.d.x = buffer04.d.x; current.daySky_Scattering.d.y = buffer04.d.y; current.daySky_Scattering.d.z = buffer04.d.z; current.daySky_Scattering.d.w = buffer04.d.w; current.daySky_Scattering.d.u = buffer04.d.u;
+                        current.daySky_Scattering.a.x = daySkyScattering.a.x; current.daySky_Scattering.a.y = daySkyScattering.a.y; current.daySky_Scattering.a.z = daySkyScattering.a.z; current.daySky_Scattering.a.w = daySkyScattering.a.w; current.daySky_Scattering.a.u = daySkyScattering.a.u; current.daySky_Scattering.b.x = daySkyScattering.b.x; current.daySky_Scattering.b.y = daySkyScattering.b.y; current.daySky_Scattering.b.z = daySkyScattering.b.z; current.daySky_Scattering.b.w = daySkyScattering.b.w; current.daySky_Scattering.b.u = daySkyScattering.b.u; current.daySky_Scattering.c.x = daySkyScattering.c.x; current.daySky_Scattering.c.y = daySkyScattering.c.y; current.daySky_Scattering.c.z = daySkyScattering.c.z; current.daySky_Scattering.c.w = daySkyScattering.c.w; current.daySky_Scattering.c.u = daySkyScattering.c.u; current.daySky_Scattering.d.x = daySkyScattering.d.x; current.daySky_Scattering.d.y = daySkyScattering.d.y; current.daySky_Scattering.d.z = daySkyScattering.d.z; current.daySky_Scattering.d.w = daySkyScattering.d.w; current.daySky_Scattering.d.u = daySkyScattering.d.u;
                     }
                 }
             }
 
-            // Night scattering, 20 floats in buffer03, blended the same way as the day block.
+            // Night scattering, 20 floats in nightSkyScattering, blended the same way as the day block.
             if ((controlling & ModFlags.nightSky_Scattering) == ModFlags.nightSky_Scattering)
             {
-                int j06 = size - 1;
-                for (; j06 >= 0; --j06)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j06].activeFlags & ModFlags.nightSky_Scattering) == ModFlags.nightSky_Scattering)
+                    if ((array[topIndex].activeFlags & ModFlags.nightSky_Scattering) == ModFlags.nightSky_Scattering)
                         break;
                 }
 
-                if (j06 != -1)
+                if (topIndex != -1)
                 {
-                    int j07 = j06;
-                    buffer03.a.x = array[j07].interp.nightSky_Scattering.a.x; buffer03.a.y = array[j07].interp.nightSky_Scattering.a.y; buffer03.a.z = array[j07].interp.nightSky_Scattering.a.z; buffer03.a.w = array[j07].interp.nightSky_Scattering.a.w; buffer03.a.u = array[j07].interp.nightSky_Scattering.a.u; buffer03.b.x = array[j07].interp.nightSky_Scattering.b.x; buffer03.b.y = array[j07].interp.nightSky_Scattering.b.y; buffer03.b.z = array[j07].interp.nightSky_Scattering.b.z; buffer03.b.w = array[j07].interp.nightSky_Scattering.b.w; buffer03.b.u = array[j07].interp.nightSky_Scattering.b.u; buffer03.c.x = array[j07].interp.nightSky_Scattering.c.x; buffer03.c.y = array[j07].interp.nightSky_Scattering.c.y; buffer03.c.z = array[j07].interp.nightSky_Scattering.c.z; buffer03.c.w = array[j07].interp.nightSky_Scattering.c.w; buffer03.c.u = array[j07].interp.nightSky_Scattering.c.u; buffer03.d.x = array[j07].interp.nightSky_Scattering.d.x; buffer03.d.y = array[j07].interp.nightSky_Scattering.d.y; buffer03.d.z = array[j07].interp.nightSky_Scattering.d.z; buffer03.d.w = array[j07].interp.nightSky_Scattering.d.w; buffer03.d.u = array[j07].interp.nightSky_Scattering.d.u;
+                    int layer = topIndex;
+                    nightSkyScattering.a.x = array[layer].interp.nightSky_Scattering.a.x; nightSkyScattering.a.y = array[layer].interp.nightSky_Scattering.a.y; nightSkyScattering.a.z = array[layer].interp.nightSky_Scattering.a.z; nightSkyScattering.a.w = array[layer].interp.nightSky_Scattering.a.w; nightSkyScattering.a.u = array[layer].interp.nightSky_Scattering.a.u; nightSkyScattering.b.x = array[layer].interp.nightSky_Scattering.b.x; nightSkyScattering.b.y = array[layer].interp.nightSky_Scattering.b.y; nightSkyScattering.b.z = array[layer].interp.nightSky_Scattering.b.z; nightSkyScattering.b.w = array[layer].interp.nightSky_Scattering.b.w; nightSkyScattering.b.u = array[layer].interp.nightSky_Scattering.b.u; nightSkyScattering.c.x = array[layer].interp.nightSky_Scattering.c.x; nightSkyScattering.c.y = array[layer].interp.nightSky_Scattering.c.y; nightSkyScattering.c.z = array[layer].interp.nightSky_Scattering.c.z; nightSkyScattering.c.w = array[layer].interp.nightSky_Scattering.c.w; nightSkyScattering.c.u = array[layer].interp.nightSky_Scattering.c.u; nightSkyScattering.d.x = array[layer].interp.nightSky_Scattering.d.x; nightSkyScattering.d.y = array[layer].interp.nightSky_Scattering.d.y; nightSkyScattering.d.z = array[layer].interp.nightSky_Scattering.d.z; nightSkyScattering.d.w = array[layer].interp.nightSky_Scattering.d.w; nightSkyScattering.d.u = array[layer].interp.nightSky_Scattering.d.u;
 
 
                     if ((interpolating & ModFlags.nightSky_Scattering) == ModFlags.nightSky_Scattering)
                     {
-                        Structs.M54 buffer15;
-                        if (__interp_up_nightSky_Scattering__(j07, out buffer15))
+                        Structs.M54 beneath;
+                        if (__interp_up_nightSky_Scattering__(layer, out beneath))
                         {
-                            float f08 = array[j07].fade;
-                            float f09 = 1.0f - f08;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer03.a.x = (buffer15.a.x * f09) + (buffer03.a.x * f08);
-                buffer03.a.y = (buffer15.a.y * f09) + (buffer03.a.y * f08);
-                buffer03.a.z = (buffer15.a.z * f09) + (buffer03.a.z * f08);
-                buffer03.a.w = (buffer15.a.w * f09) + (buffer03.a.w * f08);
-                buffer03.a.u = (buffer15.a.u * f09) + (buffer03.a.u * f08);
-                buffer03.b.x = (buffer15.b.x * f09) + (buffer03.b.x * f08);
-                buffer03.b.y = (buffer15.b.y * f09) + (buffer03.b.y * f08);
-                buffer03.b.z = (buffer15.b.z * f09) + (buffer03.b.z * f08);
-                buffer03.b.w = (buffer15.b.w * f09) + (buffer03.b.w * f08);
-                buffer03.b.u = (buffer15.b.u * f09) + (buffer03.b.u * f08);
-                buffer03.c.x = (buffer15.c.x * f09) + (buffer03.c.x * f08);
-                buffer03.c.y = (buffer15.c.y * f09) + (buffer03.c.y * f08);
-                buffer03.c.z = (buffer15.c.z * f09) + (buffer03.c.z * f08);
-                buffer03.c.w = (buffer15.c.w * f09) + (buffer03.c.w * f08);
-                buffer03.c.u = (buffer15.c.u * f09) + (buffer03.c.u * f08);
-                buffer03.d.x = (buffer15.d.x * f09) + (buffer03.d.x * f08);
-                buffer03.d.y = (buffer15.d.y * f09) + (buffer03.d.y * f08);
-                buffer03.d.z = (buffer15.d.z * f09) + (buffer03.d.z * f08);
-                buffer03.d.w = (buffer15.d.w * f09) + (buffer03.d.w * f08);
-                buffer03.d.u = (buffer15.d.u * f09) + (buffer03.d.u * f08);
+                            nightSkyScattering.a.x = (beneath.a.x * beneathWeight) + (nightSkyScattering.a.x * fade);
+                nightSkyScattering.a.y = (beneath.a.y * beneathWeight) + (nightSkyScattering.a.y * fade);
+                nightSkyScattering.a.z = (beneath.a.z * beneathWeight) + (nightSkyScattering.a.z * fade);
+                nightSkyScattering.a.w = (beneath.a.w * beneathWeight) + (nightSkyScattering.a.w * fade);
+                nightSkyScattering.a.u = (beneath.a.u * beneathWeight) + (nightSkyScattering.a.u * fade);
+                nightSkyScattering.b.x = (beneath.b.x * beneathWeight) + (nightSkyScattering.b.x * fade);
+                nightSkyScattering.b.y = (beneath.b.y * beneathWeight) + (nightSkyScattering.b.y * fade);
+                nightSkyScattering.b.z = (beneath.b.z * beneathWeight) + (nightSkyScattering.b.z * fade);
+                nightSkyScattering.b.w = (beneath.b.w * beneathWeight) + (nightSkyScattering.b.w * fade);
+                nightSkyScattering.b.u = (beneath.b.u * beneathWeight) + (nightSkyScattering.b.u * fade);
+                nightSkyScattering.c.x = (beneath.c.x * beneathWeight) + (nightSkyScattering.c.x * fade);
+                nightSkyScattering.c.y = (beneath.c.y * beneathWeight) + (nightSkyScattering.c.y * fade);
+                nightSkyScattering.c.z = (beneath.c.z * beneathWeight) + (nightSkyScattering.c.z * fade);
+                nightSkyScattering.c.w = (beneath.c.w * beneathWeight) + (nightSkyScattering.c.w * fade);
+                nightSkyScattering.c.u = (beneath.c.u * beneathWeight) + (nightSkyScattering.c.u * fade);
+                nightSkyScattering.d.x = (beneath.d.x * beneathWeight) + (nightSkyScattering.d.x * fade);
+                nightSkyScattering.d.y = (beneath.d.y * beneathWeight) + (nightSkyScattering.d.y * fade);
+                nightSkyScattering.d.z = (beneath.d.z * beneathWeight) + (nightSkyScattering.d.z * fade);
+                nightSkyScattering.d.w = (beneath.d.w * beneathWeight) + (nightSkyScattering.d.w * fade);
+                nightSkyScattering.d.u = (beneath.d.u * beneathWeight) + (nightSkyScattering.d.u * fade);
                 
                         }
-                        current.nightSky_Scattering.a.x = buffer03.a.x; current.nightSky_Scattering.a.y = buffer03.a.y; current.nightSky_Scattering.a.z = buffer03.a.z; current.nightSky_Scattering.a.w = buffer03.a.w; current.nightSky_Scattering.a.u = buffer03.a.u; current.nightSky_Scattering.b.x = buffer03.b.x; current.nightSky_Scattering.b.y = buffer03.b.y; current.nightSky_Scattering.b.z = buffer03.b.z; current.nightSky_Scattering.b.w = buffer03.b.w; current.nightSky_Scattering.b.u = buffer03.b.u; current.nightSky_Scattering.c.x = buffer03.c.x; current.nightSky_Scattering.c.y = buffer03.c.y; current.nightSky_Scattering.c.z = buffer03.c.z; current.nightSky_Scattering.c.w = buffer03.c.w; current.nightSky_Scattering.c.u = buffer03.c.u; current.nightSky_Scattering.d.x = buffer03.d.x; current.nightSky_Scattering.d.y = buffer03.d.y; current.nightSky_Scattering.d.z = buffer03.d.z; current.nightSky_Scattering.d.w = buffer03.d.w; current.nightSky_Scattering.d.u = buffer03.d.u;
+                        current.nightSky_Scattering.a.x = nightSkyScattering.a.x; current.nightSky_Scattering.a.y = nightSkyScattering.a.y; current.nightSky_Scattering.a.z = nightSkyScattering.a.z; current.nightSky_Scattering.a.w = nightSkyScattering.a.w; current.nightSky_Scattering.a.u = nightSkyScattering.a.u; current.nightSky_Scattering.b.x = nightSkyScattering.b.x; current.nightSky_Scattering.b.y = nightSkyScattering.b.y; current.nightSky_Scattering.b.z = nightSkyScattering.b.z; current.nightSky_Scattering.b.w = nightSkyScattering.b.w; current.nightSky_Scattering.b.u = nightSkyScattering.b.u; current.nightSky_Scattering.c.x = nightSkyScattering.c.x; current.nightSky_Scattering.c.y = nightSkyScattering.c.y; current.nightSky_Scattering.c.z = nightSkyScattering.c.z; current.nightSky_Scattering.c.w = nightSkyScattering.c.w; current.nightSky_Scattering.c.u = nightSkyScattering.c.u; current.nightSky_Scattering.d.x = nightSkyScattering.d.x; current.nightSky_Scattering.d.y = nightSkyScattering.d.y; current.nightSky_Scattering.d.z = nightSkyScattering.d.z; current.nightSky_Scattering.d.w = nightSkyScattering.d.w; current.nightSky_Scattering.d.u = nightSkyScattering.d.u;
                     }
                 }
             }
 
-            // Day light intensity, 16 floats in buffer05. Example: fade 0.1, beneath 2, top 4
+            // Day light intensity, 16 floats in daySkyLightIntensity. Example: fade 0.1, beneath 2, top 4
             // gives 2 * 0.9 + 4 * 0.1 = 2.2.
             if ((controlling & ModFlags.daySky_LightIntensity) == ModFlags.daySky_LightIntensity)
             {
-                int j08 = size - 1;
-                for (; j08 >= 0; --j08)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j08].activeFlags & ModFlags.daySky_LightIntensity) == ModFlags.daySky_LightIntensity)
+                    if ((array[topIndex].activeFlags & ModFlags.daySky_LightIntensity) == ModFlags.daySky_LightIntensity)
                         break;
                 }
 
-                if (j08 != -1)
+                if (topIndex != -1)
                 {
-                    int j09 = j08;
-                    buffer05.a.x = array[j09].interp.daySky_LightIntensity.a.x; buffer05.a.y = array[j09].interp.daySky_LightIntensity.a.y; buffer05.a.z = array[j09].interp.daySky_LightIntensity.a.z; buffer05.a.w = array[j09].interp.daySky_LightIntensity.a.w; buffer05.b.x = array[j09].interp.daySky_LightIntensity.b.x; buffer05.b.y = array[j09].interp.daySky_LightIntensity.b.y; buffer05.b.z = array[j09].interp.daySky_LightIntensity.b.z; buffer05.b.w = array[j09].interp.daySky_LightIntensity.b.w; buffer05.c.x = array[j09].interp.daySky_LightIntensity.c.x; buffer05.c.y = array[j09].interp.daySky_LightIntensity.c.y; buffer05.c.z = array[j09].interp.daySky_LightIntensity.c.z; buffer05.c.w = array[j09].interp.daySky_LightIntensity.c.w; buffer05.d.x = array[j09].interp.daySky_LightIntensity.d.x; buffer05.d.y = array[j09].interp.daySky_LightIntensity.d.y; buffer05.d.z = array[j09].interp.daySky_LightIntensity.d.z; buffer05.d.w = array[j09].interp.daySky_LightIntensity.d.w;
+                    int layer = topIndex;
+                    daySkyLightIntensity.a.x = array[layer].interp.daySky_LightIntensity.a.x; daySkyLightIntensity.a.y = array[layer].interp.daySky_LightIntensity.a.y; daySkyLightIntensity.a.z = array[layer].interp.daySky_LightIntensity.a.z; daySkyLightIntensity.a.w = array[layer].interp.daySky_LightIntensity.a.w; daySkyLightIntensity.b.x = array[layer].interp.daySky_LightIntensity.b.x; daySkyLightIntensity.b.y = array[layer].interp.daySky_LightIntensity.b.y; daySkyLightIntensity.b.z = array[layer].interp.daySky_LightIntensity.b.z; daySkyLightIntensity.b.w = array[layer].interp.daySky_LightIntensity.b.w; daySkyLightIntensity.c.x = array[layer].interp.daySky_LightIntensity.c.x; daySkyLightIntensity.c.y = array[layer].interp.daySky_LightIntensity.c.y; daySkyLightIntensity.c.z = array[layer].interp.daySky_LightIntensity.c.z; daySkyLightIntensity.c.w = array[layer].interp.daySky_LightIntensity.c.w; daySkyLightIntensity.d.x = array[layer].interp.daySky_LightIntensity.d.x; daySkyLightIntensity.d.y = array[layer].interp.daySky_LightIntensity.d.y; daySkyLightIntensity.d.z = array[layer].interp.daySky_LightIntensity.d.z; daySkyLightIntensity.d.w = array[layer].interp.daySky_LightIntensity.d.w;
 
 
                     if ((interpolating & ModFlags.daySky_LightIntensity) == ModFlags.daySky_LightIntensity)
                     {
-                        Structs.M44 buffer16;
-                        if (__interp_up_daySky_LightIntensity__(j09, out buffer16))
+                        Structs.M44 beneath;
+                        if (__interp_up_daySky_LightIntensity__(layer, out beneath))
                         {
-                            float f0A = array[j09].fade;
-                            float f0B = 1.0f - f0A;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer05.a.x = (buffer16.a.x * f0B) + (buffer05.a.x * f0A);
-                buffer05.a.y = (buffer16.a.y * f0B) + (buffer05.a.y * f0A);
-                buffer05.a.z = (buffer16.a.z * f0B) + (buffer05.a.z * f0A);
-                buffer05.a.w = (buffer16.a.w * f0B) + (buffer05.a.w * f0A);
-                buffer05.b.x = (buffer16.b.x * f0B) + (buffer05.b.x * f0A);
-                buffer05.b.y = (buffer16.b.y * f0B) + (buffer05.b.y * f0A);
-                buffer05.b.z = (buffer16.b.z * f0B) + (buffer05.b.z * f0A);
-                buffer05.b.w = (buffer16.b.w * f0B) + (buffer05.b.w * f0A);
-                buffer05.c.x = (buffer16.c.x * f0B) + (buffer05.c.x * f0A);
-                buffer05.c.y = (buffer16.c.y * f0B) + (buffer05.c.y * f0A);
-                buffer05.c.z = (buffer16.c.z * f0B) + (buffer05.c.z * f0A);
-                buffer05.c.w = (buffer16.c.w * f0B) + (buffer05.c.w * f0A);
-                buffer05.d.x = (buffer16.d.x * f0B) + (buffer05.d.x * f0A);
-                buffer05.d.y = (buffer16.d.y * f0B) + (buffer05.d.y * f0A);
-                buffer05.d.z = (buffer16.d.z * f0B) + (buffer05.d.z * f0A);
-                buffer05.d.w = (buffer16.d.w * f0B) + (buffer05.d.w * f0A);
+                            daySkyLightIntensity.a.x = (beneath.a.x * beneathWeight) + (daySkyLightIntensity.a.x * fade);
+                daySkyLightIntensity.a.y = (beneath.a.y * beneathWeight) + (daySkyLightIntensity.a.y * fade);
+                daySkyLightIntensity.a.z = (beneath.a.z * beneathWeight) + (daySkyLightIntensity.a.z * fade);
+                daySkyLightIntensity.a.w = (beneath.a.w * beneathWeight) + (daySkyLightIntensity.a.w * fade);
+                daySkyLightIntensity.b.x = (beneath.b.x * beneathWeight) + (daySkyLightIntensity.b.x * fade);
+                daySkyLightIntensity.b.y = (beneath.b.y * beneathWeight) + (daySkyLightIntensity.b.y * fade);
+                daySkyLightIntensity.b.z = (beneath.b.z * beneathWeight) + (daySkyLightIntensity.b.z * fade);
+                daySkyLightIntensity.b.w = (beneath.b.w * beneathWeight) + (daySkyLightIntensity.b.w * fade);
+                daySkyLightIntensity.c.x = (beneath.c.x * beneathWeight) + (daySkyLightIntensity.c.x * fade);
+                daySkyLightIntensity.c.y = (beneath.c.y * beneathWeight) + (daySkyLightIntensity.c.y * fade);
+                daySkyLightIntensity.c.z = (beneath.c.z * beneathWeight) + (daySkyLightIntensity.c.z * fade);
+                daySkyLightIntensity.c.w = (beneath.c.w * beneathWeight) + (daySkyLightIntensity.c.w * fade);
+                daySkyLightIntensity.d.x = (beneath.d.x * beneathWeight) + (daySkyLightIntensity.d.x * fade);
+                daySkyLightIntensity.d.y = (beneath.d.y * beneathWeight) + (daySkyLightIntensity.d.y * fade);
+                daySkyLightIntensity.d.z = (beneath.d.z * beneathWeight) + (daySkyLightIntensity.d.z * fade);
+                daySkyLightIntensity.d.w = (beneath.d.w * beneathWeight) + (daySkyLightIntensity.d.w * fade);
                 
                         }
-                        current.daySky_LightIntensity.a.x = buffer05.a.x; current.daySky_LightIntensity.a.y = buffer05.a.y; current.daySky_LightIntensity.a.z = buffer05.a.z; current.daySky_LightIntensity.a.w = buffer05.a.w; current.daySky_LightIntensity.b.x = buffer05.b.x; current.daySky_LightIntensity.b.y = buffer05.b.y; current.daySky_LightIntensity.b.z = buffer05.b.z; current.daySky_LightIntensity.b.w = buffer05.b.w; current.daySky_LightIntensity.c.x = buffer05.c.x; current.daySky_LightIntensity.c.y = buffer05.c.y; current.daySky_LightIntensity.c.z = buffer05.c.z; current.daySky_LightIntensity.c.w = buffer05.c.w; current.daySky_LightIntensity.d.x = buffer05.d.x; current.daySky_LightIntensity.d.y = buffer05.d.y; current.daySky_LightIntensity.d.z = buffer05.d.z; current.daySky_LightIntensity.d.w = buffer05.d.w;
+                        current.daySky_LightIntensity.a.x = daySkyLightIntensity.a.x; current.daySky_LightIntensity.a.y = daySkyLightIntensity.a.y; current.daySky_LightIntensity.a.z = daySkyLightIntensity.a.z; current.daySky_LightIntensity.a.w = daySkyLightIntensity.a.w; current.daySky_LightIntensity.b.x = daySkyLightIntensity.b.x; current.daySky_LightIntensity.b.y = daySkyLightIntensity.b.y; current.daySky_LightIntensity.b.z = daySkyLightIntensity.b.z; current.daySky_LightIntensity.b.w = daySkyLightIntensity.b.w; current.daySky_LightIntensity.c.x = daySkyLightIntensity.c.x; current.daySky_LightIntensity.c.y = daySkyLightIntensity.c.y; current.daySky_LightIntensity.c.z = daySkyLightIntensity.c.z; current.daySky_LightIntensity.c.w = daySkyLightIntensity.c.w; current.daySky_LightIntensity.d.x = daySkyLightIntensity.d.x; current.daySky_LightIntensity.d.y = daySkyLightIntensity.d.y; current.daySky_LightIntensity.d.z = daySkyLightIntensity.d.z; current.daySky_LightIntensity.d.w = daySkyLightIntensity.d.w;
                     }
                 }
             }
 
-            // Night light intensity, 16 floats in buffer06.
+            // Night light intensity, 16 floats in nightSkyLightIntensity.
             if ((controlling & ModFlags.nightSky_LightIntensity) == ModFlags.nightSky_LightIntensity)
             {
-                int j0A = size - 1;
-                for (; j0A >= 0; --j0A)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j0A].activeFlags & ModFlags.nightSky_LightIntensity) == ModFlags.nightSky_LightIntensity)
+                    if ((array[topIndex].activeFlags & ModFlags.nightSky_LightIntensity) == ModFlags.nightSky_LightIntensity)
                         break;
                 }
 
-                if (j0A != -1)
+                if (topIndex != -1)
                 {
-                    int j0B = j0A;
-                    buffer06.a.x = array[j0B].interp.nightSky_LightIntensity.a.x; buffer06.a.y = array[j0B].interp.nightSky_LightIntensity.a.y; buffer06.a.z = array[j0B].interp.nightSky_LightIntensity.a.z; buffer06.a.w = array[j0B].interp.nightSky_LightIntensity.a.w; buffer06.b.x = array[j0B].interp.nightSky_LightIntensity.b.x; buffer06.b.y = array[j0B].interp.nightSky_LightIntensity.b.y; buffer06.b.z = array[j0B].interp.nightSky_LightIntensity.b.z; buffer06.b.w = array[j0B].interp.nightSky_LightIntensity.b.w; buffer06.c.x = array[j0B].interp.nightSky_LightIntensity.c.x; buffer06.c.y = array[j0B].interp.nightSky_LightIntensity.c.y; buffer06.c.z = array[j0B].interp.nightSky_LightIntensity.c.z; buffer06.c.w = array[j0B].interp.nightSky_LightIntensity.c.w; buffer06.d.x = array[j0B].interp.nightSky_LightIntensity.d.x; buffer06.d.y = array[j0B].interp.nightSky_LightIntensity.d.y; buffer06.d.z = array[j0B].interp.nightSky_LightIntensity.d.z; buffer06.d.w = array[j0B].interp.nightSky_LightIntensity.d.w;
+                    int layer = topIndex;
+                    nightSkyLightIntensity.a.x = array[layer].interp.nightSky_LightIntensity.a.x; nightSkyLightIntensity.a.y = array[layer].interp.nightSky_LightIntensity.a.y; nightSkyLightIntensity.a.z = array[layer].interp.nightSky_LightIntensity.a.z; nightSkyLightIntensity.a.w = array[layer].interp.nightSky_LightIntensity.a.w; nightSkyLightIntensity.b.x = array[layer].interp.nightSky_LightIntensity.b.x; nightSkyLightIntensity.b.y = array[layer].interp.nightSky_LightIntensity.b.y; nightSkyLightIntensity.b.z = array[layer].interp.nightSky_LightIntensity.b.z; nightSkyLightIntensity.b.w = array[layer].interp.nightSky_LightIntensity.b.w; nightSkyLightIntensity.c.x = array[layer].interp.nightSky_LightIntensity.c.x; nightSkyLightIntensity.c.y = array[layer].interp.nightSky_LightIntensity.c.y; nightSkyLightIntensity.c.z = array[layer].interp.nightSky_LightIntensity.c.z; nightSkyLightIntensity.c.w = array[layer].interp.nightSky_LightIntensity.c.w; nightSkyLightIntensity.d.x = array[layer].interp.nightSky_LightIntensity.d.x; nightSkyLightIntensity.d.y = array[layer].interp.nightSky_LightIntensity.d.y; nightSkyLightIntensity.d.z = array[layer].interp.nightSky_LightIntensity.d.z; nightSkyLightIntensity.d.w = array[layer].interp.nightSky_LightIntensity.d.w;
 
 
                     if ((interpolating & ModFlags.nightSky_LightIntensity) == ModFlags.nightSky_LightIntensity)
                     {
-                        Structs.M44 buffer17;
-                        if (__interp_up_nightSky_LightIntensity__(j0B, out buffer17))
+                        Structs.M44 beneath;
+                        if (__interp_up_nightSky_LightIntensity__(layer, out beneath))
                         {
-                            float f0C = array[j0B].fade;
-                            float f0D = 1.0f - f0C;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer06.a.x = (buffer17.a.x * f0D) + (buffer06.a.x * f0C);
-                buffer06.a.y = (buffer17.a.y * f0D) + (buffer06.a.y * f0C);
-                buffer06.a.z = (buffer17.a.z * f0D) + (buffer06.a.z * f0C);
-                buffer06.a.w = (buffer17.a.w * f0D) + (buffer06.a.w * f0C);
-                buffer06.b.x = (buffer17.b.x * f0D) + (buffer06.b.x * f0C);
-                buffer06.b.y = (buffer17.b.y * f0D) + (buffer06.b.y * f0C);
-                buffer06.b.z = (buffer17.b.z * f0D) + (buffer06.b.z * f0C);
-                buffer06.b.w = (buffer17.b.w * f0D) + (buffer06.b.w * f0C);
-                buffer06.c.x = (buffer17.c.x * f0D) + (buffer06.c.x * f0C);
-                buffer06.c.y = (buffer17.c.y * f0D) + (buffer06.c.y * f0C);
-                buffer06.c.z = (buffer17.c.z * f0D) + (buffer06.c.z * f0C);
-                buffer06.c.w = (buffer17.c.w * f0D) + (buffer06.c.w * f0C);
-                buffer06.d.x = (buffer17.d.x * f0D) + (buffer06.d.x * f0C);
-                buffer06.d.y = (buffer17.d.y * f0D) + (buffer06.d.y * f0C);
-                buffer06.d.z = (buffer17.d.z * f0D) + (buffer06.d.z * f0C);
-                buffer06.d.w = (buffer17.d.w * f0D) + (buffer06.d.w * f0C);
+                            nightSkyLightIntensity.a.x = (beneath.a.x * beneathWeight) + (nightSkyLightIntensity.a.x * fade);
+                nightSkyLightIntensity.a.y = (beneath.a.y * beneathWeight) + (nightSkyLightIntensity.a.y * fade);
+                nightSkyLightIntensity.a.z = (beneath.a.z * beneathWeight) + (nightSkyLightIntensity.a.z * fade);
+                nightSkyLightIntensity.a.w = (beneath.a.w * beneathWeight) + (nightSkyLightIntensity.a.w * fade);
+                nightSkyLightIntensity.b.x = (beneath.b.x * beneathWeight) + (nightSkyLightIntensity.b.x * fade);
+                nightSkyLightIntensity.b.y = (beneath.b.y * beneathWeight) + (nightSkyLightIntensity.b.y * fade);
+                nightSkyLightIntensity.b.z = (beneath.b.z * beneathWeight) + (nightSkyLightIntensity.b.z * fade);
+                nightSkyLightIntensity.b.w = (beneath.b.w * beneathWeight) + (nightSkyLightIntensity.b.w * fade);
+                nightSkyLightIntensity.c.x = (beneath.c.x * beneathWeight) + (nightSkyLightIntensity.c.x * fade);
+                nightSkyLightIntensity.c.y = (beneath.c.y * beneathWeight) + (nightSkyLightIntensity.c.y * fade);
+                nightSkyLightIntensity.c.z = (beneath.c.z * beneathWeight) + (nightSkyLightIntensity.c.z * fade);
+                nightSkyLightIntensity.c.w = (beneath.c.w * beneathWeight) + (nightSkyLightIntensity.c.w * fade);
+                nightSkyLightIntensity.d.x = (beneath.d.x * beneathWeight) + (nightSkyLightIntensity.d.x * fade);
+                nightSkyLightIntensity.d.y = (beneath.d.y * beneathWeight) + (nightSkyLightIntensity.d.y * fade);
+                nightSkyLightIntensity.d.z = (beneath.d.z * beneathWeight) + (nightSkyLightIntensity.d.z * fade);
+                nightSkyLightIntensity.d.w = (beneath.d.w * beneathWeight) + (nightSkyLightIntensity.d.w * fade);
                 
                         }
-                        current.nightSky_LightIntensity.a.x = buffer06.a.x; current.nightSky_LightIntensity.a.y = buffer06.a.y; current.nightSky_LightIntensity.a.z = buffer06.a.z; current.nightSky_LightIntensity.a.w = buffer06.a.w; current.nightSky_LightIntensity.b.x = buffer06.b.x; current.nightSky_LightIntensity.b.y = buffer06.b.y; current.nightSky_LightIntensity.b.z = buffer06.b.z; current.nightSky_LightIntensity.b.w = buffer06.b.w; current.nightSky_LightIntensity.c.x = buffer06.c.x; current.nightSky_LightIntensity.c.y = buffer06.c.y; current.nightSky_LightIntensity.c.z = buffer06.c.z; current.nightSky_LightIntensity.c.w = buffer06.c.w; current.nightSky_LightIntensity.d.x = buffer06.d.x; current.nightSky_LightIntensity.d.y = buffer06.d.y; current.nightSky_LightIntensity.d.z = buffer06.d.z; current.nightSky_LightIntensity.d.w = buffer06.d.w;
+                        current.nightSky_LightIntensity.a.x = nightSkyLightIntensity.a.x; current.nightSky_LightIntensity.a.y = nightSkyLightIntensity.a.y; current.nightSky_LightIntensity.a.z = nightSkyLightIntensity.a.z; current.nightSky_LightIntensity.a.w = nightSkyLightIntensity.a.w; current.nightSky_LightIntensity.b.x = nightSkyLightIntensity.b.x; current.nightSky_LightIntensity.b.y = nightSkyLightIntensity.b.y; current.nightSky_LightIntensity.b.z = nightSkyLightIntensity.b.z; current.nightSky_LightIntensity.b.w = nightSkyLightIntensity.b.w; current.nightSky_LightIntensity.c.x = nightSkyLightIntensity.c.x; current.nightSky_LightIntensity.c.y = nightSkyLightIntensity.c.y; current.nightSky_LightIntensity.c.z = nightSkyLightIntensity.c.z; current.nightSky_LightIntensity.c.w = nightSkyLightIntensity.c.w; current.nightSky_LightIntensity.d.x = nightSkyLightIntensity.d.x; current.nightSky_LightIntensity.d.y = nightSkyLightIntensity.d.y; current.nightSky_LightIntensity.d.z = nightSkyLightIntensity.d.z; current.nightSky_LightIntensity.d.w = nightSkyLightIntensity.d.w;
                     }
                 }
             }
 
-            // Ambient intensity, 16 floats in buffer07.
+            // Ambient intensity, 16 floats in skyAmbientIntensity.
             if ((controlling & ModFlags.sky_ambientIntensity) == ModFlags.sky_ambientIntensity)
             {
-                int j0C = size - 1;
-                for (; j0C >= 0; --j0C)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j0C].activeFlags & ModFlags.sky_ambientIntensity) == ModFlags.sky_ambientIntensity)
+                    if ((array[topIndex].activeFlags & ModFlags.sky_ambientIntensity) == ModFlags.sky_ambientIntensity)
                         break;
                 }
 
-                if (j0C != -1)
+                if (topIndex != -1)
                 {
-                    int j0D = j0C;
-                    buffer07.a.x = array[j0D].interp.sky_ambientIntensity.a.x; buffer07.a.y = array[j0D].interp.sky_ambientIntensity.a.y; buffer07.a.z = array[j0D].interp.sky_ambientIntensity.a.z; buffer07.a.w = array[j0D].interp.sky_ambientIntensity.a.w; buffer07.b.x = array[j0D].interp.sky_ambientIntensity.b.x; buffer07.b.y = array[j0D].interp.sky_ambientIntensity.b.y; buffer07.b.z = array[j0D].interp.sky_ambientIntensity.b.z; buffer07.b.w = array[j0D].interp.sky_ambientIntensity.b.w; buffer07.c.x = array[j0D].interp.sky_ambientIntensity.c.x; buffer07.c.y = array[j0D].interp.sky_ambientIntensity.c.y; buffer07.c.z = array[j0D].interp.sky_ambientIntensity.c.z; buffer07.c.w = array[j0D].interp.sky_ambientIntensity.c.w; buffer07.d.x = array[j0D].interp.sky_ambientIntensity.d.x; buffer07.d.y = array[j0D].interp.sky_ambientIntensity.d.y; buffer07.d.z = array[j0D].interp.sky_ambientIntensity.d.z; buffer07.d.w = array[j0D].interp.sky_ambientIntensity.d.w;
+                    int layer = topIndex;
+                    skyAmbientIntensity.a.x = array[layer].interp.sky_ambientIntensity.a.x; skyAmbientIntensity.a.y = array[layer].interp.sky_ambientIntensity.a.y; skyAmbientIntensity.a.z = array[layer].interp.sky_ambientIntensity.a.z; skyAmbientIntensity.a.w = array[layer].interp.sky_ambientIntensity.a.w; skyAmbientIntensity.b.x = array[layer].interp.sky_ambientIntensity.b.x; skyAmbientIntensity.b.y = array[layer].interp.sky_ambientIntensity.b.y; skyAmbientIntensity.b.z = array[layer].interp.sky_ambientIntensity.b.z; skyAmbientIntensity.b.w = array[layer].interp.sky_ambientIntensity.b.w; skyAmbientIntensity.c.x = array[layer].interp.sky_ambientIntensity.c.x; skyAmbientIntensity.c.y = array[layer].interp.sky_ambientIntensity.c.y; skyAmbientIntensity.c.z = array[layer].interp.sky_ambientIntensity.c.z; skyAmbientIntensity.c.w = array[layer].interp.sky_ambientIntensity.c.w; skyAmbientIntensity.d.x = array[layer].interp.sky_ambientIntensity.d.x; skyAmbientIntensity.d.y = array[layer].interp.sky_ambientIntensity.d.y; skyAmbientIntensity.d.z = array[layer].interp.sky_ambientIntensity.d.z; skyAmbientIntensity.d.w = array[layer].interp.sky_ambientIntensity.d.w;
 
 
                     if ((interpolating & ModFlags.sky_ambientIntensity) == ModFlags.sky_ambientIntensity)
                     {
-                        Structs.M44 buffer18;
-                        if (__interp_up_sky_ambientIntensity__(j0D, out buffer18))
+                        Structs.M44 beneath;
+                        if (__interp_up_sky_ambientIntensity__(layer, out beneath))
                         {
-                            float f0E = array[j0D].fade;
-                            float f0F = 1.0f - f0E;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer07.a.x = (buffer18.a.x * f0F) + (buffer07.a.x * f0E);
-                buffer07.a.y = (buffer18.a.y * f0F) + (buffer07.a.y * f0E);
-                buffer07.a.z = (buffer18.a.z * f0F) + (buffer07.a.z * f0E);
-                buffer07.a.w = (buffer18.a.w * f0F) + (buffer07.a.w * f0E);
-                buffer07.b.x = (buffer18.b.x * f0F) + (buffer07.b.x * f0E);
-                buffer07.b.y = (buffer18.b.y * f0F) + (buffer07.b.y * f0E);
-                buffer07.b.z = (buffer18.b.z * f0F) + (buffer07.b.z * f0E);
-                buffer07.b.w = (buffer18.b.w * f0F) + (buffer07.b.w * f0E);
-                buffer07.c.x = (buffer18.c.x * f0F) + (buffer07.c.x * f0E);
-                buffer07.c.y = (buffer18.c.y * f0F) + (buffer07.c.y * f0E);
-                buffer07.c.z = (buffer18.c.z * f0F) + (buffer07.c.z * f0E);
-                buffer07.c.w = (buffer18.c.w * f0F) + (buffer07.c.w * f0E);
-                buffer07.d.x = (buffer18.d.x * f0F) + (buffer07.d.x * f0E);
-                buffer07.d.y = (buffer18.d.y * f0F) + (buffer07.d.y * f0E);
-                buffer07.d.z = (buffer18.d.z * f0F) + (buffer07.d.z * f0E);
-                buffer07.d.w = (buffer18.d.w * f0F) + (buffer07.d.w * f0E);
+                            skyAmbientIntensity.a.x = (beneath.a.x * beneathWeight) + (skyAmbientIntensity.a.x * fade);
+                skyAmbientIntensity.a.y = (beneath.a.y * beneathWeight) + (skyAmbientIntensity.a.y * fade);
+                skyAmbientIntensity.a.z = (beneath.a.z * beneathWeight) + (skyAmbientIntensity.a.z * fade);
+                skyAmbientIntensity.a.w = (beneath.a.w * beneathWeight) + (skyAmbientIntensity.a.w * fade);
+                skyAmbientIntensity.b.x = (beneath.b.x * beneathWeight) + (skyAmbientIntensity.b.x * fade);
+                skyAmbientIntensity.b.y = (beneath.b.y * beneathWeight) + (skyAmbientIntensity.b.y * fade);
+                skyAmbientIntensity.b.z = (beneath.b.z * beneathWeight) + (skyAmbientIntensity.b.z * fade);
+                skyAmbientIntensity.b.w = (beneath.b.w * beneathWeight) + (skyAmbientIntensity.b.w * fade);
+                skyAmbientIntensity.c.x = (beneath.c.x * beneathWeight) + (skyAmbientIntensity.c.x * fade);
+                skyAmbientIntensity.c.y = (beneath.c.y * beneathWeight) + (skyAmbientIntensity.c.y * fade);
+                skyAmbientIntensity.c.z = (beneath.c.z * beneathWeight) + (skyAmbientIntensity.c.z * fade);
+                skyAmbientIntensity.c.w = (beneath.c.w * beneathWeight) + (skyAmbientIntensity.c.w * fade);
+                skyAmbientIntensity.d.x = (beneath.d.x * beneathWeight) + (skyAmbientIntensity.d.x * fade);
+                skyAmbientIntensity.d.y = (beneath.d.y * beneathWeight) + (skyAmbientIntensity.d.y * fade);
+                skyAmbientIntensity.d.z = (beneath.d.z * beneathWeight) + (skyAmbientIntensity.d.z * fade);
+                skyAmbientIntensity.d.w = (beneath.d.w * beneathWeight) + (skyAmbientIntensity.d.w * fade);
                 
                         }
-                        current.sky_ambientIntensity.a.x = buffer07.a.x; current.sky_ambientIntensity.a.y = buffer07.a.y; current.sky_ambientIntensity.a.z = buffer07.a.z; current.sky_ambientIntensity.a.w = buffer07.a.w; current.sky_ambientIntensity.b.x = buffer07.b.x; current.sky_ambientIntensity.b.y = buffer07.b.y; current.sky_ambientIntensity.b.z = buffer07.b.z; current.sky_ambientIntensity.b.w = buffer07.b.w; current.sky_ambientIntensity.c.x = buffer07.c.x; current.sky_ambientIntensity.c.y = buffer07.c.y; current.sky_ambientIntensity.c.z = buffer07.c.z; current.sky_ambientIntensity.c.w = buffer07.c.w; current.sky_ambientIntensity.d.x = buffer07.d.x; current.sky_ambientIntensity.d.y = buffer07.d.y; current.sky_ambientIntensity.d.z = buffer07.d.z; current.sky_ambientIntensity.d.w = buffer07.d.w;
+                        current.sky_ambientIntensity.a.x = skyAmbientIntensity.a.x; current.sky_ambientIntensity.a.y = skyAmbientIntensity.a.y; current.sky_ambientIntensity.a.z = skyAmbientIntensity.a.z; current.sky_ambientIntensity.a.w = skyAmbientIntensity.a.w; current.sky_ambientIntensity.b.x = skyAmbientIntensity.b.x; current.sky_ambientIntensity.b.y = skyAmbientIntensity.b.y; current.sky_ambientIntensity.b.z = skyAmbientIntensity.b.z; current.sky_ambientIntensity.b.w = skyAmbientIntensity.b.w; current.sky_ambientIntensity.c.x = skyAmbientIntensity.c.x; current.sky_ambientIntensity.c.y = skyAmbientIntensity.c.y; current.sky_ambientIntensity.c.z = skyAmbientIntensity.c.z; current.sky_ambientIntensity.c.w = skyAmbientIntensity.c.w; current.sky_ambientIntensity.d.x = skyAmbientIntensity.d.x; current.sky_ambientIntensity.d.y = skyAmbientIntensity.d.y; current.sky_ambientIntensity.d.z = skyAmbientIntensity.d.z; current.sky_ambientIntensity.d.w = skyAmbientIntensity.d.w;
                     }
                 }
             }
 
-            // Near cloud speed, 12 floats in buffer08.
+            // Near cloud speed, 12 floats in cloudNearSpeed.
             if ((controlling & ModFlags.cloud_NearSpeed) == ModFlags.cloud_NearSpeed)
             {
-                int j0E = size - 1;
-                for (; j0E >= 0; --j0E)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j0E].activeFlags & ModFlags.cloud_NearSpeed) == ModFlags.cloud_NearSpeed)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_NearSpeed) == ModFlags.cloud_NearSpeed)
                         break;
                 }
 
-                if (j0E != -1)
+                if (topIndex != -1)
                 {
-                    int j0F = j0E;
-                    buffer08.a.x = array[j0F].interp.cloud_NearSpeed.a.x; buffer08.a.y = array[j0F].interp.cloud_NearSpeed.a.y; buffer08.a.z = array[j0F].interp.cloud_NearSpeed.a.z; buffer08.b.x = array[j0F].interp.cloud_NearSpeed.b.x; buffer08.b.y = array[j0F].interp.cloud_NearSpeed.b.y; buffer08.b.z = array[j0F].interp.cloud_NearSpeed.b.z; buffer08.c.x = array[j0F].interp.cloud_NearSpeed.c.x; buffer08.c.y = array[j0F].interp.cloud_NearSpeed.c.y; buffer08.c.z = array[j0F].interp.cloud_NearSpeed.c.z; buffer08.d.x = array[j0F].interp.cloud_NearSpeed.d.x; buffer08.d.y = array[j0F].interp.cloud_NearSpeed.d.y; buffer08.d.z = array[j0F].interp.cloud_NearSpeed.d.z;
+                    int layer = topIndex;
+                    cloudNearSpeed.a.x = array[layer].interp.cloud_NearSpeed.a.x; cloudNearSpeed.a.y = array[layer].interp.cloud_NearSpeed.a.y; cloudNearSpeed.a.z = array[layer].interp.cloud_NearSpeed.a.z; cloudNearSpeed.b.x = array[layer].interp.cloud_NearSpeed.b.x; cloudNearSpeed.b.y = array[layer].interp.cloud_NearSpeed.b.y; cloudNearSpeed.b.z = array[layer].interp.cloud_NearSpeed.b.z; cloudNearSpeed.c.x = array[layer].interp.cloud_NearSpeed.c.x; cloudNearSpeed.c.y = array[layer].interp.cloud_NearSpeed.c.y; cloudNearSpeed.c.z = array[layer].interp.cloud_NearSpeed.c.z; cloudNearSpeed.d.x = array[layer].interp.cloud_NearSpeed.d.x; cloudNearSpeed.d.y = array[layer].interp.cloud_NearSpeed.d.y; cloudNearSpeed.d.z = array[layer].interp.cloud_NearSpeed.d.z;
 
 
                     if ((interpolating & ModFlags.cloud_NearSpeed) == ModFlags.cloud_NearSpeed)
                     {
-                        Structs.M34 buffer19;
-                        if (__interp_up_cloud_NearSpeed__(j0F, out buffer19))
+                        Structs.M34 beneath;
+                        if (__interp_up_cloud_NearSpeed__(layer, out beneath))
                         {
-                            float f10 = array[j0F].fade;
-                            float f11 = 1.0f - f10;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer08.a.x = (buffer19.a.x * f11) + (buffer08.a.x * f10);
-                buffer08.a.y = (buffer19.a.y * f11) + (buffer08.a.y * f10);
-                buffer08.a.z = (buffer19.a.z * f11) + (buffer08.a.z * f10);
-                buffer08.b.x = (buffer19.b.x * f11) + (buffer08.b.x * f10);
-                buffer08.b.y = (buffer19.b.y * f11) + (buffer08.b.y * f10);
-                buffer08.b.z = (buffer19.b.z * f11) + (buffer08.b.z * f10);
-                buffer08.c.x = (buffer19.c.x * f11) + (buffer08.c.x * f10);
-                buffer08.c.y = (buffer19.c.y * f11) + (buffer08.c.y * f10);
-                buffer08.c.z = (buffer19.c.z * f11) + (buffer08.c.z * f10);
-                buffer08.d.x = (buffer19.d.x * f11) + (buffer08.d.x * f10);
-                buffer08.d.y = (buffer19.d.y * f11) + (buffer08.d.y * f10);
-                buffer08.d.z = (buffer19.d.z * f11) + (buffer08.d.z * f10);
+                            cloudNearSpeed.a.x = (beneath.a.x * beneathWeight) + (cloudNearSpeed.a.x * fade);
+                cloudNearSpeed.a.y = (beneath.a.y * beneathWeight) + (cloudNearSpeed.a.y * fade);
+                cloudNearSpeed.a.z = (beneath.a.z * beneathWeight) + (cloudNearSpeed.a.z * fade);
+                cloudNearSpeed.b.x = (beneath.b.x * beneathWeight) + (cloudNearSpeed.b.x * fade);
+                cloudNearSpeed.b.y = (beneath.b.y * beneathWeight) + (cloudNearSpeed.b.y * fade);
+                cloudNearSpeed.b.z = (beneath.b.z * beneathWeight) + (cloudNearSpeed.b.z * fade);
+                cloudNearSpeed.c.x = (beneath.c.x * beneathWeight) + (cloudNearSpeed.c.x * fade);
+                cloudNearSpeed.c.y = (beneath.c.y * beneathWeight) + (cloudNearSpeed.c.y * fade);
+                cloudNearSpeed.c.z = (beneath.c.z * beneathWeight) + (cloudNearSpeed.c.z * fade);
+                cloudNearSpeed.d.x = (beneath.d.x * beneathWeight) + (cloudNearSpeed.d.x * fade);
+                cloudNearSpeed.d.y = (beneath.d.y * beneathWeight) + (cloudNearSpeed.d.y * fade);
+                cloudNearSpeed.d.z = (beneath.d.z * beneathWeight) + (cloudNearSpeed.d.z * fade);
                 
                         }
-                        current.cloud_NearSpeed.a.x = buffer08.a.x; current.cloud_NearSpeed.a.y = buffer08.a.y; current.cloud_NearSpeed.a.z = buffer08.a.z; current.cloud_NearSpeed.b.x = buffer08.b.x; current.cloud_NearSpeed.b.y = buffer08.b.y; current.cloud_NearSpeed.b.z = buffer08.b.z; current.cloud_NearSpeed.c.x = buffer08.c.x; current.cloud_NearSpeed.c.y = buffer08.c.y; current.cloud_NearSpeed.c.z = buffer08.c.z; current.cloud_NearSpeed.d.x = buffer08.d.x; current.cloud_NearSpeed.d.y = buffer08.d.y; current.cloud_NearSpeed.d.z = buffer08.d.z;
+                        current.cloud_NearSpeed.a.x = cloudNearSpeed.a.x; current.cloud_NearSpeed.a.y = cloudNearSpeed.a.y; current.cloud_NearSpeed.a.z = cloudNearSpeed.a.z; current.cloud_NearSpeed.b.x = cloudNearSpeed.b.x; current.cloud_NearSpeed.b.y = cloudNearSpeed.b.y; current.cloud_NearSpeed.b.z = cloudNearSpeed.b.z; current.cloud_NearSpeed.c.x = cloudNearSpeed.c.x; current.cloud_NearSpeed.c.y = cloudNearSpeed.c.y; current.cloud_NearSpeed.c.z = cloudNearSpeed.c.z; current.cloud_NearSpeed.d.x = cloudNearSpeed.d.x; current.cloud_NearSpeed.d.y = cloudNearSpeed.d.y; current.cloud_NearSpeed.d.z = cloudNearSpeed.d.z;
                     }
                 }
             }
 
-            // Cloud speed, 12 floats in buffer09.
+            // Cloud speed, 12 floats in cloudSpeed.
             if ((controlling & ModFlags.cloud_Speed) == ModFlags.cloud_Speed)
             {
-                int j10 = size - 1;
-                for (; j10 >= 0; --j10)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j10].activeFlags & ModFlags.cloud_Speed) == ModFlags.cloud_Speed)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_Speed) == ModFlags.cloud_Speed)
                         break;
                 }
 
-                if (j10 != -1)
+                if (topIndex != -1)
                 {
-                    int j11 = j10;
-                    buffer09.a.x = array[j11].interp.cloud_Speed.a.x; buffer09.a.y = array[j11].interp.cloud_Speed.a.y; buffer09.a.z = array[j11].interp.cloud_Speed.a.z; buffer09.b.x = array[j11].interp.cloud_Speed.b.x; buffer09.b.y = array[j11].interp.cloud_Speed.b.y; buffer09.b.z = array[j11].interp.cloud_Speed.b.z; buffer09.c.x = array[j11].interp.cloud_Speed.c.x; buffer09.c.y = array[j11].interp.cloud_Speed.c.y; buffer09.c.z = array[j11].interp.cloud_Speed.c.z; buffer09.d.x = array[j11].interp.cloud_Speed.d.x; buffer09.d.y = array[j11].interp.cloud_Speed.d.y; buffer09.d.z = array[j11].interp.cloud_Speed.d.z;
+                    int layer = topIndex;
+                    cloudSpeed.a.x = array[layer].interp.cloud_Speed.a.x; cloudSpeed.a.y = array[layer].interp.cloud_Speed.a.y; cloudSpeed.a.z = array[layer].interp.cloud_Speed.a.z; cloudSpeed.b.x = array[layer].interp.cloud_Speed.b.x; cloudSpeed.b.y = array[layer].interp.cloud_Speed.b.y; cloudSpeed.b.z = array[layer].interp.cloud_Speed.b.z; cloudSpeed.c.x = array[layer].interp.cloud_Speed.c.x; cloudSpeed.c.y = array[layer].interp.cloud_Speed.c.y; cloudSpeed.c.z = array[layer].interp.cloud_Speed.c.z; cloudSpeed.d.x = array[layer].interp.cloud_Speed.d.x; cloudSpeed.d.y = array[layer].interp.cloud_Speed.d.y; cloudSpeed.d.z = array[layer].interp.cloud_Speed.d.z;
 
 
                     if ((interpolating & ModFlags.cloud_Speed) == ModFlags.cloud_Speed)
                     {
-                        Structs.M34 buffer1A;
-                        if (__interp_up_cloud_Speed__(j11, out buffer1A))
+                        Structs.M34 beneath;
+                        if (__interp_up_cloud_Speed__(layer, out beneath))
                         {
-                            float f12 = array[j11].fade;
-                            float f13 = 1.0f - f12;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer09.a.x = (buffer1A.a.x * f13) + (buffer09.a.x * f12);
-                buffer09.a.y = (buffer1A.a.y * f13) + (buffer09.a.y * f12);
-                buffer09.a.z = (buffer1A.a.z * f13) + (buffer09.a.z * f12);
-                buffer09.b.x = (buffer1A.b.x * f13) + (buffer09.b.x * f12);
-                buffer09.b.y = (buffer1A.b.y * f13) + (buffer09.b.y * f12);
-                buffer09.b.z = (buffer1A.b.z * f13) + (buffer09.b.z * f12);
-                buffer09.c.x = (buffer1A.c.x * f13) + (buffer09.c.x * f12);
-                buffer09.c.y = (buffer1A.c.y * f13) + (buffer09.c.y * f12);
-                buffer09.c.z = (buffer1A.c.z * f13) + (buffer09.c.z * f12);
-                buffer09.d.x = (buffer1A.d.x * f13) + (buffer09.d.x * f12);
-                buffer09.d.y = (buffer1A.d.y * f13) + (buffer09.d.y * f12);
-                buffer09.d.z = (buffer1A.d.z * f13) + (buffer09.d.z * f12);
+                            cloudSpeed.a.x = (beneath.a.x * beneathWeight) + (cloudSpeed.a.x * fade);
+                cloudSpeed.a.y = (beneath.a.y * beneathWeight) + (cloudSpeed.a.y * fade);
+                cloudSpeed.a.z = (beneath.a.z * beneathWeight) + (cloudSpeed.a.z * fade);
+                cloudSpeed.b.x = (beneath.b.x * beneathWeight) + (cloudSpeed.b.x * fade);
+                cloudSpeed.b.y = (beneath.b.y * beneathWeight) + (cloudSpeed.b.y * fade);
+                cloudSpeed.b.z = (beneath.b.z * beneathWeight) + (cloudSpeed.b.z * fade);
+                cloudSpeed.c.x = (beneath.c.x * beneathWeight) + (cloudSpeed.c.x * fade);
+                cloudSpeed.c.y = (beneath.c.y * beneathWeight) + (cloudSpeed.c.y * fade);
+                cloudSpeed.c.z = (beneath.c.z * beneathWeight) + (cloudSpeed.c.z * fade);
+                cloudSpeed.d.x = (beneath.d.x * beneathWeight) + (cloudSpeed.d.x * fade);
+                cloudSpeed.d.y = (beneath.d.y * beneathWeight) + (cloudSpeed.d.y * fade);
+                cloudSpeed.d.z = (beneath.d.z * beneathWeight) + (cloudSpeed.d.z * fade);
                 
                         }
-                        current.cloud_Speed.a.x = buffer09.a.x; current.cloud_Speed.a.y = buffer09.a.y; current.cloud_Speed.a.z = buffer09.a.z; current.cloud_Speed.b.x = buffer09.b.x; current.cloud_Speed.b.y = buffer09.b.y; current.cloud_Speed.b.z = buffer09.b.z; current.cloud_Speed.c.x = buffer09.c.x; current.cloud_Speed.c.y = buffer09.c.y; current.cloud_Speed.c.z = buffer09.c.z; current.cloud_Speed.d.x = buffer09.d.x; current.cloud_Speed.d.y = buffer09.d.y; current.cloud_Speed.d.z = buffer09.d.z;
+                        current.cloud_Speed.a.x = cloudSpeed.a.x; current.cloud_Speed.a.y = cloudSpeed.a.y; current.cloud_Speed.a.z = cloudSpeed.a.z; current.cloud_Speed.b.x = cloudSpeed.b.x; current.cloud_Speed.b.y = cloudSpeed.b.y; current.cloud_Speed.b.z = cloudSpeed.b.z; current.cloud_Speed.c.x = cloudSpeed.c.x; current.cloud_Speed.c.y = cloudSpeed.c.y; current.cloud_Speed.c.z = cloudSpeed.c.z; current.cloud_Speed.d.x = cloudSpeed.d.x; current.cloud_Speed.d.y = cloudSpeed.d.y; current.cloud_Speed.d.z = cloudSpeed.d.z;
                     }
                 }
             }
 
-            // Day light frequencies, 12 floats in buffer0A.
+            // Day light frequencies, 12 floats in daySkyLightFrequencies.
             if ((controlling & ModFlags.daySky_LightFrequencies) == ModFlags.daySky_LightFrequencies)
             {
-                int j12 = size - 1;
-                for (; j12 >= 0; --j12)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j12].activeFlags & ModFlags.daySky_LightFrequencies) == ModFlags.daySky_LightFrequencies)
+                    if ((array[topIndex].activeFlags & ModFlags.daySky_LightFrequencies) == ModFlags.daySky_LightFrequencies)
                         break;
                 }
 
-                if (j12 != -1)
+                if (topIndex != -1)
                 {
-                    int j13 = j12;
-                    buffer0A.a.x = array[j13].interp.daySky_LightFrequencies.a.x; buffer0A.a.y = array[j13].interp.daySky_LightFrequencies.a.y; buffer0A.a.z = array[j13].interp.daySky_LightFrequencies.a.z; buffer0A.b.x = array[j13].interp.daySky_LightFrequencies.b.x; buffer0A.b.y = array[j13].interp.daySky_LightFrequencies.b.y; buffer0A.b.z = array[j13].interp.daySky_LightFrequencies.b.z; buffer0A.c.x = array[j13].interp.daySky_LightFrequencies.c.x; buffer0A.c.y = array[j13].interp.daySky_LightFrequencies.c.y; buffer0A.c.z = array[j13].interp.daySky_LightFrequencies.c.z; buffer0A.d.x = array[j13].interp.daySky_LightFrequencies.d.x; buffer0A.d.y = array[j13].interp.daySky_LightFrequencies.d.y; buffer0A.d.z = array[j13].interp.daySky_LightFrequencies.d.z;
+                    int layer = topIndex;
+                    daySkyLightFrequencies.a.x = array[layer].interp.daySky_LightFrequencies.a.x; daySkyLightFrequencies.a.y = array[layer].interp.daySky_LightFrequencies.a.y; daySkyLightFrequencies.a.z = array[layer].interp.daySky_LightFrequencies.a.z; daySkyLightFrequencies.b.x = array[layer].interp.daySky_LightFrequencies.b.x; daySkyLightFrequencies.b.y = array[layer].interp.daySky_LightFrequencies.b.y; daySkyLightFrequencies.b.z = array[layer].interp.daySky_LightFrequencies.b.z; daySkyLightFrequencies.c.x = array[layer].interp.daySky_LightFrequencies.c.x; daySkyLightFrequencies.c.y = array[layer].interp.daySky_LightFrequencies.c.y; daySkyLightFrequencies.c.z = array[layer].interp.daySky_LightFrequencies.c.z; daySkyLightFrequencies.d.x = array[layer].interp.daySky_LightFrequencies.d.x; daySkyLightFrequencies.d.y = array[layer].interp.daySky_LightFrequencies.d.y; daySkyLightFrequencies.d.z = array[layer].interp.daySky_LightFrequencies.d.z;
 
 
                     if ((interpolating & ModFlags.daySky_LightFrequencies) == ModFlags.daySky_LightFrequencies)
                     {
-                        Structs.M34 buffer1B;
-                        if (__interp_up_daySky_LightFrequencies__(j13, out buffer1B))
+                        Structs.M34 beneath;
+                        if (__interp_up_daySky_LightFrequencies__(layer, out beneath))
                         {
-                            float f14 = array[j13].fade;
-                            float f15 = 1.0f - f14;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer0A.a.x = (buffer1B.a.x * f15) + (buffer0A.a.x * f14);
-                buffer0A.a.y = (buffer1B.a.y * f15) + (buffer0A.a.y * f14);
-                buffer0A.a.z = (buffer1B.a.z * f15) + (buffer0A.a.z * f14);
-                buffer0A.b.x = (buffer1B.b.x * f15) + (buffer0A.b.x * f14);
-                buffer0A.b.y = (buffer1B.b.y * f15) + (buffer0A.b.y * f14);
-                buffer0A.b.z = (buffer1B.b.z * f15) + (buffer0A.b.z * f14);
-                buffer0A.c.x = (buffer1B.c.x * f15) + (buffer0A.c.x * f14);
-                buffer0A.c.y = (buffer1B.c.y * f15) + (buffer0A.c.y * f14);
-                buffer0A.c.z = (buffer1B.c.z * f15) + (buffer0A.c.z * f14);
-                buffer0A.d.x = (buffer1B.d.x * f15) + (buffer0A.d.x * f14);
-                buffer0A.d.y = (buffer1B.d.y * f15) + (buffer0A.d.y * f14);
-                buffer0A.d.z = (buffer1B.d.z * f15) + (buffer0A.d.z * f14);
+                            daySkyLightFrequencies.a.x = (beneath.a.x * beneathWeight) + (daySkyLightFrequencies.a.x * fade);
+                daySkyLightFrequencies.a.y = (beneath.a.y * beneathWeight) + (daySkyLightFrequencies.a.y * fade);
+                daySkyLightFrequencies.a.z = (beneath.a.z * beneathWeight) + (daySkyLightFrequencies.a.z * fade);
+                daySkyLightFrequencies.b.x = (beneath.b.x * beneathWeight) + (daySkyLightFrequencies.b.x * fade);
+                daySkyLightFrequencies.b.y = (beneath.b.y * beneathWeight) + (daySkyLightFrequencies.b.y * fade);
+                daySkyLightFrequencies.b.z = (beneath.b.z * beneathWeight) + (daySkyLightFrequencies.b.z * fade);
+                daySkyLightFrequencies.c.x = (beneath.c.x * beneathWeight) + (daySkyLightFrequencies.c.x * fade);
+                daySkyLightFrequencies.c.y = (beneath.c.y * beneathWeight) + (daySkyLightFrequencies.c.y * fade);
+                daySkyLightFrequencies.c.z = (beneath.c.z * beneathWeight) + (daySkyLightFrequencies.c.z * fade);
+                daySkyLightFrequencies.d.x = (beneath.d.x * beneathWeight) + (daySkyLightFrequencies.d.x * fade);
+                daySkyLightFrequencies.d.y = (beneath.d.y * beneathWeight) + (daySkyLightFrequencies.d.y * fade);
+                daySkyLightFrequencies.d.z = (beneath.d.z * beneathWeight) + (daySkyLightFrequencies.d.z * fade);
                 
                         }
-                        current.daySky_LightFrequencies.a.x = buffer0A.a.x; current.daySky_LightFrequencies.a.y = buffer0A.a.y; current.daySky_LightFrequencies.a.z = buffer0A.a.z; current.daySky_LightFrequencies.b.x = buffer0A.b.x; current.daySky_LightFrequencies.b.y = buffer0A.b.y; current.daySky_LightFrequencies.b.z = buffer0A.b.z; current.daySky_LightFrequencies.c.x = buffer0A.c.x; current.daySky_LightFrequencies.c.y = buffer0A.c.y; current.daySky_LightFrequencies.c.z = buffer0A.c.z; current.daySky_LightFrequencies.d.x = buffer0A.d.x; current.daySky_LightFrequencies.d.y = buffer0A.d.y; current.daySky_LightFrequencies.d.z = buffer0A.d.z;
+                        current.daySky_LightFrequencies.a.x = daySkyLightFrequencies.a.x; current.daySky_LightFrequencies.a.y = daySkyLightFrequencies.a.y; current.daySky_LightFrequencies.a.z = daySkyLightFrequencies.a.z; current.daySky_LightFrequencies.b.x = daySkyLightFrequencies.b.x; current.daySky_LightFrequencies.b.y = daySkyLightFrequencies.b.y; current.daySky_LightFrequencies.b.z = daySkyLightFrequencies.b.z; current.daySky_LightFrequencies.c.x = daySkyLightFrequencies.c.x; current.daySky_LightFrequencies.c.y = daySkyLightFrequencies.c.y; current.daySky_LightFrequencies.c.z = daySkyLightFrequencies.c.z; current.daySky_LightFrequencies.d.x = daySkyLightFrequencies.d.x; current.daySky_LightFrequencies.d.y = daySkyLightFrequencies.d.y; current.daySky_LightFrequencies.d.z = daySkyLightFrequencies.d.z;
                     }
                 }
             }
 
-            // Day radii, 12 floats in buffer0B.
+            // Day radii, 12 floats in daySkyRadii.
             if ((controlling & ModFlags.daySky_Radii) == ModFlags.daySky_Radii)
             {
-                int j14 = size - 1;
-                for (; j14 >= 0; --j14)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j14].activeFlags & ModFlags.daySky_Radii) == ModFlags.daySky_Radii)
+                    if ((array[topIndex].activeFlags & ModFlags.daySky_Radii) == ModFlags.daySky_Radii)
                         break;
                 }
 
-                if (j14 != -1)
+                if (topIndex != -1)
                 {
-                    int j15 = j14;
-                    buffer0B.a.x = array[j15].interp.daySky_Radii.a.x; buffer0B.a.y = array[j15].interp.daySky_Radii.a.y; buffer0B.a.z = array[j15].interp.daySky_Radii.a.z; buffer0B.b.x = array[j15].interp.daySky_Radii.b.x; buffer0B.b.y = array[j15].interp.daySky_Radii.b.y; buffer0B.b.z = array[j15].interp.daySky_Radii.b.z; buffer0B.c.x = array[j15].interp.daySky_Radii.c.x; buffer0B.c.y = array[j15].interp.daySky_Radii.c.y; buffer0B.c.z = array[j15].interp.daySky_Radii.c.z; buffer0B.d.x = array[j15].interp.daySky_Radii.d.x; buffer0B.d.y = array[j15].interp.daySky_Radii.d.y; buffer0B.d.z = array[j15].interp.daySky_Radii.d.z;
+                    int layer = topIndex;
+                    daySkyRadii.a.x = array[layer].interp.daySky_Radii.a.x; daySkyRadii.a.y = array[layer].interp.daySky_Radii.a.y; daySkyRadii.a.z = array[layer].interp.daySky_Radii.a.z; daySkyRadii.b.x = array[layer].interp.daySky_Radii.b.x; daySkyRadii.b.y = array[layer].interp.daySky_Radii.b.y; daySkyRadii.b.z = array[layer].interp.daySky_Radii.b.z; daySkyRadii.c.x = array[layer].interp.daySky_Radii.c.x; daySkyRadii.c.y = array[layer].interp.daySky_Radii.c.y; daySkyRadii.c.z = array[layer].interp.daySky_Radii.c.z; daySkyRadii.d.x = array[layer].interp.daySky_Radii.d.x; daySkyRadii.d.y = array[layer].interp.daySky_Radii.d.y; daySkyRadii.d.z = array[layer].interp.daySky_Radii.d.z;
 
 
                     if ((interpolating & ModFlags.daySky_Radii) == ModFlags.daySky_Radii)
                     {
-                        Structs.M34 buffer1C;
-                        if (__interp_up_daySky_Radii__(j15, out buffer1C))
+                        Structs.M34 beneath;
+                        if (__interp_up_daySky_Radii__(layer, out beneath))
                         {
-                            float f16 = array[j15].fade;
-                            float f17 = 1.0f - f16;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer0B.a.x = (buffer1C.a.x * f17) + (buffer0B.a.x * f16);
-                buffer0B.a.y = (buffer1C.a.y * f17) + (buffer0B.a.y * f16);
-                buffer0B.a.z = (buffer1C.a.z * f17) + (buffer0B.a.z * f16);
-                buffer0B.b.x = (buffer1C.b.x * f17) + (buffer0B.b.x * f16);
-                buffer0B.b.y = (buffer1C.b.y * f17) + (buffer0B.b.y * f16);
-                buffer0B.b.z = (buffer1C.b.z * f17) + (buffer0B.b.z * f16);
-                buffer0B.c.x = (buffer1C.c.x * f17) + (buffer0B.c.x * f16);
-                buffer0B.c.y = (buffer1C.c.y * f17) + (buffer0B.c.y * f16);
-                buffer0B.c.z = (buffer1C.c.z * f17) + (buffer0B.c.z * f16);
-                buffer0B.d.x = (buffer1C.d.x * f17) + (buffer0B.d.x * f16);
-                buffer0B.d.y = (buffer1C.d.y * f17) + (buffer0B.d.y * f16);
-                buffer0B.d.z = (buffer1C.d.z * f17) + (buffer0B.d.z * f16);
+                            daySkyRadii.a.x = (beneath.a.x * beneathWeight) + (daySkyRadii.a.x * fade);
+                daySkyRadii.a.y = (beneath.a.y * beneathWeight) + (daySkyRadii.a.y * fade);
+                daySkyRadii.a.z = (beneath.a.z * beneathWeight) + (daySkyRadii.a.z * fade);
+                daySkyRadii.b.x = (beneath.b.x * beneathWeight) + (daySkyRadii.b.x * fade);
+                daySkyRadii.b.y = (beneath.b.y * beneathWeight) + (daySkyRadii.b.y * fade);
+                daySkyRadii.b.z = (beneath.b.z * beneathWeight) + (daySkyRadii.b.z * fade);
+                daySkyRadii.c.x = (beneath.c.x * beneathWeight) + (daySkyRadii.c.x * fade);
+                daySkyRadii.c.y = (beneath.c.y * beneathWeight) + (daySkyRadii.c.y * fade);
+                daySkyRadii.c.z = (beneath.c.z * beneathWeight) + (daySkyRadii.c.z * fade);
+                daySkyRadii.d.x = (beneath.d.x * beneathWeight) + (daySkyRadii.d.x * fade);
+                daySkyRadii.d.y = (beneath.d.y * beneathWeight) + (daySkyRadii.d.y * fade);
+                daySkyRadii.d.z = (beneath.d.z * beneathWeight) + (daySkyRadii.d.z * fade);
                 
                         }
-                        current.daySky_Radii.a.x = buffer0B.a.x; current.daySky_Radii.a.y = buffer0B.a.y; current.daySky_Radii.a.z = buffer0B.a.z; current.daySky_Radii.b.x = buffer0B.b.x; current.daySky_Radii.b.y = buffer0B.b.y; current.daySky_Radii.b.z = buffer0B.b.z; current.daySky_Radii.c.x = buffer0B.c.x; current.daySky_Radii.c.y = buffer0B.c.y; current.daySky_Radii.c.z = buffer0B.c.z; current.daySky_Radii.d.x = buffer0B.d.x; current.daySky_Radii.d.y = buffer0B.d.y; current.daySky_Radii.d.z = buffer0B.d.z;
+                        current.daySky_Radii.a.x = daySkyRadii.a.x; current.daySky_Radii.a.y = daySkyRadii.a.y; current.daySky_Radii.a.z = daySkyRadii.a.z; current.daySky_Radii.b.x = daySkyRadii.b.x; current.daySky_Radii.b.y = daySkyRadii.b.y; current.daySky_Radii.b.z = daySkyRadii.b.z; current.daySky_Radii.c.x = daySkyRadii.c.x; current.daySky_Radii.c.y = daySkyRadii.c.y; current.daySky_Radii.c.z = daySkyRadii.c.z; current.daySky_Radii.d.x = daySkyRadii.d.x; current.daySky_Radii.d.y = daySkyRadii.d.y; current.daySky_Radii.d.z = daySkyRadii.d.z;
                     }
                 }
             }
 
-            // Night light frequencies, 12 floats in buffer0C.
+            // Night light frequencies, 12 floats in nightSkyLightFrequencies.
             if ((controlling & ModFlags.nightSky_LightFrequencies) == ModFlags.nightSky_LightFrequencies)
             {
-                int j16 = size - 1;
-                for (; j16 >= 0; --j16)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j16].activeFlags & ModFlags.nightSky_LightFrequencies) == ModFlags.nightSky_LightFrequencies)
+                    if ((array[topIndex].activeFlags & ModFlags.nightSky_LightFrequencies) == ModFlags.nightSky_LightFrequencies)
                         break;
                 }
 
-                if (j16 != -1)
+                if (topIndex != -1)
                 {
-                    int j17 = j16;
-                    buffer0C.a.x = array[j17].interp.nightSky_LightFrequencies.a.x; buffer0C.a.y = array[j17].interp.nightSky_LightFrequencies.a.y; buffer0C.a.z = array[j17].interp.nightSky_LightFrequencies.a.z; buffer0C.b.x = array[j17].interp.nightSky_LightFrequencies.b.x; buffer0C.b.y = array[j17].interp.nightSky_LightFrequencies.b.y; buffer0C.b.z = array[j17].interp.nightSky_LightFrequencies.b.z; buffer0C.c.x = array[j17].interp.nightSky_LightFrequencies.c.x; buffer0C.c.y = array[j17].interp.nightSky_LightFrequencies.c.y; buffer0C.c.z = array[j17].interp.nightSky_LightFrequencies.c.z; buffer0C.d.x = array[j17].interp.nightSky_LightFrequencies.d.x; buffer0C.d.y = array[j17].interp.nightSky_LightFrequencies.d.y; buffer0C.d.z = array[j17].interp.nightSky_LightFrequencies.d.z;
+                    int layer = topIndex;
+                    nightSkyLightFrequencies.a.x = array[layer].interp.nightSky_LightFrequencies.a.x; nightSkyLightFrequencies.a.y = array[layer].interp.nightSky_LightFrequencies.a.y; nightSkyLightFrequencies.a.z = array[layer].interp.nightSky_LightFrequencies.a.z; nightSkyLightFrequencies.b.x = array[layer].interp.nightSky_LightFrequencies.b.x; nightSkyLightFrequencies.b.y = array[layer].interp.nightSky_LightFrequencies.b.y; nightSkyLightFrequencies.b.z = array[layer].interp.nightSky_LightFrequencies.b.z; nightSkyLightFrequencies.c.x = array[layer].interp.nightSky_LightFrequencies.c.x; nightSkyLightFrequencies.c.y = array[layer].interp.nightSky_LightFrequencies.c.y; nightSkyLightFrequencies.c.z = array[layer].interp.nightSky_LightFrequencies.c.z; nightSkyLightFrequencies.d.x = array[layer].interp.nightSky_LightFrequencies.d.x; nightSkyLightFrequencies.d.y = array[layer].interp.nightSky_LightFrequencies.d.y; nightSkyLightFrequencies.d.z = array[layer].interp.nightSky_LightFrequencies.d.z;
 
 
                     if ((interpolating & ModFlags.nightSky_LightFrequencies) == ModFlags.nightSky_LightFrequencies)
                     {
-                        Structs.M34 buffer1D;
-                        if (__interp_up_nightSky_LightFrequencies__(j17, out buffer1D))
+                        Structs.M34 beneath;
+                        if (__interp_up_nightSky_LightFrequencies__(layer, out beneath))
                         {
-                            float f18 = array[j17].fade;
-                            float f19 = 1.0f - f18;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer0C.a.x = (buffer1D.a.x * f19) + (buffer0C.a.x * f18);
-                buffer0C.a.y = (buffer1D.a.y * f19) + (buffer0C.a.y * f18);
-                buffer0C.a.z = (buffer1D.a.z * f19) + (buffer0C.a.z * f18);
-                buffer0C.b.x = (buffer1D.b.x * f19) + (buffer0C.b.x * f18);
-                buffer0C.b.y = (buffer1D.b.y * f19) + (buffer0C.b.y * f18);
-                buffer0C.b.z = (buffer1D.b.z * f19) + (buffer0C.b.z * f18);
-                buffer0C.c.x = (buffer1D.c.x * f19) + (buffer0C.c.x * f18);
-                buffer0C.c.y = (buffer1D.c.y * f19) + (buffer0C.c.y * f18);
-                buffer0C.c.z = (buffer1D.c.z * f19) + (buffer0C.c.z * f18);
-                buffer0C.d.x = (buffer1D.d.x * f19) + (buffer0C.d.x * f18);
-                buffer0C.d.y = (buffer1D.d.y * f19) + (buffer0C.d.y * f18);
-                buffer0C.d.z = (buffer1D.d.z * f19) + (buffer0C.d.z * f18);
+                            nightSkyLightFrequencies.a.x = (beneath.a.x * beneathWeight) + (nightSkyLightFrequencies.a.x * fade);
+                nightSkyLightFrequencies.a.y = (beneath.a.y * beneathWeight) + (nightSkyLightFrequencies.a.y * fade);
+                nightSkyLightFrequencies.a.z = (beneath.a.z * beneathWeight) + (nightSkyLightFrequencies.a.z * fade);
+                nightSkyLightFrequencies.b.x = (beneath.b.x * beneathWeight) + (nightSkyLightFrequencies.b.x * fade);
+                nightSkyLightFrequencies.b.y = (beneath.b.y * beneathWeight) + (nightSkyLightFrequencies.b.y * fade);
+                nightSkyLightFrequencies.b.z = (beneath.b.z * beneathWeight) + (nightSkyLightFrequencies.b.z * fade);
+                nightSkyLightFrequencies.c.x = (beneath.c.x * beneathWeight) + (nightSkyLightFrequencies.c.x * fade);
+                nightSkyLightFrequencies.c.y = (beneath.c.y * beneathWeight) + (nightSkyLightFrequencies.c.y * fade);
+                nightSkyLightFrequencies.c.z = (beneath.c.z * beneathWeight) + (nightSkyLightFrequencies.c.z * fade);
+                nightSkyLightFrequencies.d.x = (beneath.d.x * beneathWeight) + (nightSkyLightFrequencies.d.x * fade);
+                nightSkyLightFrequencies.d.y = (beneath.d.y * beneathWeight) + (nightSkyLightFrequencies.d.y * fade);
+                nightSkyLightFrequencies.d.z = (beneath.d.z * beneathWeight) + (nightSkyLightFrequencies.d.z * fade);
                 
                         }
-                        current.nightSky_LightFrequencies.a.x = buffer0C.a.x; current.nightSky_LightFrequencies.a.y = buffer0C.a.y; current.nightSky_LightFrequencies.a.z = buffer0C.a.z; current.nightSky_LightFrequencies.b.x = buffer0C.b.x; current.nightSky_LightFrequencies.b.y = buffer0C.b.y; current.nightSky_LightFrequencies.b.z = buffer0C.b.z; current.nightSky_LightFrequencies.c.x = buffer0C.c.x; current.nightSky_LightFrequencies.c.y = buffer0C.c.y; current.nightSky_LightFrequencies.c.z = buffer0C.c.z; current.nightSky_LightFrequencies.d.x = buffer0C.d.x; current.nightSky_LightFrequencies.d.y = buffer0C.d.y; current.nightSky_LightFrequencies.d.z = buffer0C.d.z;
+                        current.nightSky_LightFrequencies.a.x = nightSkyLightFrequencies.a.x; current.nightSky_LightFrequencies.a.y = nightSkyLightFrequencies.a.y; current.nightSky_LightFrequencies.a.z = nightSkyLightFrequencies.a.z; current.nightSky_LightFrequencies.b.x = nightSkyLightFrequencies.b.x; current.nightSky_LightFrequencies.b.y = nightSkyLightFrequencies.b.y; current.nightSky_LightFrequencies.b.z = nightSkyLightFrequencies.b.z; current.nightSky_LightFrequencies.c.x = nightSkyLightFrequencies.c.x; current.nightSky_LightFrequencies.c.y = nightSkyLightFrequencies.c.y; current.nightSky_LightFrequencies.c.z = nightSkyLightFrequencies.c.z; current.nightSky_LightFrequencies.d.x = nightSkyLightFrequencies.d.x; current.nightSky_LightFrequencies.d.y = nightSkyLightFrequencies.d.y; current.nightSky_LightFrequencies.d.z = nightSkyLightFrequencies.d.z;
                     }
                 }
             }
 
-            // Night radii, 12 floats in buffer0D.
+            // Night radii, 12 floats in nightSkyRadii.
             if ((controlling & ModFlags.nightSky_Radii) == ModFlags.nightSky_Radii)
             {
-                int j18 = size - 1;
-                for (; j18 >= 0; --j18)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j18].activeFlags & ModFlags.nightSky_Radii) == ModFlags.nightSky_Radii)
+                    if ((array[topIndex].activeFlags & ModFlags.nightSky_Radii) == ModFlags.nightSky_Radii)
                         break;
                 }
 
-                if (j18 != -1)
+                if (topIndex != -1)
                 {
-                    int j19 = j18;
-                    buffer0D.a.x = array[j19].interp.nightSky_Radii.a.x; buffer0D.a.y = array[j19].interp.nightSky_Radii.a.y; buffer0D.a.z = array[j19].interp.nightSky_Radii.a.z; buffer0D.b.x = array[j19].interp.nightSky_Radii.b.x; buffer0D.b.y = array[j19].interp.nightSky_Radii.b.y; buffer0D.b.z = array[j19].interp.nightSky_Radii.b.z; buffer0D.c.x = array[j19].interp.nightSky_Radii.c.x; buffer0D.c.y = array[j19].interp.nightSky_Radii.c.y; buffer0D.c.z = array[j19].interp.nightSky_Radii.c.z; buffer0D.d.x = array[j19].interp.nightSky_Radii.d.x; buffer0D.d.y = array[j19].interp.nightSky_Radii.d.y; buffer0D.d.z = array[j19].interp.nightSky_Radii.d.z;
+                    int layer = topIndex;
+                    nightSkyRadii.a.x = array[layer].interp.nightSky_Radii.a.x; nightSkyRadii.a.y = array[layer].interp.nightSky_Radii.a.y; nightSkyRadii.a.z = array[layer].interp.nightSky_Radii.a.z; nightSkyRadii.b.x = array[layer].interp.nightSky_Radii.b.x; nightSkyRadii.b.y = array[layer].interp.nightSky_Radii.b.y; nightSkyRadii.b.z = array[layer].interp.nightSky_Radii.b.z; nightSkyRadii.c.x = array[layer].interp.nightSky_Radii.c.x; nightSkyRadii.c.y = array[layer].interp.nightSky_Radii.c.y; nightSkyRadii.c.z = array[layer].interp.nightSky_Radii.c.z; nightSkyRadii.d.x = array[layer].interp.nightSky_Radii.d.x; nightSkyRadii.d.y = array[layer].interp.nightSky_Radii.d.y; nightSkyRadii.d.z = array[layer].interp.nightSky_Radii.d.z;
 
 
                     if ((interpolating & ModFlags.nightSky_Radii) == ModFlags.nightSky_Radii)
                     {
-                        Structs.M34 buffer1E;
-                        if (__interp_up_nightSky_Radii__(j19, out buffer1E))
+                        Structs.M34 beneath;
+                        if (__interp_up_nightSky_Radii__(layer, out beneath))
                         {
-                            float f1A = array[j19].fade;
-                            float f1B = 1.0f - f1A;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer0D.a.x = (buffer1E.a.x * f1B) + (buffer0D.a.x * f1A);
-                buffer0D.a.y = (buffer1E.a.y * f1B) + (buffer0D.a.y * f1A);
-                buffer0D.a.z = (buffer1E.a.z * f1B) + (buffer0D.a.z * f1A);
-                buffer0D.b.x = (buffer1E.b.x * f1B) + (buffer0D.b.x * f1A);
-                buffer0D.b.y = (buffer1E.b.y * f1B) + (buffer0D.b.y * f1A);
-                buffer0D.b.z = (buffer1E.b.z * f1B) + (buffer0D.b.z * f1A);
-                buffer0D.c.x = (buffer1E.c.x * f1B) + (buffer0D.c.x * f1A);
-                buffer0D.c.y = (buffer1E.c.y * f1B) + (buffer0D.c.y * f1A);
-                buffer0D.c.z = (buffer1E.c.z * f1B) + (buffer0D.c.z * f1A);
-                buffer0D.d.x = (buffer1E.d.x * f1B) + (buffer0D.d.x * f1A);
-                buffer0D.d.y = (buffer1E.d.y * f1B) + (buffer0D.d.y * f1A);
-                buffer0D.d.z = (buffer1E.d.z * f1B) + (buffer0D.d.z * f1A);
+                            nightSkyRadii.a.x = (beneath.a.x * beneathWeight) + (nightSkyRadii.a.x * fade);
+                nightSkyRadii.a.y = (beneath.a.y * beneathWeight) + (nightSkyRadii.a.y * fade);
+                nightSkyRadii.a.z = (beneath.a.z * beneathWeight) + (nightSkyRadii.a.z * fade);
+                nightSkyRadii.b.x = (beneath.b.x * beneathWeight) + (nightSkyRadii.b.x * fade);
+                nightSkyRadii.b.y = (beneath.b.y * beneathWeight) + (nightSkyRadii.b.y * fade);
+                nightSkyRadii.b.z = (beneath.b.z * beneathWeight) + (nightSkyRadii.b.z * fade);
+                nightSkyRadii.c.x = (beneath.c.x * beneathWeight) + (nightSkyRadii.c.x * fade);
+                nightSkyRadii.c.y = (beneath.c.y * beneathWeight) + (nightSkyRadii.c.y * fade);
+                nightSkyRadii.c.z = (beneath.c.z * beneathWeight) + (nightSkyRadii.c.z * fade);
+                nightSkyRadii.d.x = (beneath.d.x * beneathWeight) + (nightSkyRadii.d.x * fade);
+                nightSkyRadii.d.y = (beneath.d.y * beneathWeight) + (nightSkyRadii.d.y * fade);
+                nightSkyRadii.d.z = (beneath.d.z * beneathWeight) + (nightSkyRadii.d.z * fade);
                 
                         }
-                        current.nightSky_Radii.a.x = buffer0D.a.x; current.nightSky_Radii.a.y = buffer0D.a.y; current.nightSky_Radii.a.z = buffer0D.a.z; current.nightSky_Radii.b.x = buffer0D.b.x; current.nightSky_Radii.b.y = buffer0D.b.y; current.nightSky_Radii.b.z = buffer0D.b.z; current.nightSky_Radii.c.x = buffer0D.c.x; current.nightSky_Radii.c.y = buffer0D.c.y; current.nightSky_Radii.c.z = buffer0D.c.z; current.nightSky_Radii.d.x = buffer0D.d.x; current.nightSky_Radii.d.y = buffer0D.d.y; current.nightSky_Radii.d.z = buffer0D.d.z;
+                        current.nightSky_Radii.a.x = nightSkyRadii.a.x; current.nightSky_Radii.a.y = nightSkyRadii.a.y; current.nightSky_Radii.a.z = nightSkyRadii.a.z; current.nightSky_Radii.b.x = nightSkyRadii.b.x; current.nightSky_Radii.b.y = nightSkyRadii.b.y; current.nightSky_Radii.b.z = nightSkyRadii.b.z; current.nightSky_Radii.c.x = nightSkyRadii.c.x; current.nightSky_Radii.c.y = nightSkyRadii.c.y; current.nightSky_Radii.c.z = nightSkyRadii.c.z; current.nightSky_Radii.d.x = nightSkyRadii.d.x; current.nightSky_Radii.d.y = nightSkyRadii.d.y; current.nightSky_Radii.d.z = nightSkyRadii.d.z;
                     }
                 }
             }
@@ -1169,33 +1168,33 @@ namespace Facepunch.Sky
             // requires.
             if ((controlling & ModFlags.cloud_Cover) == ModFlags.cloud_Cover)
             {
-                Structs.daystate4_t buffer1F;
-                int j1A = size - 1;
-                for (; j1A >= 0; --j1A)
+                Structs.daystate4_t cloudCover;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j1A].activeFlags & ModFlags.cloud_Cover) == ModFlags.cloud_Cover)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_Cover) == ModFlags.cloud_Cover)
                         break;
                 }
 
-                if (j1A != -1)
+                if (topIndex != -1)
                 {
-                    int j1B = j1A;
-                    buffer1F.morning = array[j1B].interp.cloud_Cover.morning; buffer1F.noon = array[j1B].interp.cloud_Cover.noon; buffer1F.afternoon = array[j1B].interp.cloud_Cover.afternoon; buffer1F.midnight = array[j1B].interp.cloud_Cover.midnight;
+                    int layer = topIndex;
+                    cloudCover.morning = array[layer].interp.cloud_Cover.morning; cloudCover.noon = array[layer].interp.cloud_Cover.noon; cloudCover.afternoon = array[layer].interp.cloud_Cover.afternoon; cloudCover.midnight = array[layer].interp.cloud_Cover.midnight;
 
 
                     if ((interpolating & ModFlags.cloud_Cover) == ModFlags.cloud_Cover)
                     {
-                        Structs.daystate4_t buffer20;
-                        if (__interp_up_cloud_Cover__(j1B, out buffer20))
+                        Structs.daystate4_t beneath;
+                        if (__interp_up_cloud_Cover__(layer, out beneath))
                         {
                             // Example: fade 0.75, beneath 0.2, top 0.6 gives 0.2 * 0.25 + 0.6 *
                             // 0.75 = 0.5 for each of the four fields.
-                            float f1C = array[j1B].fade;
-                            float f1D = 1.0f - f1C;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer1F.morning = (buffer20.morning * f1D) + (buffer1F.morning * f1C); buffer1F.noon = (buffer20.noon * f1D) + (buffer1F.noon * f1C); buffer1F.afternoon = (buffer20.afternoon * f1D) + (buffer1F.afternoon * f1C); buffer1F.midnight = (buffer20.midnight * f1D) + (buffer1F.midnight * f1C);
+                            cloudCover.morning = (beneath.morning * beneathWeight) + (cloudCover.morning * fade); cloudCover.noon = (beneath.noon * beneathWeight) + (cloudCover.noon * fade); cloudCover.afternoon = (beneath.afternoon * beneathWeight) + (cloudCover.afternoon * fade); cloudCover.midnight = (beneath.midnight * beneathWeight) + (cloudCover.midnight * fade);
                         }
-                        current.cloud_Cover.morning = buffer1F.morning; current.cloud_Cover.noon = buffer1F.noon; current.cloud_Cover.afternoon = buffer1F.afternoon; current.cloud_Cover.midnight = buffer1F.midnight;
+                        current.cloud_Cover.morning = cloudCover.morning; current.cloud_Cover.noon = cloudCover.noon; current.cloud_Cover.afternoon = cloudCover.afternoon; current.cloud_Cover.midnight = cloudCover.midnight;
                     }
                 }
             }
@@ -1203,31 +1202,31 @@ namespace Facepunch.Sky
             // Glow variance, four time-of-day fields.
             if ((controlling & ModFlags.cloud_GlowVariance) == ModFlags.cloud_GlowVariance)
             {
-                Structs.daystate4_t buffer21;
-                int j1C = size - 1;
-                for (; j1C >= 0; --j1C)
+                Structs.daystate4_t cloudGlowVariance;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j1C].activeFlags & ModFlags.cloud_GlowVariance) == ModFlags.cloud_GlowVariance)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_GlowVariance) == ModFlags.cloud_GlowVariance)
                         break;
                 }
 
-                if (j1C != -1)
+                if (topIndex != -1)
                 {
-                    int j1D = j1C;
-                    buffer21.morning = array[j1D].interp.cloud_GlowVariance.morning; buffer21.noon = array[j1D].interp.cloud_GlowVariance.noon; buffer21.afternoon = array[j1D].interp.cloud_GlowVariance.afternoon; buffer21.midnight = array[j1D].interp.cloud_GlowVariance.midnight;
+                    int layer = topIndex;
+                    cloudGlowVariance.morning = array[layer].interp.cloud_GlowVariance.morning; cloudGlowVariance.noon = array[layer].interp.cloud_GlowVariance.noon; cloudGlowVariance.afternoon = array[layer].interp.cloud_GlowVariance.afternoon; cloudGlowVariance.midnight = array[layer].interp.cloud_GlowVariance.midnight;
 
 
                     if ((interpolating & ModFlags.cloud_GlowVariance) == ModFlags.cloud_GlowVariance)
                     {
-                        Structs.daystate4_t buffer22;
-                        if (__interp_up_cloud_GlowVariance__(j1D, out buffer22))
+                        Structs.daystate4_t beneath;
+                        if (__interp_up_cloud_GlowVariance__(layer, out beneath))
                         {
-                            float f1E = array[j1D].fade;
-                            float f1F = 1.0f - f1E;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer21.morning = (buffer22.morning * f1F) + (buffer21.morning * f1E); buffer21.noon = (buffer22.noon * f1F) + (buffer21.noon * f1E); buffer21.afternoon = (buffer22.afternoon * f1F) + (buffer21.afternoon * f1E); buffer21.midnight = (buffer22.midnight * f1F) + (buffer21.midnight * f1E);
+                            cloudGlowVariance.morning = (beneath.morning * beneathWeight) + (cloudGlowVariance.morning * fade); cloudGlowVariance.noon = (beneath.noon * beneathWeight) + (cloudGlowVariance.noon * fade); cloudGlowVariance.afternoon = (beneath.afternoon * beneathWeight) + (cloudGlowVariance.afternoon * fade); cloudGlowVariance.midnight = (beneath.midnight * beneathWeight) + (cloudGlowVariance.midnight * fade);
                         }
-                        current.cloud_GlowVariance.morning = buffer21.morning; current.cloud_GlowVariance.noon = buffer21.noon; current.cloud_GlowVariance.afternoon = buffer21.afternoon; current.cloud_GlowVariance.midnight = buffer21.midnight;
+                        current.cloud_GlowVariance.morning = cloudGlowVariance.morning; current.cloud_GlowVariance.noon = cloudGlowVariance.noon; current.cloud_GlowVariance.afternoon = cloudGlowVariance.afternoon; current.cloud_GlowVariance.midnight = cloudGlowVariance.midnight;
                     }
                 }
             }
@@ -1235,31 +1234,31 @@ namespace Facepunch.Sky
             // Near cover, four time-of-day fields.
             if ((controlling & ModFlags.cloud_NearCover) == ModFlags.cloud_NearCover)
             {
-                Structs.daystate4_t buffer23;
-                int j1E = size - 1;
-                for (; j1E >= 0; --j1E)
+                Structs.daystate4_t cloudNearCover;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j1E].activeFlags & ModFlags.cloud_NearCover) == ModFlags.cloud_NearCover)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_NearCover) == ModFlags.cloud_NearCover)
                         break;
                 }
 
-                if (j1E != -1)
+                if (topIndex != -1)
                 {
-                    int j1F = j1E;
-                    buffer23.morning = array[j1F].interp.cloud_NearCover.morning; buffer23.noon = array[j1F].interp.cloud_NearCover.noon; buffer23.afternoon = array[j1F].interp.cloud_NearCover.afternoon; buffer23.midnight = array[j1F].interp.cloud_NearCover.midnight;
+                    int layer = topIndex;
+                    cloudNearCover.morning = array[layer].interp.cloud_NearCover.morning; cloudNearCover.noon = array[layer].interp.cloud_NearCover.noon; cloudNearCover.afternoon = array[layer].interp.cloud_NearCover.afternoon; cloudNearCover.midnight = array[layer].interp.cloud_NearCover.midnight;
 
 
                     if ((interpolating & ModFlags.cloud_NearCover) == ModFlags.cloud_NearCover)
                     {
-                        Structs.daystate4_t buffer24;
-                        if (__interp_up_cloud_NearCover__(j1F, out buffer24))
+                        Structs.daystate4_t beneath;
+                        if (__interp_up_cloud_NearCover__(layer, out beneath))
                         {
-                            float f20 = array[j1F].fade;
-                            float f21 = 1.0f - f20;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer23.morning = (buffer24.morning * f21) + (buffer23.morning * f20); buffer23.noon = (buffer24.noon * f21) + (buffer23.noon * f20); buffer23.afternoon = (buffer24.afternoon * f21) + (buffer23.afternoon * f20); buffer23.midnight = (buffer24.midnight * f21) + (buffer23.midnight * f20);
+                            cloudNearCover.morning = (beneath.morning * beneathWeight) + (cloudNearCover.morning * fade); cloudNearCover.noon = (beneath.noon * beneathWeight) + (cloudNearCover.noon * fade); cloudNearCover.afternoon = (beneath.afternoon * beneathWeight) + (cloudNearCover.afternoon * fade); cloudNearCover.midnight = (beneath.midnight * beneathWeight) + (cloudNearCover.midnight * fade);
                         }
-                        current.cloud_NearCover.morning = buffer23.morning; current.cloud_NearCover.noon = buffer23.noon; current.cloud_NearCover.afternoon = buffer23.afternoon; current.cloud_NearCover.midnight = buffer23.midnight;
+                        current.cloud_NearCover.morning = cloudNearCover.morning; current.cloud_NearCover.noon = cloudNearCover.noon; current.cloud_NearCover.afternoon = cloudNearCover.afternoon; current.cloud_NearCover.midnight = cloudNearCover.midnight;
                     }
                 }
             }
@@ -1267,31 +1266,31 @@ namespace Facepunch.Sky
             // Near glow variance, four time-of-day fields.
             if ((controlling & ModFlags.cloud_NearGlowVariance) == ModFlags.cloud_NearGlowVariance)
             {
-                Structs.daystate4_t buffer25;
-                int j20 = size - 1;
-                for (; j20 >= 0; --j20)
+                Structs.daystate4_t cloudNearGlowVariance;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j20].activeFlags & ModFlags.cloud_NearGlowVariance) == ModFlags.cloud_NearGlowVariance)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_NearGlowVariance) == ModFlags.cloud_NearGlowVariance)
                         break;
                 }
 
-                if (j20 != -1)
+                if (topIndex != -1)
                 {
-                    int j21 = j20;
-                    buffer25.morning = array[j21].interp.cloud_NearGlowVariance.morning; buffer25.noon = array[j21].interp.cloud_NearGlowVariance.noon; buffer25.afternoon = array[j21].interp.cloud_NearGlowVariance.afternoon; buffer25.midnight = array[j21].interp.cloud_NearGlowVariance.midnight;
+                    int layer = topIndex;
+                    cloudNearGlowVariance.morning = array[layer].interp.cloud_NearGlowVariance.morning; cloudNearGlowVariance.noon = array[layer].interp.cloud_NearGlowVariance.noon; cloudNearGlowVariance.afternoon = array[layer].interp.cloud_NearGlowVariance.afternoon; cloudNearGlowVariance.midnight = array[layer].interp.cloud_NearGlowVariance.midnight;
 
 
                     if ((interpolating & ModFlags.cloud_NearGlowVariance) == ModFlags.cloud_NearGlowVariance)
                     {
-                        Structs.daystate4_t buffer26;
-                        if (__interp_up_cloud_NearGlowVariance__(j21, out buffer26))
+                        Structs.daystate4_t beneath;
+                        if (__interp_up_cloud_NearGlowVariance__(layer, out beneath))
                         {
-                            float f22 = array[j21].fade;
-                            float f23 = 1.0f - f22;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer25.morning = (buffer26.morning * f23) + (buffer25.morning * f22); buffer25.noon = (buffer26.noon * f23) + (buffer25.noon * f22); buffer25.afternoon = (buffer26.afternoon * f23) + (buffer25.afternoon * f22); buffer25.midnight = (buffer26.midnight * f23) + (buffer25.midnight * f22);
+                            cloudNearGlowVariance.morning = (beneath.morning * beneathWeight) + (cloudNearGlowVariance.morning * fade); cloudNearGlowVariance.noon = (beneath.noon * beneathWeight) + (cloudNearGlowVariance.noon * fade); cloudNearGlowVariance.afternoon = (beneath.afternoon * beneathWeight) + (cloudNearGlowVariance.afternoon * fade); cloudNearGlowVariance.midnight = (beneath.midnight * beneathWeight) + (cloudNearGlowVariance.midnight * fade);
                         }
-                        current.cloud_NearGlowVariance.morning = buffer25.morning; current.cloud_NearGlowVariance.noon = buffer25.noon; current.cloud_NearGlowVariance.afternoon = buffer25.afternoon; current.cloud_NearGlowVariance.midnight = buffer25.midnight;
+                        current.cloud_NearGlowVariance.morning = cloudNearGlowVariance.morning; current.cloud_NearGlowVariance.noon = cloudNearGlowVariance.noon; current.cloud_NearGlowVariance.afternoon = cloudNearGlowVariance.afternoon; current.cloud_NearGlowVariance.midnight = cloudNearGlowVariance.midnight;
                     }
                 }
             }
@@ -1299,31 +1298,31 @@ namespace Facepunch.Sky
             // Near precipitation level, four time-of-day fields.
             if ((controlling & ModFlags.cloud_NearPrecipitationLevel) == ModFlags.cloud_NearPrecipitationLevel)
             {
-                Structs.daystate4_t buffer27;
-                int j22 = size - 1;
-                for (; j22 >= 0; --j22)
+                Structs.daystate4_t cloudNearPrecipitationLevel;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j22].activeFlags & ModFlags.cloud_NearPrecipitationLevel) == ModFlags.cloud_NearPrecipitationLevel)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_NearPrecipitationLevel) == ModFlags.cloud_NearPrecipitationLevel)
                         break;
                 }
 
-                if (j22 != -1)
+                if (topIndex != -1)
                 {
-                    int j23 = j22;
-                    buffer27.morning = array[j23].interp.cloud_NearPrecipitationLevel.morning; buffer27.noon = array[j23].interp.cloud_NearPrecipitationLevel.noon; buffer27.afternoon = array[j23].interp.cloud_NearPrecipitationLevel.afternoon; buffer27.midnight = array[j23].interp.cloud_NearPrecipitationLevel.midnight;
+                    int layer = topIndex;
+                    cloudNearPrecipitationLevel.morning = array[layer].interp.cloud_NearPrecipitationLevel.morning; cloudNearPrecipitationLevel.noon = array[layer].interp.cloud_NearPrecipitationLevel.noon; cloudNearPrecipitationLevel.afternoon = array[layer].interp.cloud_NearPrecipitationLevel.afternoon; cloudNearPrecipitationLevel.midnight = array[layer].interp.cloud_NearPrecipitationLevel.midnight;
 
 
                     if ((interpolating & ModFlags.cloud_NearPrecipitationLevel) == ModFlags.cloud_NearPrecipitationLevel)
                     {
-                        Structs.daystate4_t buffer28;
-                        if (__interp_up_cloud_NearPrecipitationLevel__(j23, out buffer28))
+                        Structs.daystate4_t beneath;
+                        if (__interp_up_cloud_NearPrecipitationLevel__(layer, out beneath))
                         {
-                            float f24 = array[j23].fade;
-                            float f25 = 1.0f - f24;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer27.morning = (buffer28.morning * f25) + (buffer27.morning * f24); buffer27.noon = (buffer28.noon * f25) + (buffer27.noon * f24); buffer27.afternoon = (buffer28.afternoon * f25) + (buffer27.afternoon * f24); buffer27.midnight = (buffer28.midnight * f25) + (buffer27.midnight * f24);
+                            cloudNearPrecipitationLevel.morning = (beneath.morning * beneathWeight) + (cloudNearPrecipitationLevel.morning * fade); cloudNearPrecipitationLevel.noon = (beneath.noon * beneathWeight) + (cloudNearPrecipitationLevel.noon * fade); cloudNearPrecipitationLevel.afternoon = (beneath.afternoon * beneathWeight) + (cloudNearPrecipitationLevel.afternoon * fade); cloudNearPrecipitationLevel.midnight = (beneath.midnight * beneathWeight) + (cloudNearPrecipitationLevel.midnight * fade);
                         }
-                        current.cloud_NearPrecipitationLevel.morning = buffer27.morning; current.cloud_NearPrecipitationLevel.noon = buffer27.noon; current.cloud_NearPrecipitationLevel.afternoon = buffer27.afternoon; current.cloud_NearPrecipitationLevel.midnight = buffer27.midnight;
+                        current.cloud_NearPrecipitationLevel.morning = cloudNearPrecipitationLevel.morning; current.cloud_NearPrecipitationLevel.noon = cloudNearPrecipitationLevel.noon; current.cloud_NearPrecipitationLevel.afternoon = cloudNearPrecipitationLevel.afternoon; current.cloud_NearPrecipitationLevel.midnight = cloudNearPrecipitationLevel.midnight;
                     }
                 }
             }
@@ -1331,31 +1330,31 @@ namespace Facepunch.Sky
             // Near view distance, four time-of-day fields.
             if ((controlling & ModFlags.cloud_NearViewDistance) == ModFlags.cloud_NearViewDistance)
             {
-                Structs.daystate4_t buffer29;
-                int j24 = size - 1;
-                for (; j24 >= 0; --j24)
+                Structs.daystate4_t cloudNearViewDistance;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j24].activeFlags & ModFlags.cloud_NearViewDistance) == ModFlags.cloud_NearViewDistance)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_NearViewDistance) == ModFlags.cloud_NearViewDistance)
                         break;
                 }
 
-                if (j24 != -1)
+                if (topIndex != -1)
                 {
-                    int j25 = j24;
-                    buffer29.morning = array[j25].interp.cloud_NearViewDistance.morning; buffer29.noon = array[j25].interp.cloud_NearViewDistance.noon; buffer29.afternoon = array[j25].interp.cloud_NearViewDistance.afternoon; buffer29.midnight = array[j25].interp.cloud_NearViewDistance.midnight;
+                    int layer = topIndex;
+                    cloudNearViewDistance.morning = array[layer].interp.cloud_NearViewDistance.morning; cloudNearViewDistance.noon = array[layer].interp.cloud_NearViewDistance.noon; cloudNearViewDistance.afternoon = array[layer].interp.cloud_NearViewDistance.afternoon; cloudNearViewDistance.midnight = array[layer].interp.cloud_NearViewDistance.midnight;
 
 
                     if ((interpolating & ModFlags.cloud_NearViewDistance) == ModFlags.cloud_NearViewDistance)
                     {
-                        Structs.daystate4_t buffer2A;
-                        if (__interp_up_cloud_NearViewDistance__(j25, out buffer2A))
+                        Structs.daystate4_t beneath;
+                        if (__interp_up_cloud_NearViewDistance__(layer, out beneath))
                         {
-                            float f26 = array[j25].fade;
-                            float f27 = 1.0f - f26;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer29.morning = (buffer2A.morning * f27) + (buffer29.morning * f26); buffer29.noon = (buffer2A.noon * f27) + (buffer29.noon * f26); buffer29.afternoon = (buffer2A.afternoon * f27) + (buffer29.afternoon * f26); buffer29.midnight = (buffer2A.midnight * f27) + (buffer29.midnight * f26);
+                            cloudNearViewDistance.morning = (beneath.morning * beneathWeight) + (cloudNearViewDistance.morning * fade); cloudNearViewDistance.noon = (beneath.noon * beneathWeight) + (cloudNearViewDistance.noon * fade); cloudNearViewDistance.afternoon = (beneath.afternoon * beneathWeight) + (cloudNearViewDistance.afternoon * fade); cloudNearViewDistance.midnight = (beneath.midnight * beneathWeight) + (cloudNearViewDistance.midnight * fade);
                         }
-                        current.cloud_NearViewDistance.morning = buffer29.morning; current.cloud_NearViewDistance.noon = buffer29.noon; current.cloud_NearViewDistance.afternoon = buffer29.afternoon; current.cloud_NearViewDistance.midnight = buffer29.midnight;
+                        current.cloud_NearViewDistance.morning = cloudNearViewDistance.morning; current.cloud_NearViewDistance.noon = cloudNearViewDistance.noon; current.cloud_NearViewDistance.afternoon = cloudNearViewDistance.afternoon; current.cloud_NearViewDistance.midnight = cloudNearViewDistance.midnight;
                     }
                 }
             }
@@ -1363,31 +1362,31 @@ namespace Facepunch.Sky
             // Precipitation level, four time-of-day fields.
             if ((controlling & ModFlags.cloud_PrecipitationLevel) == ModFlags.cloud_PrecipitationLevel)
             {
-                Structs.daystate4_t buffer2B;
-                int j26 = size - 1;
-                for (; j26 >= 0; --j26)
+                Structs.daystate4_t cloudPrecipitationLevel;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j26].activeFlags & ModFlags.cloud_PrecipitationLevel) == ModFlags.cloud_PrecipitationLevel)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_PrecipitationLevel) == ModFlags.cloud_PrecipitationLevel)
                         break;
                 }
 
-                if (j26 != -1)
+                if (topIndex != -1)
                 {
-                    int j27 = j26;
-                    buffer2B.morning = array[j27].interp.cloud_PrecipitationLevel.morning; buffer2B.noon = array[j27].interp.cloud_PrecipitationLevel.noon; buffer2B.afternoon = array[j27].interp.cloud_PrecipitationLevel.afternoon; buffer2B.midnight = array[j27].interp.cloud_PrecipitationLevel.midnight;
+                    int layer = topIndex;
+                    cloudPrecipitationLevel.morning = array[layer].interp.cloud_PrecipitationLevel.morning; cloudPrecipitationLevel.noon = array[layer].interp.cloud_PrecipitationLevel.noon; cloudPrecipitationLevel.afternoon = array[layer].interp.cloud_PrecipitationLevel.afternoon; cloudPrecipitationLevel.midnight = array[layer].interp.cloud_PrecipitationLevel.midnight;
 
 
                     if ((interpolating & ModFlags.cloud_PrecipitationLevel) == ModFlags.cloud_PrecipitationLevel)
                     {
-                        Structs.daystate4_t buffer2C;
-                        if (__interp_up_cloud_PrecipitationLevel__(j27, out buffer2C))
+                        Structs.daystate4_t beneath;
+                        if (__interp_up_cloud_PrecipitationLevel__(layer, out beneath))
                         {
-                            float f28 = array[j27].fade;
-                            float f29 = 1.0f - f28;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer2B.morning = (buffer2C.morning * f29) + (buffer2B.morning * f28); buffer2B.noon = (buffer2C.noon * f29) + (buffer2B.noon * f28); buffer2B.afternoon = (buffer2C.afternoon * f29) + (buffer2B.afternoon * f28); buffer2B.midnight = (buffer2C.midnight * f29) + (buffer2B.midnight * f28);
+                            cloudPrecipitationLevel.morning = (beneath.morning * beneathWeight) + (cloudPrecipitationLevel.morning * fade); cloudPrecipitationLevel.noon = (beneath.noon * beneathWeight) + (cloudPrecipitationLevel.noon * fade); cloudPrecipitationLevel.afternoon = (beneath.afternoon * beneathWeight) + (cloudPrecipitationLevel.afternoon * fade); cloudPrecipitationLevel.midnight = (beneath.midnight * beneathWeight) + (cloudPrecipitationLevel.midnight * fade);
                         }
-                        current.cloud_PrecipitationLevel.morning = buffer2B.morning; current.cloud_PrecipitationLevel.noon = buffer2B.noon; current.cloud_PrecipitationLevel.afternoon = buffer2B.afternoon; current.cloud_PrecipitationLevel.midnight = buffer2B.midnight;
+                        current.cloud_PrecipitationLevel.morning = cloudPrecipitationLevel.morning; current.cloud_PrecipitationLevel.noon = cloudPrecipitationLevel.noon; current.cloud_PrecipitationLevel.afternoon = cloudPrecipitationLevel.afternoon; current.cloud_PrecipitationLevel.midnight = cloudPrecipitationLevel.midnight;
                     }
                 }
             }
@@ -1395,31 +1394,31 @@ namespace Facepunch.Sky
             // View distance, four time-of-day fields.
             if ((controlling & ModFlags.cloud_ViewDistance) == ModFlags.cloud_ViewDistance)
             {
-                Structs.daystate4_t buffer2D;
-                int j28 = size - 1;
-                for (; j28 >= 0; --j28)
+                Structs.daystate4_t cloudViewDistance;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j28].activeFlags & ModFlags.cloud_ViewDistance) == ModFlags.cloud_ViewDistance)
+                    if ((array[topIndex].activeFlags & ModFlags.cloud_ViewDistance) == ModFlags.cloud_ViewDistance)
                         break;
                 }
 
-                if (j28 != -1)
+                if (topIndex != -1)
                 {
-                    int j29 = j28;
-                    buffer2D.morning = array[j29].interp.cloud_ViewDistance.morning; buffer2D.noon = array[j29].interp.cloud_ViewDistance.noon; buffer2D.afternoon = array[j29].interp.cloud_ViewDistance.afternoon; buffer2D.midnight = array[j29].interp.cloud_ViewDistance.midnight;
+                    int layer = topIndex;
+                    cloudViewDistance.morning = array[layer].interp.cloud_ViewDistance.morning; cloudViewDistance.noon = array[layer].interp.cloud_ViewDistance.noon; cloudViewDistance.afternoon = array[layer].interp.cloud_ViewDistance.afternoon; cloudViewDistance.midnight = array[layer].interp.cloud_ViewDistance.midnight;
 
 
                     if ((interpolating & ModFlags.cloud_ViewDistance) == ModFlags.cloud_ViewDistance)
                     {
-                        Structs.daystate4_t buffer2E;
-                        if (__interp_up_cloud_ViewDistance__(j29, out buffer2E))
+                        Structs.daystate4_t beneath;
+                        if (__interp_up_cloud_ViewDistance__(layer, out beneath))
                         {
-                            float f2A = array[j29].fade;
-                            float f2B = 1.0f - f2A;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer2D.morning = (buffer2E.morning * f2B) + (buffer2D.morning * f2A); buffer2D.noon = (buffer2E.noon * f2B) + (buffer2D.noon * f2A); buffer2D.afternoon = (buffer2E.afternoon * f2B) + (buffer2D.afternoon * f2A); buffer2D.midnight = (buffer2E.midnight * f2B) + (buffer2D.midnight * f2A);
+                            cloudViewDistance.morning = (beneath.morning * beneathWeight) + (cloudViewDistance.morning * fade); cloudViewDistance.noon = (beneath.noon * beneathWeight) + (cloudViewDistance.noon * fade); cloudViewDistance.afternoon = (beneath.afternoon * beneathWeight) + (cloudViewDistance.afternoon * fade); cloudViewDistance.midnight = (beneath.midnight * beneathWeight) + (cloudViewDistance.midnight * fade);
                         }
-                        current.cloud_ViewDistance.morning = buffer2D.morning; current.cloud_ViewDistance.noon = buffer2D.noon; current.cloud_ViewDistance.afternoon = buffer2D.afternoon; current.cloud_ViewDistance.midnight = buffer2D.midnight;
+                        current.cloud_ViewDistance.morning = cloudViewDistance.morning; current.cloud_ViewDistance.noon = cloudViewDistance.noon; current.cloud_ViewDistance.afternoon = cloudViewDistance.afternoon; current.cloud_ViewDistance.midnight = cloudViewDistance.midnight;
                     }
                 }
             }
@@ -1428,30 +1427,30 @@ namespace Facepunch.Sky
             // brightness in current are left as they were.
             if ((controlling & ModFlags.daySky_LightBrightness) == ModFlags.daySky_LightBrightness)
             {
-                int j2A = size - 1;
-                for (; j2A >= 0; --j2A)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j2A].activeFlags & ModFlags.daySky_LightBrightness) == ModFlags.daySky_LightBrightness)
+                    if ((array[topIndex].activeFlags & ModFlags.daySky_LightBrightness) == ModFlags.daySky_LightBrightness)
                         break;
                 }
 
-                if (j2A != -1)
+                if (topIndex != -1)
                 {
-                    int j2B = j2A;
-                    buffer0E.a.x = array[j2B].interp.daySky_LightBrightness.a.x; buffer0E.b.x = array[j2B].interp.daySky_LightBrightness.b.x; buffer0E.c.x = array[j2B].interp.daySky_LightBrightness.c.x; buffer0E.d.x = array[j2B].interp.daySky_LightBrightness.d.x;
+                    int layer = topIndex;
+                    daySkyLightBrightness.a.x = array[layer].interp.daySky_LightBrightness.a.x; daySkyLightBrightness.b.x = array[layer].interp.daySky_LightBrightness.b.x; daySkyLightBrightness.c.x = array[layer].interp.daySky_LightBrightness.c.x; daySkyLightBrightness.d.x = array[layer].interp.daySky_LightBrightness.d.x;
 
 
                     if ((interpolating & ModFlags.daySky_LightBrightness) == ModFlags.daySky_LightBrightness)
                     {
-                        Structs.M14 buffer2F;
-                        if (__interp_up_daySky_LightBrightness__(j2B, out buffer2F))
+                        Structs.M14 beneath;
+                        if (__interp_up_daySky_LightBrightness__(layer, out beneath))
                         {
-                            float f2C = array[j2B].fade;
-                            float f2D = 1.0f - f2C;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer0E.a.x = (buffer2F.a.x * f2D) + (buffer0E.a.x * f2C); buffer0E.b.x = (buffer2F.b.x * f2D) + (buffer0E.b.x * f2C); buffer0E.c.x = (buffer2F.c.x * f2D) + (buffer0E.c.x * f2C); buffer0E.d.x = (buffer2F.d.x * f2D) + (buffer0E.d.x * f2C);
+                            daySkyLightBrightness.a.x = (beneath.a.x * beneathWeight) + (daySkyLightBrightness.a.x * fade); daySkyLightBrightness.b.x = (beneath.b.x * beneathWeight) + (daySkyLightBrightness.b.x * fade); daySkyLightBrightness.c.x = (beneath.c.x * beneathWeight) + (daySkyLightBrightness.c.x * fade); daySkyLightBrightness.d.x = (beneath.d.x * beneathWeight) + (daySkyLightBrightness.d.x * fade);
                         }
-                        current.daySky_LightBrightness.a.x = buffer0E.a.x; current.daySky_LightBrightness.b.x = buffer0E.b.x; current.daySky_LightBrightness.c.x = buffer0E.c.x; current.daySky_LightBrightness.d.x = buffer0E.d.x;
+                        current.daySky_LightBrightness.a.x = daySkyLightBrightness.a.x; current.daySky_LightBrightness.b.x = daySkyLightBrightness.b.x; current.daySky_LightBrightness.c.x = daySkyLightBrightness.c.x; current.daySky_LightBrightness.d.x = daySkyLightBrightness.d.x;
                     }
                 }
             }
@@ -1459,62 +1458,62 @@ namespace Facepunch.Sky
             // Moon size, four time-of-day fields.
             if ((controlling & ModFlags.moon_Size) == ModFlags.moon_Size)
             {
-                Structs.daystate4_t buffer30;
-                int j2E = size - 1;
-                for (; j2E >= 0; --j2E)
+                Structs.daystate4_t moonSize;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j2E].activeFlags & ModFlags.moon_Size) == ModFlags.moon_Size)
+                    if ((array[topIndex].activeFlags & ModFlags.moon_Size) == ModFlags.moon_Size)
                         break;
                 }
 
-                if (j2E != -1)
+                if (topIndex != -1)
                 {
-                    int j2F = j2E;
-                    buffer30.morning = array[j2F].interp.moon_Size.morning; buffer30.noon = array[j2F].interp.moon_Size.noon; buffer30.afternoon = array[j2F].interp.moon_Size.afternoon; buffer30.midnight = array[j2F].interp.moon_Size.midnight;
+                    int layer = topIndex;
+                    moonSize.morning = array[layer].interp.moon_Size.morning; moonSize.noon = array[layer].interp.moon_Size.noon; moonSize.afternoon = array[layer].interp.moon_Size.afternoon; moonSize.midnight = array[layer].interp.moon_Size.midnight;
 
 
                     if ((interpolating & ModFlags.moon_Size) == ModFlags.moon_Size)
                     {
-                        Structs.daystate4_t buffer31;
-                        if (__interp_up_moon_Size__(j2F, out buffer31))
+                        Structs.daystate4_t beneath;
+                        if (__interp_up_moon_Size__(layer, out beneath))
                         {
-                            float f2E = array[j2F].fade;
-                            float f2F = 1.0f - f2E;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer30.morning = (buffer31.morning * f2F) + (buffer30.morning * f2E); buffer30.noon = (buffer31.noon * f2F) + (buffer30.noon * f2E); buffer30.afternoon = (buffer31.afternoon * f2F) + (buffer30.afternoon * f2E); buffer30.midnight = (buffer31.midnight * f2F) + (buffer30.midnight * f2E);
+                            moonSize.morning = (beneath.morning * beneathWeight) + (moonSize.morning * fade); moonSize.noon = (beneath.noon * beneathWeight) + (moonSize.noon * fade); moonSize.afternoon = (beneath.afternoon * beneathWeight) + (moonSize.afternoon * fade); moonSize.midnight = (beneath.midnight * beneathWeight) + (moonSize.midnight * fade);
                         }
-                        current.moon_Size.morning = buffer30.morning; current.moon_Size.noon = buffer30.noon; current.moon_Size.afternoon = buffer30.afternoon; current.moon_Size.midnight = buffer30.midnight;
+                        current.moon_Size.morning = moonSize.morning; current.moon_Size.noon = moonSize.noon; current.moon_Size.afternoon = moonSize.afternoon; current.moon_Size.midnight = moonSize.midnight;
                     }
                 }
             }
 
-            // Night light brightness, x of a to d only, in buffer0F.
+            // Night light brightness, x of a to d only, in nightSkyLightBrightness.
             if ((controlling & ModFlags.nightSky_LightBrightness) == ModFlags.nightSky_LightBrightness)
             {
-                int j30 = size - 1;
-                for (; j30 >= 0; --j30)
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j30].activeFlags & ModFlags.nightSky_LightBrightness) == ModFlags.nightSky_LightBrightness)
+                    if ((array[topIndex].activeFlags & ModFlags.nightSky_LightBrightness) == ModFlags.nightSky_LightBrightness)
                         break;
                 }
 
-                if (j30 != -1)
+                if (topIndex != -1)
                 {
-                    int j31 = j30;
-                    buffer0F.a.x = array[j31].interp.nightSky_LightBrightness.a.x; buffer0F.b.x = array[j31].interp.nightSky_LightBrightness.b.x; buffer0F.c.x = array[j31].interp.nightSky_LightBrightness.c.x; buffer0F.d.x = array[j31].interp.nightSky_LightBrightness.d.x;
+                    int layer = topIndex;
+                    nightSkyLightBrightness.a.x = array[layer].interp.nightSky_LightBrightness.a.x; nightSkyLightBrightness.b.x = array[layer].interp.nightSky_LightBrightness.b.x; nightSkyLightBrightness.c.x = array[layer].interp.nightSky_LightBrightness.c.x; nightSkyLightBrightness.d.x = array[layer].interp.nightSky_LightBrightness.d.x;
 
 
                     if ((interpolating & ModFlags.nightSky_LightBrightness) == ModFlags.nightSky_LightBrightness)
                     {
-                        Structs.M14 buffer32;
-                        if (__interp_up_nightSky_LightBrightness__(j31, out buffer32))
+                        Structs.M14 beneath;
+                        if (__interp_up_nightSky_LightBrightness__(layer, out beneath))
                         {
-                            float f30 = array[j31].fade;
-                            float f31 = 1.0f - f30;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer0F.a.x = (buffer32.a.x * f31) + (buffer0F.a.x * f30); buffer0F.b.x = (buffer32.b.x * f31) + (buffer0F.b.x * f30); buffer0F.c.x = (buffer32.c.x * f31) + (buffer0F.c.x * f30); buffer0F.d.x = (buffer32.d.x * f31) + (buffer0F.d.x * f30);
+                            nightSkyLightBrightness.a.x = (beneath.a.x * beneathWeight) + (nightSkyLightBrightness.a.x * fade); nightSkyLightBrightness.b.x = (beneath.b.x * beneathWeight) + (nightSkyLightBrightness.b.x * fade); nightSkyLightBrightness.c.x = (beneath.c.x * beneathWeight) + (nightSkyLightBrightness.c.x * fade); nightSkyLightBrightness.d.x = (beneath.d.x * beneathWeight) + (nightSkyLightBrightness.d.x * fade);
                         }
-                        current.nightSky_LightBrightness.a.x = buffer0F.a.x; current.nightSky_LightBrightness.b.x = buffer0F.b.x; current.nightSky_LightBrightness.c.x = buffer0F.c.x; current.nightSky_LightBrightness.d.x = buffer0F.d.x;
+                        current.nightSky_LightBrightness.a.x = nightSkyLightBrightness.a.x; current.nightSky_LightBrightness.b.x = nightSkyLightBrightness.b.x; current.nightSky_LightBrightness.c.x = nightSkyLightBrightness.c.x; current.nightSky_LightBrightness.d.x = nightSkyLightBrightness.d.x;
                     }
                 }
             }
@@ -1522,31 +1521,31 @@ namespace Facepunch.Sky
             // Rain cloud cover, four time-of-day fields.
             if ((controlling & ModFlags.rainCloud_Cover) == ModFlags.rainCloud_Cover)
             {
-                Structs.daystate4_t buffer33;
-                int j32 = size - 1;
-                for (; j32 >= 0; --j32)
+                Structs.daystate4_t rainCloudCover;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j32].activeFlags & ModFlags.rainCloud_Cover) == ModFlags.rainCloud_Cover)
+                    if ((array[topIndex].activeFlags & ModFlags.rainCloud_Cover) == ModFlags.rainCloud_Cover)
                         break;
                 }
 
-                if (j32 != -1)
+                if (topIndex != -1)
                 {
-                    int j33 = j32;
-                    buffer33.morning = array[j33].interp.rainCloud_Cover.morning; buffer33.noon = array[j33].interp.rainCloud_Cover.noon; buffer33.afternoon = array[j33].interp.rainCloud_Cover.afternoon; buffer33.midnight = array[j33].interp.rainCloud_Cover.midnight;
+                    int layer = topIndex;
+                    rainCloudCover.morning = array[layer].interp.rainCloud_Cover.morning; rainCloudCover.noon = array[layer].interp.rainCloud_Cover.noon; rainCloudCover.afternoon = array[layer].interp.rainCloud_Cover.afternoon; rainCloudCover.midnight = array[layer].interp.rainCloud_Cover.midnight;
 
 
                     if ((interpolating & ModFlags.rainCloud_Cover) == ModFlags.rainCloud_Cover)
                     {
-                        Structs.daystate4_t buffer34;
-                        if (__interp_up_rainCloud_Cover__(j33, out buffer34))
+                        Structs.daystate4_t beneath;
+                        if (__interp_up_rainCloud_Cover__(layer, out beneath))
                         {
-                            float f32 = array[j33].fade;
-                            float f33 = 1.0f - f32;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer33.morning = (buffer34.morning * f33) + (buffer33.morning * f32); buffer33.noon = (buffer34.noon * f33) + (buffer33.noon * f32); buffer33.afternoon = (buffer34.afternoon * f33) + (buffer33.afternoon * f32); buffer33.midnight = (buffer34.midnight * f33) + (buffer33.midnight * f32);
+                            rainCloudCover.morning = (beneath.morning * beneathWeight) + (rainCloudCover.morning * fade); rainCloudCover.noon = (beneath.noon * beneathWeight) + (rainCloudCover.noon * fade); rainCloudCover.afternoon = (beneath.afternoon * beneathWeight) + (rainCloudCover.afternoon * fade); rainCloudCover.midnight = (beneath.midnight * beneathWeight) + (rainCloudCover.midnight * fade);
                         }
-                        current.rainCloud_Cover.morning = buffer33.morning; current.rainCloud_Cover.noon = buffer33.noon; current.rainCloud_Cover.afternoon = buffer33.afternoon; current.rainCloud_Cover.midnight = buffer33.midnight;
+                        current.rainCloud_Cover.morning = rainCloudCover.morning; current.rainCloud_Cover.noon = rainCloudCover.noon; current.rainCloud_Cover.afternoon = rainCloudCover.afternoon; current.rainCloud_Cover.midnight = rainCloudCover.midnight;
                     }
                 }
             }
@@ -1554,32 +1553,32 @@ namespace Facepunch.Sky
             // Single-value properties. Example: fade 0.5, beneath 0, top 1 gives 0.5.
             if ((controlling & ModFlags.weather_DropletLevel) == ModFlags.weather_DropletLevel)
             {
-                Structs.V1 buffer35;
-                int j34 = size - 1;
-                for (; j34 >= 0; --j34)
+                Structs.V1 weatherDropletLevel;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j34].activeFlags & ModFlags.weather_DropletLevel) == ModFlags.weather_DropletLevel)
+                    if ((array[topIndex].activeFlags & ModFlags.weather_DropletLevel) == ModFlags.weather_DropletLevel)
                         break;
                 }
 
-                if (j34 != -1)
+                if (topIndex != -1)
                 {
-                    int j35 = j34;
-                    buffer35.x = array[j35].interp.weather_DropletLevel.x;
+                    int layer = topIndex;
+                    weatherDropletLevel.x = array[layer].interp.weather_DropletLevel.x;
 
                     if ((interpolating & ModFlags.weather_DropletLevel) == ModFlags.weather_DropletLevel)
                     {
-                        Structs.V1 buffer36;
-                        if (__interp_up_weather_DropletLevel__(j35, out buffer36))
+                        Structs.V1 beneath;
+                        if (__interp_up_weather_DropletLevel__(layer, out beneath))
                         {
-                            float f34 = array[j35].fade;
-                            float f35 = 1.0f - f34;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
                             // Same weighting for a single value: fade 0.2, beneath 5, top 10 gives
                             // 5 * 0.8 + 10 * 0.2 = 6.
-                            buffer35.x = (buffer36.x * f35) + (buffer35.x * f34);
+                            weatherDropletLevel.x = (beneath.x * beneathWeight) + (weatherDropletLevel.x * fade);
                         }
-                        current.weather_DropletLevel.x = buffer35.x;
+                        current.weather_DropletLevel.x = weatherDropletLevel.x;
                     }
                 }
             }
@@ -1587,30 +1586,30 @@ namespace Facepunch.Sky
             // Heavy rain level, one value.
             if ((controlling & ModFlags.weather_HeavyRainLevel) == ModFlags.weather_HeavyRainLevel)
             {
-                Structs.V1 buffer37;
-                int j36 = size - 1;
-                for (; j36 >= 0; --j36)
+                Structs.V1 weatherHeavyRainLevel;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j36].activeFlags & ModFlags.weather_HeavyRainLevel) == ModFlags.weather_HeavyRainLevel)
+                    if ((array[topIndex].activeFlags & ModFlags.weather_HeavyRainLevel) == ModFlags.weather_HeavyRainLevel)
                         break;
                 }
 
-                if (j36 != -1)
+                if (topIndex != -1)
                 {
-                    int j37 = j36;
-                    buffer37.x = array[j37].interp.weather_HeavyRainLevel.x;
+                    int layer = topIndex;
+                    weatherHeavyRainLevel.x = array[layer].interp.weather_HeavyRainLevel.x;
 
                     if ((interpolating & ModFlags.weather_HeavyRainLevel) == ModFlags.weather_HeavyRainLevel)
                     {
-                        Structs.V1 buffer38;
-                        if (__interp_up_weather_HeavyRainLevel__(j37, out buffer38))
+                        Structs.V1 beneath;
+                        if (__interp_up_weather_HeavyRainLevel__(layer, out beneath))
                         {
-                            float f36 = array[j37].fade;
-                            float f37 = 1.0f - f36;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer37.x = (buffer38.x * f37) + (buffer37.x * f36);
+                            weatherHeavyRainLevel.x = (beneath.x * beneathWeight) + (weatherHeavyRainLevel.x * fade);
                         }
-                        current.weather_HeavyRainLevel.x = buffer37.x;
+                        current.weather_HeavyRainLevel.x = weatherHeavyRainLevel.x;
                     }
                 }
             }
@@ -1618,30 +1617,30 @@ namespace Facepunch.Sky
             // Lightning frequency, one value.
             if ((controlling & ModFlags.weather_LightningFrequency) == ModFlags.weather_LightningFrequency)
             {
-                Structs.V1 buffer39;
-                int j38 = size - 1;
-                for (; j38 >= 0; --j38)
+                Structs.V1 weatherLightningFrequency;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j38].activeFlags & ModFlags.weather_LightningFrequency) == ModFlags.weather_LightningFrequency)
+                    if ((array[topIndex].activeFlags & ModFlags.weather_LightningFrequency) == ModFlags.weather_LightningFrequency)
                         break;
                 }
 
-                if (j38 != -1)
+                if (topIndex != -1)
                 {
-                    int j39 = j38;
-                    buffer39.x = array[j39].interp.weather_LightningFrequency.x;
+                    int layer = topIndex;
+                    weatherLightningFrequency.x = array[layer].interp.weather_LightningFrequency.x;
 
                     if ((interpolating & ModFlags.weather_LightningFrequency) == ModFlags.weather_LightningFrequency)
                     {
-                        Structs.V1 buffer3A;
-                        if (__interp_up_weather_LightningFrequency__(j39, out buffer3A))
+                        Structs.V1 beneath;
+                        if (__interp_up_weather_LightningFrequency__(layer, out beneath))
                         {
-                            float f38 = array[j39].fade;
-                            float f39 = 1.0f - f38;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer39.x = (buffer3A.x * f39) + (buffer39.x * f38);
+                            weatherLightningFrequency.x = (beneath.x * beneathWeight) + (weatherLightningFrequency.x * fade);
                         }
-                        current.weather_LightningFrequency.x = buffer39.x;
+                        current.weather_LightningFrequency.x = weatherLightningFrequency.x;
                     }
                 }
             }
@@ -1649,30 +1648,30 @@ namespace Facepunch.Sky
             // Light rain level, one value.
             if ((controlling & ModFlags.weather_LightRainLevel) == ModFlags.weather_LightRainLevel)
             {
-                Structs.V1 buffer3B;
-                int j3A = size - 1;
-                for (; j3A >= 0; --j3A)
+                Structs.V1 weatherLightRainLevel;
+                int topIndex = size - 1;
+                for (; topIndex >= 0; --topIndex)
                 {
-                    if ((array[j3A].activeFlags & ModFlags.weather_LightRainLevel) == ModFlags.weather_LightRainLevel)
+                    if ((array[topIndex].activeFlags & ModFlags.weather_LightRainLevel) == ModFlags.weather_LightRainLevel)
                         break;
                 }
 
-                if (j3A != -1)
+                if (topIndex != -1)
                 {
-                    int j3B = j3A;
-                    buffer3B.x = array[j3B].interp.weather_LightRainLevel.x;
+                    int layer = topIndex;
+                    weatherLightRainLevel.x = array[layer].interp.weather_LightRainLevel.x;
 
                     if ((interpolating & ModFlags.weather_LightRainLevel) == ModFlags.weather_LightRainLevel)
                     {
-                        Structs.V1 buffer3C;
-                        if (__interp_up_weather_LightRainLevel__(j3B, out buffer3C))
+                        Structs.V1 beneath;
+                        if (__interp_up_weather_LightRainLevel__(layer, out beneath))
                         {
-                            float f3A = array[j3B].fade;
-                            float f3B = 1.0f - f3A;
+                            float fade = array[layer].fade;
+                            float beneathWeight = 1.0f - fade;
 
-                            buffer3B.x = (buffer3C.x * f3B) + (buffer3B.x * f3A);
+                            weatherLightRainLevel.x = (beneath.x * beneathWeight) + (weatherLightRainLevel.x * fade);
                         }
-                        current.weather_LightRainLevel.x = buffer3B.x;
+                        current.weather_LightRainLevel.x = weatherLightRainLevel.x;
                     }
                 }
             }
@@ -1680,16 +1679,16 @@ namespace Facepunch.Sky
             // Removes layers left with no flags at all, including those emptied by the stripping
             // loop in this same step. The first pass could not catch those, because it had already
             // visited them.
-            for (int i090 = 0; i090 < size; ++i090)
+            for (int i = 0; i < size; ++i)
             {
                 // Unlike the first pass, this removal does not depend on interpolating. A layer
                 // with flags None holds nothing that a fade could still need.
-                if (array[i090].flags == ModFlags.None)
-                    Remove(i090--);
+                if (array[i].flags == ModFlags.None)
+                    Remove(i--);
             }
 
             // Reflects the state at entry, captured before any fade finished in this step.
-            return a00;
+            return wasInterpolating;
         }
     }
 }

@@ -364,103 +364,71 @@ namespace Facepunch.Sky
                     v.y = nightSky_Radii.atmosphere;
                     v.z = nightSky_Radii.camera;
                     return 3;
-                // Both unused slots take zero through one local, and the scalar goes in v.x last.
-                // The order of the writes doesn't matter, because every field is assigned before
-                // the return, as out requires.
+                // Both unused slots are zeroed in one chained assignment, and the scalar goes in v.x
+                // last. The order of the writes doesn't matter, because every field is assigned
+                // before the return, as out requires.
                 case ModBit.cloud_Cover:
-                    float r0;
-                    v.z = r0 = 0.0f;
-                    v.y = r0;
+                    v.z = v.y = 0.0f;
                     v.x = cloud_Cover;
                     return 1;
                 case ModBit.cloud_GlowVariance:
-                    float r1;
-                    v.z = r1 = 0.0f;
-                    v.y = r1;
+                    v.z = v.y = 0.0f;
                     v.x = cloud_GlowVariance;
                     return 1;
                 case ModBit.cloud_NearCover:
-                    float r2;
-                    v.z = r2 = 0.0f;
-                    v.y = r2;
+                    v.z = v.y = 0.0f;
                     v.x = cloud_NearCover;
                     return 1;
                 case ModBit.cloud_NearGlowVariance:
-                    float r3;
-                    v.z = r3 = 0.0f;
-                    v.y = r3;
+                    v.z = v.y = 0.0f;
                     v.x = cloud_NearGlowVariance;
                     return 1;
                 case ModBit.cloud_NearPrecipitationLevel:
-                    float r4;
-                    v.z = r4 = 0.0f;
-                    v.y = r4;
+                    v.z = v.y = 0.0f;
                     v.x = cloud_NearPrecipitationLevel;
                     return 1;
                 case ModBit.cloud_NearViewDistance:
-                    float r5;
-                    v.z = r5 = 0.0f;
-                    v.y = r5;
+                    v.z = v.y = 0.0f;
                     v.x = cloud_NearViewDistance;
                     return 1;
                 case ModBit.cloud_PrecipitationLevel:
-                    float r6;
-                    v.z = r6 = 0.0f;
-                    v.y = r6;
+                    v.z = v.y = 0.0f;
                     v.x = cloud_PrecipitationLevel;
                     return 1;
                 case ModBit.cloud_ViewDistance:
-                    float r7;
-                    v.z = r7 = 0.0f;
-                    v.y = r7;
+                    v.z = v.y = 0.0f;
                     v.x = cloud_ViewDistance;
                     return 1;
                 case ModBit.daySky_LightBrightness:
-                    float r8;
-                    v.z = r8 = 0.0f;
-                    v.y = r8;
+                    v.z = v.y = 0.0f;
                     v.x = daySky_LightBrightness;
                     return 1;
                 case ModBit.moon_Size:
-                    float r9;
-                    v.z = r9 = 0.0f;
-                    v.y = r9;
+                    v.z = v.y = 0.0f;
                     v.x = moon_Size;
                     return 1;
                 case ModBit.nightSky_LightBrightness:
-                    float r10;
-                    v.z = r10 = 0.0f;
-                    v.y = r10;
+                    v.z = v.y = 0.0f;
                     v.x = nightSky_LightBrightness;
                     return 1;
                 case ModBit.rainCloud_Cover:
-                    float r11;
-                    v.z = r11 = 0.0f;
-                    v.y = r11;
+                    v.z = v.y = 0.0f;
                     v.x = rainCloud_Cover;
                     return 1;
                 case ModBit.weather_DropletLevel:
-                    float r12;
-                    v.z = r12 = 0.0f;
-                    v.y = r12;
+                    v.z = v.y = 0.0f;
                     v.x = weather_DropletLevel;
                     return 1;
                 case ModBit.weather_HeavyRainLevel:
-                    float r13;
-                    v.z = r13 = 0.0f;
-                    v.y = r13;
+                    v.z = v.y = 0.0f;
                     v.x = weather_HeavyRainLevel;
                     return 1;
                 case ModBit.weather_LightningFrequency:
-                    float r14;
-                    v.z = r14 = 0.0f;
-                    v.y = r14;
+                    v.z = v.y = 0.0f;
                     v.x = weather_LightningFrequency;
                     return 1;
                 case ModBit.weather_LightRainLevel:
-                    float r15;
-                    v.z = r15 = 0.0f;
-                    v.y = r15;
+                    v.z = v.y = 0.0f;
                     v.x = weather_LightRainLevel;
                     return 1;
                 // An unknown member zeroes every slot and returns 0, the same as the narrower
@@ -559,99 +527,67 @@ namespace Facepunch.Sky
                 // zeroed. A caller that checks only for a non-zero camera cannot tell this apart
                 // from a real three-component value, so it should check the returned 1 instead.
                 case ModBit.cloud_Cover:
-                    float r0;
-                    v.camera = r0 = 0.0f;
-                    v.atmosphere = r0;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = cloud_Cover;
                     return 1;
                 case ModBit.cloud_GlowVariance:
-                    float r1;
-                    v.camera = r1 = 0.0f;
-                    v.atmosphere = r1;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = cloud_GlowVariance;
                     return 1;
                 case ModBit.cloud_NearCover:
-                    float r2;
-                    v.camera = r2 = 0.0f;
-                    v.atmosphere = r2;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = cloud_NearCover;
                     return 1;
                 case ModBit.cloud_NearGlowVariance:
-                    float r3;
-                    v.camera = r3 = 0.0f;
-                    v.atmosphere = r3;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = cloud_NearGlowVariance;
                     return 1;
                 case ModBit.cloud_NearPrecipitationLevel:
-                    float r4;
-                    v.camera = r4 = 0.0f;
-                    v.atmosphere = r4;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = cloud_NearPrecipitationLevel;
                     return 1;
                 case ModBit.cloud_NearViewDistance:
-                    float r5;
-                    v.camera = r5 = 0.0f;
-                    v.atmosphere = r5;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = cloud_NearViewDistance;
                     return 1;
                 case ModBit.cloud_PrecipitationLevel:
-                    float r6;
-                    v.camera = r6 = 0.0f;
-                    v.atmosphere = r6;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = cloud_PrecipitationLevel;
                     return 1;
                 case ModBit.cloud_ViewDistance:
-                    float r7;
-                    v.camera = r7 = 0.0f;
-                    v.atmosphere = r7;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = cloud_ViewDistance;
                     return 1;
                 case ModBit.daySky_LightBrightness:
-                    float r8;
-                    v.camera = r8 = 0.0f;
-                    v.atmosphere = r8;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = daySky_LightBrightness;
                     return 1;
                 case ModBit.moon_Size:
-                    float r9;
-                    v.camera = r9 = 0.0f;
-                    v.atmosphere = r9;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = moon_Size;
                     return 1;
                 case ModBit.nightSky_LightBrightness:
-                    float r10;
-                    v.camera = r10 = 0.0f;
-                    v.atmosphere = r10;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = nightSky_LightBrightness;
                     return 1;
                 case ModBit.rainCloud_Cover:
-                    float r11;
-                    v.camera = r11 = 0.0f;
-                    v.atmosphere = r11;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = rainCloud_Cover;
                     return 1;
                 case ModBit.weather_DropletLevel:
-                    float r12;
-                    v.camera = r12 = 0.0f;
-                    v.atmosphere = r12;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = weather_DropletLevel;
                     return 1;
                 case ModBit.weather_HeavyRainLevel:
-                    float r13;
-                    v.camera = r13 = 0.0f;
-                    v.atmosphere = r13;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = weather_HeavyRainLevel;
                     return 1;
                 case ModBit.weather_LightningFrequency:
-                    float r14;
-                    v.camera = r14 = 0.0f;
-                    v.atmosphere = r14;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = weather_LightningFrequency;
                     return 1;
                 case ModBit.weather_LightRainLevel:
-                    float r15;
-                    v.camera = r15 = 0.0f;
-                    v.atmosphere = r15;
+                    v.camera = v.atmosphere = 0.0f;
                     v.planet = weather_LightRainLevel;
                     return 1;
                 // An unknown member clears all three fields and returns 0.
@@ -747,99 +683,67 @@ namespace Facepunch.Sky
                 // Scalar settings fill r and zero g and b, and return 1. Read the result before
                 // treating the output as a colour.
                 case ModBit.cloud_Cover:
-                    float r0;
-                    v.b = r0 = 0.0f;
-                    v.g = r0;
+                    v.b = v.g = 0.0f;
                     v.r = cloud_Cover;
                     return 1;
                 case ModBit.cloud_GlowVariance:
-                    float r1;
-                    v.b = r1 = 0.0f;
-                    v.g = r1;
+                    v.b = v.g = 0.0f;
                     v.r = cloud_GlowVariance;
                     return 1;
                 case ModBit.cloud_NearCover:
-                    float r2;
-                    v.b = r2 = 0.0f;
-                    v.g = r2;
+                    v.b = v.g = 0.0f;
                     v.r = cloud_NearCover;
                     return 1;
                 case ModBit.cloud_NearGlowVariance:
-                    float r3;
-                    v.b = r3 = 0.0f;
-                    v.g = r3;
+                    v.b = v.g = 0.0f;
                     v.r = cloud_NearGlowVariance;
                     return 1;
                 case ModBit.cloud_NearPrecipitationLevel:
-                    float r4;
-                    v.b = r4 = 0.0f;
-                    v.g = r4;
+                    v.b = v.g = 0.0f;
                     v.r = cloud_NearPrecipitationLevel;
                     return 1;
                 case ModBit.cloud_NearViewDistance:
-                    float r5;
-                    v.b = r5 = 0.0f;
-                    v.g = r5;
+                    v.b = v.g = 0.0f;
                     v.r = cloud_NearViewDistance;
                     return 1;
                 case ModBit.cloud_PrecipitationLevel:
-                    float r6;
-                    v.b = r6 = 0.0f;
-                    v.g = r6;
+                    v.b = v.g = 0.0f;
                     v.r = cloud_PrecipitationLevel;
                     return 1;
                 case ModBit.cloud_ViewDistance:
-                    float r7;
-                    v.b = r7 = 0.0f;
-                    v.g = r7;
+                    v.b = v.g = 0.0f;
                     v.r = cloud_ViewDistance;
                     return 1;
                 case ModBit.daySky_LightBrightness:
-                    float r8;
-                    v.b = r8 = 0.0f;
-                    v.g = r8;
+                    v.b = v.g = 0.0f;
                     v.r = daySky_LightBrightness;
                     return 1;
                 case ModBit.moon_Size:
-                    float r9;
-                    v.b = r9 = 0.0f;
-                    v.g = r9;
+                    v.b = v.g = 0.0f;
                     v.r = moon_Size;
                     return 1;
                 case ModBit.nightSky_LightBrightness:
-                    float r10;
-                    v.b = r10 = 0.0f;
-                    v.g = r10;
+                    v.b = v.g = 0.0f;
                     v.r = nightSky_LightBrightness;
                     return 1;
                 case ModBit.rainCloud_Cover:
-                    float r11;
-                    v.b = r11 = 0.0f;
-                    v.g = r11;
+                    v.b = v.g = 0.0f;
                     v.r = rainCloud_Cover;
                     return 1;
                 case ModBit.weather_DropletLevel:
-                    float r12;
-                    v.b = r12 = 0.0f;
-                    v.g = r12;
+                    v.b = v.g = 0.0f;
                     v.r = weather_DropletLevel;
                     return 1;
                 case ModBit.weather_HeavyRainLevel:
-                    float r13;
-                    v.b = r13 = 0.0f;
-                    v.g = r13;
+                    v.b = v.g = 0.0f;
                     v.r = weather_HeavyRainLevel;
                     return 1;
                 case ModBit.weather_LightningFrequency:
-                    float r14;
-                    v.b = r14 = 0.0f;
-                    v.g = r14;
+                    v.b = v.g = 0.0f;
                     v.r = weather_LightningFrequency;
                     return 1;
                 case ModBit.weather_LightRainLevel:
-                    float r15;
-                    v.b = r15 = 0.0f;
-                    v.g = r15;
+                    v.b = v.g = 0.0f;
                     v.r = weather_LightRainLevel;
                     return 1;
                 // An unknown member gives black (all zero) and returns 0. Callers should not

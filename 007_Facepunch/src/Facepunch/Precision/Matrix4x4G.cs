@@ -660,16 +660,16 @@ namespace Facepunch.Precision
 
         /// <summary>
         /// Transforms a point with an implied w of 1, then divides by the resulting w. For an
-        /// affine matrix (bottom row 0, 0, 0, 1) num is 1. If the w sum is 0, the double divide
+        /// affine matrix (bottom row 0, 0, 0, 1) inverseW is 1. If the w sum is 0, the double divide
         /// gives infinity rather than an exception, and the components become infinite or NaN.
         /// </summary>
         public static void Mult(ref Vector3G a, ref Matrix4x4G b, out Vector3G result)
         {
             Vector3G v;
-            var num = 1.0 / (b.m30 * a.x + b.m31 * a.y + b.m32 * a.z + b.m33);
-            v.x = num * (b.m00 * a.x + b.m01 * a.y + b.m02 * a.z + b.m03);
-            v.y = num * (b.m10 * a.x + b.m11 * a.y + b.m12 * a.z + b.m13);
-            v.z = num * (b.m20 * a.x + b.m21 * a.y + b.m22 * a.z + b.m23);
+            var inverseW = 1.0 / (b.m30 * a.x + b.m31 * a.y + b.m32 * a.z + b.m33);
+            v.x = inverseW * (b.m00 * a.x + b.m01 * a.y + b.m02 * a.z + b.m03);
+            v.y = inverseW * (b.m10 * a.x + b.m11 * a.y + b.m12 * a.z + b.m13);
+            v.z = inverseW * (b.m20 * a.x + b.m21 * a.y + b.m22 * a.z + b.m23);
             result = v;
         }
 
@@ -765,24 +765,24 @@ namespace Facepunch.Precision
         /// </summary>
         public static bool TRS(ref Vector3G translation, ref QuaternionG rotation, ref Vector3G scale, out Matrix4x4G v)
         {
-            var num = rotation.x * rotation.x;
-            var num2 = rotation.x * rotation.y;
-            var num3 = rotation.x * rotation.z;
-            var num4 = rotation.x * rotation.w;
-            var num5 = rotation.y * rotation.y;
-            var num6 = rotation.y * rotation.z;
-            var num7 = rotation.y * rotation.w;
-            var num8 = rotation.z * rotation.z;
-            var num9 = rotation.z * rotation.w;
-            v.m00 = (1.0 - 2.0 * (num5 + num8)) * scale.x;
-            v.m01 = 2.0 * (num2 - num9) * scale.y;
-            v.m02 = 2.0 * (num3 + num7) * scale.z;
-            v.m10 = 2.0 * (num2 + num9) * scale.x;
-            v.m11 = (1.0 - 2.0 * (num + num8)) * scale.y;
-            v.m12 = 2.0 * (num6 - num4) * scale.z;
-            v.m20 = 2.0 * (num3 - num7) * scale.x;
-            v.m21 = 2.0 * (num6 + num4) * scale.y;
-            v.m22 = (1.0 - 2.0 * (num + num5)) * scale.z;
+            var xx = rotation.x * rotation.x;
+            var xy = rotation.x * rotation.y;
+            var xz = rotation.x * rotation.z;
+            var xw = rotation.x * rotation.w;
+            var yy = rotation.y * rotation.y;
+            var yz = rotation.y * rotation.z;
+            var yw = rotation.y * rotation.w;
+            var zz = rotation.z * rotation.z;
+            var zw = rotation.z * rotation.w;
+            v.m00 = (1.0 - 2.0 * (yy + zz)) * scale.x;
+            v.m01 = 2.0 * (xy - zw) * scale.y;
+            v.m02 = 2.0 * (xz + yw) * scale.z;
+            v.m10 = 2.0 * (xy + zw) * scale.x;
+            v.m11 = (1.0 - 2.0 * (xx + zz)) * scale.y;
+            v.m12 = 2.0 * (yz - xw) * scale.z;
+            v.m20 = 2.0 * (xz - yw) * scale.x;
+            v.m21 = 2.0 * (yz + xw) * scale.y;
+            v.m22 = (1.0 - 2.0 * (xx + yy)) * scale.z;
             v.m03 = translation.x;
             v.m13 = translation.y;
             v.m23 = translation.z;
@@ -794,8 +794,8 @@ namespace Facepunch.Precision
             // squared length lies strictly between 0.99980001 and 1.00020001, which means a length
             // between 0.9999 and 1.0001. With a non-unit quaternion the 3x3 part is no longer a
             // pure rotation.
-            var num10 = num + num5 + num8 + rotation.w * rotation.w;
-            return num10 > 0.99980001 && num10 < 1.00020001;
+            var lengthSquared = xx + yy + zz + rotation.w * rotation.w;
+            return lengthSquared > 0.99980001 && lengthSquared < 1.00020001;
         }
 
         /// <summary>
@@ -879,57 +879,57 @@ namespace Facepunch.Precision
         /// </summary>
         public static void Orthographic(ref double left, ref double right, ref double bottom, ref double top, ref double near, ref double far, out Matrix4x4G v)
         {
-            var num = right - left;
-            v.m00 = 2 / num;
+            var width = right - left;
+            v.m00 = 2 / width;
             v.m10 = 0;
             v.m20 = 0;
             v.m30 = 0;
-            var num2 = top - bottom;
+            var height = top - bottom;
             v.m01 = 0;
-            v.m11 = 2 / num2;
+            v.m11 = 2 / height;
             v.m21 = 0;
             v.m31 = 0;
-            double num3 = far - near;
+            double depth = far - near;
             v.m02 = 0;
             v.m12 = 0f;
-            v.m22 = -2 / num3;
+            v.m22 = -2 / depth;
             v.m32 = 0;
-            v.m03 = -((right + left) / num);
-            v.m13 = -((top + bottom) / num2);
-            v.m23 = -((far + near) / num3);
+            v.m03 = -((right + left) / width);
+            v.m13 = -((top + bottom) / height);
+            v.m23 = -((far + near) / depth);
             v.m33 = 1;
         }
 
         public static void Perspective(ref double fovyInDegrees, ref double aspectRatio, ref double znear, ref double zfar, out Matrix4x4G v)
         {
-            // fovyInDegrees * PI / 360 is half the vertical angle in radians, so num is half the
-            // near-plane height. Example: 90 degrees gives tan 45° = 1, so num = znear, m11 = 1,
-            // and m00 = 1 / aspectRatio.
-            var num = znear * Math.Tan(fovyInDegrees * Math.PI / 360.0);
-            var num2 = num * aspectRatio;
-            num2 = num * aspectRatio;
-            var num3 = 2f * znear;
-            var num4 = num2 * 2f;
-            var num5 = num * 2f;
-            var num6 = zfar - znear;
-            v.m00 = num3 / num4;
+            // fovyInDegrees * PI / 360 is half the vertical angle in radians, so halfHeight is half
+            // the near-plane height. Example: 90 degrees gives tan 45° = 1, so halfHeight = znear,
+            // m11 = 1, and m00 = 1 / aspectRatio.
+            var halfHeight = znear * Math.Tan(fovyInDegrees * Math.PI / 360.0);
+            var halfWidth = halfHeight * aspectRatio;
+            halfWidth = halfHeight * aspectRatio;
+            var twoNear = 2f * znear;
+            var width = halfWidth * 2f;
+            var height = halfHeight * 2f;
+            var depth = zfar - znear;
+            v.m00 = twoNear / width;
             v.m10 = 0f;
             v.m20 = 0f;
             v.m30 = 0f;
             v.m01 = 0f;
-            v.m11 = num3 / num5;
+            v.m11 = twoNear / height;
             v.m21 = 0f;
             v.m31 = 0f;
-            v.m02 = 0f / num4;
-            v.m12 = 0f / num5;
+            v.m02 = 0f / width;
+            v.m12 = 0f / height;
             // After the divide by w = -z (m32 = -1), eye-space z = -znear maps to -1 and z = -zfar
             // maps to +1. Example: znear 1 and zfar 3 give m22 = -2 and m23 = -3. Then z = -1
             // yields -1/1 = -1, and z = -3 yields 3/3 = 1.
-            v.m22 = (-zfar - znear) / num6;
+            v.m22 = (-zfar - znear) / depth;
             v.m32 = -1f;
             v.m03 = 0f;
             v.m13 = 0f;
-            v.m23 = (-num3 * zfar) / num6;
+            v.m23 = (-twoNear * zfar) / depth;
             v.m33 = 0f;
         }
 
@@ -943,7 +943,7 @@ namespace Facepunch.Precision
         public static void ObliqueMatrix(ref Matrix4x4G projection, ref Vector4G clipPlane, out Matrix4x4G v)
         {
             Vector4G vector;
-            double num;
+            double scale;
             Vector4G vector2;
             Matrix4x4G projectionInverse;
             // For a singular projection, Inverse leaves projectionInverse all zeros. The divisor
@@ -989,11 +989,11 @@ namespace Facepunch.Precision
             vector2.y = vector2.y + projectionInverse.m12 + projectionInverse.m13;
             vector2.z = vector2.z + projectionInverse.m22 + projectionInverse.m23;
             vector2.w = vector2.w + projectionInverse.m32 + projectionInverse.m33;
-            num = 2.0 / (clipPlane.x * vector2.x + clipPlane.y * vector2.y + clipPlane.z * vector2.z + clipPlane.w * vector2.w);
-            vector.x = clipPlane.x * num;
-            vector.y = clipPlane.y * num;
-            vector.z = clipPlane.z * num;
-            vector.w = clipPlane.w * num;
+            scale = 2.0 / (clipPlane.x * vector2.x + clipPlane.y * vector2.y + clipPlane.z * vector2.z + clipPlane.w * vector2.w);
+            vector.x = clipPlane.x * scale;
+            vector.y = clipPlane.y * scale;
+            vector.z = clipPlane.z * scale;
+            vector.w = clipPlane.w * scale;
             v.m00 = projection.m00;
             v.m10 = projection.m10;
             v.m20 = vector.x - projection.m30;
@@ -1019,7 +1019,7 @@ namespace Facepunch.Precision
         public static void ObliqueMatrix(ref Matrix4x4G projection, ref Vector4G clipPlane)
         {
             Vector4G vector;
-            double num;
+            double scale;
             Vector4G vector2;
             Matrix4x4G projectionInverse;
             Inverse(ref projection, out projectionInverse);
@@ -1062,11 +1062,11 @@ namespace Facepunch.Precision
             vector2.y = vector2.y + projectionInverse.m12 + projectionInverse.m13;
             vector2.z = vector2.z + projectionInverse.m22 + projectionInverse.m23;
             vector2.w = vector2.w + projectionInverse.m32 + projectionInverse.m33;
-            num = 2.0 / (clipPlane.x * vector2.x + clipPlane.y * vector2.y + clipPlane.z * vector2.z + clipPlane.w * vector2.w);
-            vector.x = clipPlane.x * num;
-            vector.y = clipPlane.y * num;
-            vector.z = clipPlane.z * num;
-            vector.w = clipPlane.w * num;
+            scale = 2.0 / (clipPlane.x * vector2.x + clipPlane.y * vector2.y + clipPlane.z * vector2.z + clipPlane.w * vector2.w);
+            vector.x = clipPlane.x * scale;
+            vector.y = clipPlane.y * scale;
+            vector.z = clipPlane.z * scale;
+            vector.w = clipPlane.w * scale;
             projection.m20 = vector.x - projection.m30;
             projection.m21 = vector.y - projection.m31;
             projection.m22 = vector.z - projection.m32;

@@ -26,9 +26,9 @@ namespace Facepunch.Precision
         {
             Vector3G vector = new Vector3G(dir);
 
-            double num = vector.x * vector.x + vector.y * vector.y + vector.z * vector.z;
+            double inputLength = vector.x * vector.x + vector.y * vector.y + vector.z * vector.z;
             // A zero-length direction has no length to restore below, so it is returned unchanged.
-            if (num == 0d) return dir;
+            if (inputLength == 0d) return dir;
 
             var mat = new Matrix4x4G(transform.localToWorldMatrix);
 
@@ -38,16 +38,16 @@ namespace Facepunch.Precision
             // The transformed vector is brought back to its input length, so scale on the
             // transform turns the direction but never stretches it. For example, a direction of
             // length 2 under a scale of 3 comes out with length 6 and is rescaled to 2.
-            double num2 = vector.x * vector.x + vector.y * vector.y + vector.z * vector.z;
+            double outputLength = vector.x * vector.x + vector.y * vector.y + vector.z * vector.z;
             // The lengths are compared at float precision, so differences too small to survive the
             // float output skip the square roots.
-            if ((float)num2 != (float)num)
+            if ((float)outputLength != (float)inputLength)
             {
-                num2 = 1d / Math.Sqrt(num2);
-                num = Math.Sqrt(num);
-                vector.x = vector.x * num2 * num;
-                vector.y = vector.y * num2 * num;
-                vector.z = vector.z * num2 * num;
+                outputLength = 1d / Math.Sqrt(outputLength);
+                inputLength = Math.Sqrt(inputLength);
+                vector.x = vector.x * outputLength * inputLength;
+                vector.y = vector.y * outputLength * inputLength;
+                vector.z = vector.z * outputLength * inputLength;
             }
 
             dir.x = (float)vector.x;
@@ -77,10 +77,10 @@ namespace Facepunch.Precision
         {
             Vector3G vector = new Vector3G(dir);
 
-            double num = vector.x * vector.x + vector.y * vector.y + vector.z * vector.z;
+            double inputLength = vector.x * vector.x + vector.y * vector.y + vector.z * vector.z;
             // A zero-length direction is returned unchanged for the same reason as in
             // TransformDirectionPrecise.
-            if (num == 0d) return dir;
+            if (inputLength == 0d) return dir;
 
             var mat = new Matrix4x4G(transform.worldToLocalMatrix);
 
@@ -88,14 +88,14 @@ namespace Facepunch.Precision
 
             // Restores the input length exactly as in TransformDirectionPrecise, so the inverse
             // scale is ignored.
-            double num2 = vector.x * vector.x + vector.y * vector.y + vector.z * vector.z;
-            if ((float)num2 != (float)num)
+            double outputLength = vector.x * vector.x + vector.y * vector.y + vector.z * vector.z;
+            if ((float)outputLength != (float)inputLength)
             {
-                num2 = 1d / Math.Sqrt(num2);
-                num = Math.Sqrt(num);
-                vector.x = vector.x * num2 * num;
-                vector.y = vector.y * num2 * num;
-                vector.z = vector.z * num2 * num;
+                outputLength = 1d / Math.Sqrt(outputLength);
+                inputLength = Math.Sqrt(inputLength);
+                vector.x = vector.x * outputLength * inputLength;
+                vector.y = vector.y * outputLength * inputLength;
+                vector.z = vector.z * outputLength * inputLength;
             }
 
             dir.x = (float)vector.x;
@@ -143,15 +143,15 @@ namespace Facepunch.Precision
         /// </summary>
         public static bool MoveTowardsAngle(ref double current, ref double target, ref double maxDelta, out double v)
         {
-            double num = target - current;
-            // Wrapping puts num in [0, 360), so a value above 180 means the way backward is
+            double delta = target - current;
+            // Wrapping puts delta in [0, 360), so a value above 180 means the way backward is
             // shorter.
-            Repeat(ref num, ref threeSixty, out num);
-            if (num > 180f)
+            Repeat(ref delta, ref threeSixty, out delta);
+            if (delta > 180f)
             {
-                // num - 360 is the backward distance as a negative number. For example, 330
+                // delta - 360 is the backward distance as a negative number. For example, 330
                 // becomes -30, which is compared against -maxDelta.
-                if ((num - threeSixty) < -maxDelta)
+                if ((delta - threeSixty) < -maxDelta)
                 {
                     v = current - maxDelta;
                     return true;
@@ -161,7 +161,7 @@ namespace Facepunch.Precision
                 return false;
             }
 
-            if (num > maxDelta)
+            if (delta > maxDelta)
             {
                 v = current + maxDelta;
                 return true;

@@ -23,18 +23,18 @@ public class Lightning : EnvironmentMeshComponent
 			Quaternion forwardRotation;
 			
 			// Points sit 0.1 past the near clip plane so the quad is not clipped.
-			Vector3 lrvp = new Vector3(0f, 0f, camera.nearClipPlane + 0.1f);
-			Vector3 ulvp = new Vector3(1f, 1f, camera.nearClipPlane + 0.1f);
+			Vector3 viewportPoint = new Vector3(0f, 0f, camera.nearClipPlane + 0.1f);
+			Vector3 otherViewportPoint = new Vector3(1f, 1f, camera.nearClipPlane + 0.1f);
 			
-			nPosition = camera.ViewportToWorldPoint(lrvp);
-			fPosition = camera.ViewportToWorldPoint(ulvp);
+			nPosition = camera.ViewportToWorldPoint(viewportPoint);
+			fPosition = camera.ViewportToWorldPoint(otherViewportPoint);
 			
-			lrvp = new Vector3(0f, 1f, camera.nearClipPlane + 0.1f);
-			ulvp = new Vector3(0.5f, 0.5f, camera.nearClipPlane + 0.1f);
+			viewportPoint = new Vector3(0f, 1f, camera.nearClipPlane + 0.1f);
+			otherViewportPoint = new Vector3(0.5f, 0.5f, camera.nearClipPlane + 0.1f);
 			
-			Vector3 ulCorner = camera.ViewportToWorldPoint(lrvp);
+			Vector3 ulCorner = camera.ViewportToWorldPoint(viewportPoint);
 			
-			Vector3 centre = camera.ViewportToWorldPoint(ulvp);
+			Vector3 centre = camera.ViewportToWorldPoint(otherViewportPoint);
 			
 			// The signed distance from the left edge to the right corner gives the viewport width
 			// in world units.

@@ -40,14 +40,14 @@ namespace Facepunch.Sky
 					// value of 1 and a lower value of 0, the result is 0.25.
 					if(array[i].fade < 1f)
 					{
-						Structs.V1 lwr;
+						Structs.V1 lower;
 						// Recursion looks only below i. If no lower layer has the flag, the layer
 						// value is used unblended.
-						if(__interp_up_weather_LightRainLevel__(i, out lwr))
+						if(__interp_up_weather_LightRainLevel__(i, out lower))
 						{
 							float a = array[i].fade;
 							float na = 1f - a;
-							value.x = lwr.x * na + value.x * a;
+							value.x = lower.x * na + value.x * a;
 						}
 					}
 					

@@ -24,7 +24,7 @@ namespace Facepunch.Sky
             if (Environment.RenderTargets.OffscreenFrameBuffer)
                 Object.Destroy(Environment.RenderTargets.OffscreenFrameBuffer);
 
-            { // Configure offscreen bufffer
+            { // Configure offscreen buffer
                 // The square target side is one sixteenth of the larger screen side, rounded up to
                 // a power of two. For example, 1920 gives 120, which rounds up to 128.
                 var offscreenTextureSize = Mathf.NextPowerOfTwo(Mathf.CeilToInt(Mathf.Max(wide, tall) / 16.0f));

@@ -83,12 +83,12 @@ namespace Facepunch.MeshBatch.Internal
 					Debug.LogError( "Did not find Editor Type" );
 				else
 				{
-					var mtd = editor.GetMethod( "RequestImplementation", BindingFlags.NonPublic | BindingFlags.Static );
-					if ( mtd == null )
+					var method = editor.GetMethod( "RequestImplementation", BindingFlags.NonPublic | BindingFlags.Static );
+					if ( method == null )
 						Debug.LogError( "Did not find request implementation" );
 					else
 						try
-						{ mtd.Invoke( null, new object[0] ); }
+						{ method.Invoke( null, new object[0] ); }
 						catch ( Exception e )
 						{ Debug.LogException( e ); }
 				}

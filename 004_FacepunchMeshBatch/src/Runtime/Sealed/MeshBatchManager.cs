@@ -87,8 +87,8 @@ namespace Facepunch.MeshBatch.Runtime.Sealed {
                 return;
 
             if (_MadeManager)
-                foreach (var mbt in Global.WorthyGraphicalTargets)
-                    mbt.Draw(camera);
+                foreach (var target in Global.WorthyGraphicalTargets)
+                    target.Draw(camera);
         }
 
         private void OnDestroy()
@@ -136,17 +136,17 @@ namespace Facepunch.MeshBatch.Runtime.Sealed {
                 switch (target.Mode)
                 {
                     case BatchMode.Graphical:
-                        var gmbt = (MeshBatchGraphicalTarget) target;
+                        var graphicalTarget = (MeshBatchGraphicalTarget) target;
 
                         foreach (var instance in kv.Value)
-                            instance.SetTarget(gmbt, true, false);
+                            instance.SetTarget(graphicalTarget, true, false);
                         break;
 
                     case BatchMode.Physical:
-                        var pmbt = (MeshBatchPhysicalTarget) target;
+                        var physicalTarget = (MeshBatchPhysicalTarget) target;
 
                         foreach (var instance in kv.Value)
-                            instance.SetTarget(pmbt, true, false);
+                            instance.SetTarget(physicalTarget, true, false);
                         break;
 
                     default:

@@ -244,17 +244,17 @@ public partial struct BodyPartMask : IList<BodyPart> {
 		// other sequence, including null, reaches the foreach below, where null throws
 		// NullReferenceException.
 		if (parts is BodyPart[]) {
-			BodyPart[] bodypartarrayexpression = (BodyPart[])(IEnumerable<BodyPart>)parts;
+			BodyPart[] bodypartarrayexpression = (BodyPart[])parts;
 			// Assigning to this is allowed in a struct constructor and sets all five fields at
 			// once.
 			this = new BodyPartMask(bodypartarrayexpression);
 		} else
 		if (parts is BodyPartMask) {
-			BodyPartMask mask = (BodyPartMask)(IEnumerable<BodyPart>)parts;
+			BodyPartMask mask = (BodyPartMask)parts;
 			mask.CopyInternalData(out a, out b, out c, out d, out data);
 		} else
 		if (parts is BodyPartMaskSerializable) {
-			BodyPartMaskSerializable mask = (BodyPartMaskSerializable)(IEnumerable<BodyPart>)parts;
+			BodyPartMaskSerializable mask = (BodyPartMaskSerializable)parts;
 			mask.CopyInternalData(out a, out b, out c, out d, out data);
 		} else {
 			a = 0;

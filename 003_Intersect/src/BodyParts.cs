@@ -98,7 +98,7 @@ public static class BodyParts
 	{
 		if(part <= BodyPart.Stomache || (int)part >= kCount)
 			return part;
-		return (BodyPart)(part ^ BodyPart.Hip);
+		return part ^ BodyPart.Hip;
 	}
 
 	public static BodyPart GetRight(this BodyPart part)
@@ -107,7 +107,7 @@ public static class BodyParts
 			return part;
 		// Setting the Hip bit always gives the right part, so calling this on a part that is
 		// already right leaves it as it was.
-		return (BodyPart)(part | BodyPart.Hip);
+		return part | BodyPart.Hip;
 	}
 
 	public static BodyPart GetLeft(this BodyPart part)
@@ -116,7 +116,7 @@ public static class BodyParts
 			return part;
 		// Clearing the Hip bit always gives the left part, and calling it twice gives the same
 		// result.
-		return (BodyPart)(part & ~BodyPart.Hip);
+		return part & ~BodyPart.Hip;
 	}
 
 	public static bool IsSided(this BodyPart part)

@@ -8,9 +8,9 @@ public enum HitShapeInversion {
 	None = 0,
 	X = 1,
 	Y = 2,
-	XY = (int)(X | Y),
+	XY = X | Y,
 	Z = 4,
-	XZ = (int)(X | Z),
-	YZ = (int)(Y | Z),
-	XYZ = (int)(XY | YZ)
+	XZ = X | Z,
+	YZ = Y | Z,
+	XYZ = XY | YZ
 }

@@ -471,12 +471,12 @@ public static class Intersect3D
 		double numerator = d1343 * d4321 - d1321 * d4343;
 		double mua = (float)(numerator / denominator);
 		double mub = (float)((d1343 + d4321 * mua) / d4343);
-		pa.x = (float)((double)p1.x + mua * (double)p21.x);
-		pa.y = (float)((double)p1.y + mua * (double)p21.y);
-		pa.z = (float)((double)p1.z + mua * (double)p21.z);
-		pb.x = (float)((double)p3.x + mub * (double)p43.x);
-		pb.y = (float)((double)p3.y + mub * (double)p43.y);
-		pb.z = (float)((double)p3.z + mub * (double)p43.z);
+		pa.x = (float)(p1.x + mua * p21.x);
+		pa.y = (float)(p1.y + mua * p21.y);
+		pa.z = (float)(p1.z + mua * p21.z);
+		pb.x = (float)(p3.x + mub * p43.x);
+		pb.y = (float)(p3.y + mub * p43.y);
+		pb.z = (float)(p3.z + mub * p43.z);
 		return true;
 	}
 
@@ -515,12 +515,12 @@ public static class Intersect3D
 		double numerator = d1343 * d4321 - d1321 * d4343;
 		double mua = (float)(numerator / denominator);
 		double mub = (float)((d1343 + d4321 * mua) / d4343);
-		pa.x = (float)((double)p1.x + mua * (double)p21.x);
-		pa.y = (float)((double)p1.y + mua * (double)p21.y);
-		pa.z = (float)((double)p1.z + mua * (double)p21.z);
-		pb.x = (float)((double)p3.x + mub * (double)p43.x);
-		pb.y = (float)((double)p3.y + mub * (double)p43.y);
-		pb.z = (float)((double)p3.z + mub * (double)p43.z);
+		pa.x = (float)(p1.x + mua * p21.x);
+		pa.y = (float)(p1.y + mua * p21.y);
+		pa.z = (float)(p1.z + mua * p21.z);
+		pb.x = (float)(p3.x + mub * p43.x);
+		pb.y = (float)(p3.y + mub * p43.y);
+		pb.z = (float)(p3.z + mub * p43.z);
 		fractions.x = (float)mua;
 		fractions.y = (float)mub;
 		return true;

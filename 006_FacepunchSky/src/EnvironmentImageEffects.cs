@@ -109,7 +109,7 @@ namespace Facepunch.Sky
 
 			// Shaders read the texel size of the frame buffer: at 1920x1080 it is about 0.00052 by
 			// 0.00093.
-			Shader.SetGlobalVector("sky_tex_drop_framebuffer_pixelsize", new Vector4((float)(1.0 / (double)wide), (float)(1.0 / (double)tall)));
+			Shader.SetGlobalVector("sky_tex_drop_framebuffer_pixelsize", new Vector4((float)(1.0 / wide), (float)(1.0 / tall)));
 
 			Environment.RenderTargets.RainFrameBuffer = Environment.RenderTargets.OffscreenFrameBuffer;
 

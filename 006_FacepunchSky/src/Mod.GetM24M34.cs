@@ -179,56 +179,56 @@ namespace Facepunch.Sky
                 // assigned before the method returns. Zeroing them first does not affect the
                 // copied values, since the slots do not overlap.
                 case ModBit.cloud_Cover:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = cloud_Cover.morning;
                     v.a.y = cloud_Cover.noon;
                     v.b.x = cloud_Cover.afternoon;
                     v.b.y = cloud_Cover.midnight;
                     return 4;
                 case ModBit.cloud_GlowVariance:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = cloud_GlowVariance.morning;
                     v.a.y = cloud_GlowVariance.noon;
                     v.b.x = cloud_GlowVariance.afternoon;
                     v.b.y = cloud_GlowVariance.midnight;
                     return 4;
                 case ModBit.cloud_NearCover:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = cloud_NearCover.morning;
                     v.a.y = cloud_NearCover.noon;
                     v.b.x = cloud_NearCover.afternoon;
                     v.b.y = cloud_NearCover.midnight;
                     return 4;
                 case ModBit.cloud_NearGlowVariance:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = cloud_NearGlowVariance.morning;
                     v.a.y = cloud_NearGlowVariance.noon;
                     v.b.x = cloud_NearGlowVariance.afternoon;
                     v.b.y = cloud_NearGlowVariance.midnight;
                     return 4;
                 case ModBit.cloud_NearPrecipitationLevel:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = cloud_NearPrecipitationLevel.morning;
                     v.a.y = cloud_NearPrecipitationLevel.noon;
                     v.b.x = cloud_NearPrecipitationLevel.afternoon;
                     v.b.y = cloud_NearPrecipitationLevel.midnight;
                     return 4;
                 case ModBit.cloud_NearViewDistance:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = cloud_NearViewDistance.morning;
                     v.a.y = cloud_NearViewDistance.noon;
                     v.b.x = cloud_NearViewDistance.afternoon;
                     v.b.y = cloud_NearViewDistance.midnight;
                     return 4;
                 case ModBit.cloud_PrecipitationLevel:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = cloud_PrecipitationLevel.morning;
                     v.a.y = cloud_PrecipitationLevel.noon;
                     v.b.x = cloud_PrecipitationLevel.afternoon;
                     v.b.y = cloud_PrecipitationLevel.midnight;
                     return 4;
                 case ModBit.cloud_ViewDistance:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = cloud_ViewDistance.morning;
                     v.a.y = cloud_ViewDistance.noon;
                     v.b.x = cloud_ViewDistance.afternoon;
@@ -238,28 +238,28 @@ namespace Facepunch.Sky
                 // and d.x. These land in the same four slots that the morning..midnight members
                 // use.
                 case ModBit.daySky_LightBrightness:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = daySky_LightBrightness.a.x;
                     v.a.y = daySky_LightBrightness.b.x;
                     v.b.x = daySky_LightBrightness.c.x;
                     v.b.y = daySky_LightBrightness.d.x;
                     return 4;
                 case ModBit.moon_Size:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = moon_Size.morning;
                     v.a.y = moon_Size.noon;
                     v.b.x = moon_Size.afternoon;
                     v.b.y = moon_Size.midnight;
                     return 4;
                 case ModBit.nightSky_LightBrightness:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = nightSky_LightBrightness.a.x;
                     v.a.y = nightSky_LightBrightness.b.x;
                     v.b.x = nightSky_LightBrightness.c.x;
                     v.b.y = nightSky_LightBrightness.d.x;
                     return 4;
                 case ModBit.rainCloud_Cover:
-                    v.c.x = v.c.y = v.d.x = v.d.y = (float)0;
+                    v.c.x = v.c.y = v.d.x = v.d.y = 0f;
                     v.a.x = rainCloud_Cover.morning;
                     v.a.y = rainCloud_Cover.noon;
                     v.b.x = rainCloud_Cover.afternoon;
@@ -517,56 +517,56 @@ namespace Facepunch.Sky
                 // afternoon, midnight. The remaining eight slots are zeroed so the out block is
                 // fully assigned. Midnight sits in b.x here, but in b.y in the 4x2 form.
                 case ModBit.cloud_Cover:
-                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = (float)0;
+                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = 0f;
                     v.a.x = cloud_Cover.morning;
                     v.a.y = cloud_Cover.noon;
                     v.a.z = cloud_Cover.afternoon;
                     v.b.x = cloud_Cover.midnight;
                     return 4;
                 case ModBit.cloud_GlowVariance:
-                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = (float)0;
+                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = 0f;
                     v.a.x = cloud_GlowVariance.morning;
                     v.a.y = cloud_GlowVariance.noon;
                     v.a.z = cloud_GlowVariance.afternoon;
                     v.b.x = cloud_GlowVariance.midnight;
                     return 4;
                 case ModBit.cloud_NearCover:
-                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = (float)0;
+                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = 0f;
                     v.a.x = cloud_NearCover.morning;
                     v.a.y = cloud_NearCover.noon;
                     v.a.z = cloud_NearCover.afternoon;
                     v.b.x = cloud_NearCover.midnight;
                     return 4;
                 case ModBit.cloud_NearGlowVariance:
-                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = (float)0;
+                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = 0f;
                     v.a.x = cloud_NearGlowVariance.morning;
                     v.a.y = cloud_NearGlowVariance.noon;
                     v.a.z = cloud_NearGlowVariance.afternoon;
                     v.b.x = cloud_NearGlowVariance.midnight;
                     return 4;
                 case ModBit.cloud_NearPrecipitationLevel:
-                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = (float)0;
+                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = 0f;
                     v.a.x = cloud_NearPrecipitationLevel.morning;
                     v.a.y = cloud_NearPrecipitationLevel.noon;
                     v.a.z = cloud_NearPrecipitationLevel.afternoon;
                     v.b.x = cloud_NearPrecipitationLevel.midnight;
                     return 4;
                 case ModBit.cloud_NearViewDistance:
-                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = (float)0;
+                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = 0f;
                     v.a.x = cloud_NearViewDistance.morning;
                     v.a.y = cloud_NearViewDistance.noon;
                     v.a.z = cloud_NearViewDistance.afternoon;
                     v.b.x = cloud_NearViewDistance.midnight;
                     return 4;
                 case ModBit.cloud_PrecipitationLevel:
-                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = (float)0;
+                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = 0f;
                     v.a.x = cloud_PrecipitationLevel.morning;
                     v.a.y = cloud_PrecipitationLevel.noon;
                     v.a.z = cloud_PrecipitationLevel.afternoon;
                     v.b.x = cloud_PrecipitationLevel.midnight;
                     return 4;
                 case ModBit.cloud_ViewDistance:
-                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = (float)0;
+                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = 0f;
                     v.a.x = cloud_ViewDistance.morning;
                     v.a.y = cloud_ViewDistance.noon;
                     v.a.z = cloud_ViewDistance.afternoon;
@@ -575,21 +575,21 @@ namespace Facepunch.Sky
                 // Brightness takes the x of groups a, b, c and d into the same four slots the
                 // morning..midnight members use.
                 case ModBit.daySky_LightBrightness:
-                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = (float)0;
+                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = 0f;
                     v.a.x = daySky_LightBrightness.a.x;
                     v.a.y = daySky_LightBrightness.b.x;
                     v.a.z = daySky_LightBrightness.c.x;
                     v.b.x = daySky_LightBrightness.d.x;
                     return 4;
                 case ModBit.moon_Size:
-                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = (float)0;
+                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = 0f;
                     v.a.x = moon_Size.morning;
                     v.a.y = moon_Size.noon;
                     v.a.z = moon_Size.afternoon;
                     v.b.x = moon_Size.midnight;
                     return 4;
                 case ModBit.nightSky_LightBrightness:
-                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = (float)0;
+                    v.b.y = v.b.z = v.c.x = v.c.y = v.c.z = v.d.x = v.d.y = v.d.z = 0f;
                     v.a.x = nightSky_LightBrightness.a.x;
                     v.a.y = nightSky_LightBrightness.b.x;
                     v.a.z = nightSky_LightBrightness.c.x;

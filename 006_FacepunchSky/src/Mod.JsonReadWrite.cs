@@ -209,7 +209,7 @@ namespace Facepunch.Sky {
 		public static void Read(JSONStream stream, ref Mod value, out ModFlags flags) {
 			// Cleared first so that only keys found in this object are reported. Without this, an
 			// out parameter would have no defined starting value to OR into.
-			flags = (ModFlags)0;
+			flags = ModFlags.None;
 			stream.ReadObjectStart();
 			string key = null;
 			while (stream.ReadNextProperty(out key)) {

@@ -125,94 +125,94 @@ namespace Facepunch.Sky
 			
 			// Each test needs all bits of the flag set, so a flag made of several bits is written
 			// only when complete.
-			if (((ModFlags) value & ModFlags.cloud_ColorVariance) == ModFlags.cloud_ColorVariance)
+			if ((value & ModFlags.cloud_ColorVariance) == ModFlags.cloud_ColorVariance)
 				stream.WriteText("cloud_ColorVariance");
 			
-			if (((ModFlags) value & ModFlags.cloud_NearColorVariance) == ModFlags.cloud_NearColorVariance)
+			if ((value & ModFlags.cloud_NearColorVariance) == ModFlags.cloud_NearColorVariance)
 				stream.WriteText("cloud_NearColorVariance");
 			
-			if (((ModFlags) value & ModFlags.weather_Fog) == ModFlags.weather_Fog)
+			if ((value & ModFlags.weather_Fog) == ModFlags.weather_Fog)
 				stream.WriteText("weather_Fog");
 			
-			if (((ModFlags) value & ModFlags.daySky_Scattering) == ModFlags.daySky_Scattering)
+			if ((value & ModFlags.daySky_Scattering) == ModFlags.daySky_Scattering)
 				stream.WriteText("daySky_Scattering");
 			
-			if (((ModFlags) value & ModFlags.nightSky_Scattering) == ModFlags.nightSky_Scattering)
+			if ((value & ModFlags.nightSky_Scattering) == ModFlags.nightSky_Scattering)
 				stream.WriteText("nightSky_Scattering");
 			
-			if (((ModFlags) value & ModFlags.daySky_LightIntensity) == ModFlags.daySky_LightIntensity)
+			if ((value & ModFlags.daySky_LightIntensity) == ModFlags.daySky_LightIntensity)
 				stream.WriteText("daySky_LightIntensity");
 			
-			if (((ModFlags) value & ModFlags.nightSky_LightIntensity) == ModFlags.nightSky_LightIntensity)
+			if ((value & ModFlags.nightSky_LightIntensity) == ModFlags.nightSky_LightIntensity)
 				stream.WriteText("nightSky_LightIntensity");
 			
-			if (((ModFlags) value & ModFlags.sky_ambientIntensity) == ModFlags.sky_ambientIntensity)
+			if ((value & ModFlags.sky_ambientIntensity) == ModFlags.sky_ambientIntensity)
 				stream.WriteText("sky_ambientIntensity");
 			
-			if (((ModFlags) value & ModFlags.cloud_NearSpeed) == ModFlags.cloud_NearSpeed)
+			if ((value & ModFlags.cloud_NearSpeed) == ModFlags.cloud_NearSpeed)
 				stream.WriteText("cloud_NearSpeed");
 			
-			if (((ModFlags) value & ModFlags.cloud_Speed) == ModFlags.cloud_Speed)
+			if ((value & ModFlags.cloud_Speed) == ModFlags.cloud_Speed)
 				stream.WriteText("cloud_Speed");
 			
-			if (((ModFlags) value & ModFlags.daySky_LightFrequencies) == ModFlags.daySky_LightFrequencies)
+			if ((value & ModFlags.daySky_LightFrequencies) == ModFlags.daySky_LightFrequencies)
 				stream.WriteText("daySky_LightFrequencies");
 			
-			if (((ModFlags) value & ModFlags.daySky_Radii) == ModFlags.daySky_Radii)
+			if ((value & ModFlags.daySky_Radii) == ModFlags.daySky_Radii)
 				stream.WriteText("daySky_Radii");
 			
-			if (((ModFlags) value & ModFlags.nightSky_LightFrequencies) == ModFlags.nightSky_LightFrequencies)
+			if ((value & ModFlags.nightSky_LightFrequencies) == ModFlags.nightSky_LightFrequencies)
 				stream.WriteText("nightSky_LightFrequencies");
 			
-			if (((ModFlags) value & ModFlags.nightSky_Radii) == ModFlags.nightSky_Radii)
+			if ((value & ModFlags.nightSky_Radii) == ModFlags.nightSky_Radii)
 				stream.WriteText("nightSky_Radii");
 			
-			if (((ModFlags) value & ModFlags.cloud_Cover) == ModFlags.cloud_Cover)
+			if ((value & ModFlags.cloud_Cover) == ModFlags.cloud_Cover)
 				stream.WriteText("cloud_Cover");
 			
-			if (((ModFlags) value & ModFlags.cloud_GlowVariance) == ModFlags.cloud_GlowVariance)
+			if ((value & ModFlags.cloud_GlowVariance) == ModFlags.cloud_GlowVariance)
 				stream.WriteText("cloud_GlowVariance");
 			
-			if (((ModFlags) value & ModFlags.cloud_NearCover) == ModFlags.cloud_NearCover)
+			if ((value & ModFlags.cloud_NearCover) == ModFlags.cloud_NearCover)
 				stream.WriteText("cloud_NearCover");
 			
-			if (((ModFlags) value & ModFlags.cloud_NearGlowVariance) == ModFlags.cloud_NearGlowVariance)
+			if ((value & ModFlags.cloud_NearGlowVariance) == ModFlags.cloud_NearGlowVariance)
 				stream.WriteText("cloud_NearGlowVariance");
 			
-			if (((ModFlags) value & ModFlags.cloud_NearPrecipitationLevel) == ModFlags.cloud_NearPrecipitationLevel)
+			if ((value & ModFlags.cloud_NearPrecipitationLevel) == ModFlags.cloud_NearPrecipitationLevel)
 				stream.WriteText("cloud_NearPrecipitationLevel");
 			
-			if (((ModFlags) value & ModFlags.cloud_NearViewDistance) == ModFlags.cloud_NearViewDistance)
+			if ((value & ModFlags.cloud_NearViewDistance) == ModFlags.cloud_NearViewDistance)
 				stream.WriteText("cloud_NearViewDistance");
 			
-			if (((ModFlags) value & ModFlags.cloud_PrecipitationLevel) == ModFlags.cloud_PrecipitationLevel)
+			if ((value & ModFlags.cloud_PrecipitationLevel) == ModFlags.cloud_PrecipitationLevel)
 				stream.WriteText("cloud_PrecipitationLevel");
 			
-			if (((ModFlags) value & ModFlags.cloud_ViewDistance) == ModFlags.cloud_ViewDistance)
+			if ((value & ModFlags.cloud_ViewDistance) == ModFlags.cloud_ViewDistance)
 				stream.WriteText("cloud_ViewDistance");
 			
-			if (((ModFlags) value & ModFlags.daySky_LightBrightness) == ModFlags.daySky_LightBrightness)
+			if ((value & ModFlags.daySky_LightBrightness) == ModFlags.daySky_LightBrightness)
 				stream.WriteText("daySky_LightBrightness");
 			
-			if (((ModFlags) value & ModFlags.moon_Size) == ModFlags.moon_Size)
+			if ((value & ModFlags.moon_Size) == ModFlags.moon_Size)
 				stream.WriteText("moon_Size");
 			
-			if (((ModFlags) value & ModFlags.nightSky_LightBrightness) == ModFlags.nightSky_LightBrightness)
+			if ((value & ModFlags.nightSky_LightBrightness) == ModFlags.nightSky_LightBrightness)
 				stream.WriteText("nightSky_LightBrightness");
 			
-			if (((ModFlags) value & ModFlags.rainCloud_Cover) == ModFlags.rainCloud_Cover)
+			if ((value & ModFlags.rainCloud_Cover) == ModFlags.rainCloud_Cover)
 				stream.WriteText("rainCloud_Cover");
 			
-			if (((ModFlags) value & ModFlags.weather_DropletLevel) == ModFlags.weather_DropletLevel)
+			if ((value & ModFlags.weather_DropletLevel) == ModFlags.weather_DropletLevel)
 				stream.WriteText("weather_DropletLevel");
 			
-			if (((ModFlags) value & ModFlags.weather_HeavyRainLevel) == ModFlags.weather_HeavyRainLevel)
+			if ((value & ModFlags.weather_HeavyRainLevel) == ModFlags.weather_HeavyRainLevel)
 				stream.WriteText("weather_HeavyRainLevel");
 			
-			if (((ModFlags) value & ModFlags.weather_LightningFrequency) == ModFlags.weather_LightningFrequency)
+			if ((value & ModFlags.weather_LightningFrequency) == ModFlags.weather_LightningFrequency)
 				stream.WriteText("weather_LightningFrequency");
 			
-			if (((ModFlags) value & ModFlags.weather_LightRainLevel) == ModFlags.weather_LightRainLevel)
+			if ((value & ModFlags.weather_LightRainLevel) == ModFlags.weather_LightRainLevel)
 				stream.WriteText("weather_LightRainLevel");
 			
 			stream.WriteArrayEnd();
@@ -341,7 +341,7 @@ namespace Facepunch.Sky
 		{
 			stream.ReadArrayStart();
 			
-			value = (ModFlags) 0;
+			value = ModFlags.None;
 			
 			string _text;
 			int    _item;

@@ -49,7 +49,7 @@ namespace Facepunch.Sky
       array[idx].importance = ++maxImportance;
 
       // flags that were not controlled before
-      var fadeout = (ModFlags)~controlling & flags;
+      var fadeout = ~controlling & flags;
 
       // we're ready for start
       interpolating |= flags;

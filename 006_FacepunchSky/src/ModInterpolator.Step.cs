@@ -89,7 +89,7 @@ namespace Facepunch.Sky
                         // Complement of the layer's active set; ANDing with it clears exactly
                         // those properties. Example: activeFlags 0b0101 turns interpolating 0b0111
                         // into 0b0010.
-                        ModFlags inactiveFlags = (ModFlags)~(int)array[i].activeFlags;
+                        ModFlags inactiveFlags = ~array[i].activeFlags;
                         // Once these bits are cleared, the blend pass below neither mixes nor
                         // writes these properties. The values committed next are what current
                         // keeps until another fade touches them.

@@ -38,7 +38,7 @@ namespace Facepunch.Sky
         {
             // The Unity object check is used, so a null or destroyed camera keeps the previously
             // assigned final camera.
-            if ((Object)final)
+            if (final)
                 finalCamera = final;
 
             // The sky is spawned at y = −100000 + 55068.26 = −44931.74.

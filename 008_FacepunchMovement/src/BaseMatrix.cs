@@ -231,7 +231,7 @@ namespace Facepunch.Movement
         /// </summary>
         public static int? IndexValue<T>(int prop, T[] selfArray, int indexInSelfArray) where T : BaseMatrix
         {
-            return BaseMatrix.UltimateIndex(prop, (Array)selfArray, indexInSelfArray, (BaseMatrix)selfArray[indexInSelfArray]);
+            return BaseMatrix.UltimateIndex(prop, selfArray, indexInSelfArray, selfArray[indexInSelfArray]);
         }
 
         public int? IndexValue(MovementAnimationSetup setup, int prop)
@@ -241,12 +241,12 @@ namespace Facepunch.Movement
 
         public int? IndexValue<T>(T[] arrayThisIsIn, int prop) where T : BaseMatrix
         {
-            return BaseMatrix.UltimateIndex(prop, (Array)arrayThisIsIn, this);
+            return BaseMatrix.UltimateIndex(prop, arrayThisIsIn, this);
         }
 
         public static float? FloatValue<T>(int prop, T[] selfArray, int indexInSelfArray) where T : BaseMatrix
         {
-            return BaseMatrix.UltimateFloat(prop, (Array)selfArray, indexInSelfArray, (BaseMatrix)selfArray[indexInSelfArray]);
+            return BaseMatrix.UltimateFloat(prop, selfArray, indexInSelfArray, selfArray[indexInSelfArray]);
         }
 
         public float? FloatValue(MovementAnimationSetup setup, int prop)
@@ -256,7 +256,7 @@ namespace Facepunch.Movement
 
         public float? FloatValue<T>(T[] arrayThisIsIn, int prop) where T : BaseMatrix
         {
-            return BaseMatrix.UltimateFloat(prop, (Array)arrayThisIsIn, this);
+            return BaseMatrix.UltimateFloat(prop, arrayThisIsIn, this);
         }
 
         /// <summary>
@@ -304,9 +304,9 @@ namespace Facepunch.Movement
         public int? AnimationNameValue(MovementAnimationSetup setup, int prop, out string name)
         {
             int? nullable = this.IndexValue(setup, prop);
-            name = nullable.HasValue ? (string)BaseMatrix.GetArray(setup, KIND.ANIMATION_INDEX).GetValue(nullable.Value) : (string)null;
+            name = nullable.HasValue ? (string)BaseMatrix.GetArray(setup, KIND.ANIMATION_INDEX).GetValue(nullable.Value) : null;
             if (name != null && name.Length == 0)
-                name = (string)null;
+                name = null;
             return nullable;
         }
 
@@ -327,7 +327,7 @@ namespace Facepunch.Movement
             string name;
             if (this.AnimationNameValue(setup, prop, out name, out index))
                 return name;
-            return (string)null;
+            return null;
         }
 
         public string AnimationNameValue(MovementAnimationSetup setup, int prop)
@@ -351,7 +351,7 @@ namespace Facepunch.Movement
 
             static Info()
             {
-                MATRIXAttribute matrixAttribute = (MATRIXAttribute)Attribute.GetCustomAttribute((MemberInfo)typeof(TMatrix), typeof(MATRIXAttribute));
+                MATRIXAttribute matrixAttribute = (MATRIXAttribute)Attribute.GetCustomAttribute(typeof(TMatrix), typeof(MATRIXAttribute));
                 BaseMatrix.Info<TMatrix>.KIND = matrixAttribute.KIND;
             }
         }

@@ -38,7 +38,7 @@ namespace Facepunch.Movement
         /// </summary>
         public void AddSlot(UnityEngine.AnimationState state, StateContext context, Role heading)
         {
-            if ((UnityEngine.TrackedReference)state == (UnityEngine.TrackedReference)null)
+            if (state == null)
                 return;
             StateSlot stateSlot = new StateSlot();
             stateSlot.context = context;

@@ -71,7 +71,7 @@ namespace Facepunch.Movement
                     case State.Crouch:
                         return this.crouch;
                     default:
-                        return (StateConfiguration)null;
+                        return null;
                 }
             }
         }

@@ -26,7 +26,7 @@ namespace Facepunch.Movement
 
         internal Array GetArray(MovementAnimationSetup setup)
         {
-            return (Array)setup.jumpMatrices;
+            return setup.jumpMatrices;
         }
 
         internal int RawIndex(int prop)

@@ -47,7 +47,7 @@ namespace Facepunch.Movement
 
         internal Array GetArray(MovementAnimationSetup setup)
         {
-            return (Array)setup.movementMatrices;
+            return setup.movementMatrices;
         }
 
         /// <summary>

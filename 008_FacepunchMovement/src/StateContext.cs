@@ -188,7 +188,7 @@ namespace Facepunch.Movement
         {
             if (name == null || name.Length == 0)
             {
-                if ((UnityEngine.TrackedReference)fallback != (UnityEngine.TrackedReference)null)
+                if (fallback != null)
                 {
                     member = fallback;
                 }
@@ -199,9 +199,9 @@ namespace Facepunch.Movement
                     return false;
                 }
             }
-            else if ((UnityEngine.TrackedReference)(member = animation[name]) == (UnityEngine.TrackedReference)null)
+            else if ((member = animation[name]) == null)
             {
-                if ((UnityEngine.TrackedReference)fallback != (UnityEngine.TrackedReference)null)
+                if (fallback != null)
                 {
                     // Using the fallback here means the same state can end up in more than one
                     // slot.

@@ -34,7 +34,7 @@ namespace Facepunch.Movement
 
         internal Array GetArray(MovementAnimationSetup setup)
         {
-            return (Array)setup.stateMatrices;
+            return setup.stateMatrices;
         }
 
         internal int RawIndex(int prop)

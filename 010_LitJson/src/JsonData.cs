@@ -286,7 +286,7 @@ namespace LitJson
                 // Adding to or removing from it does not change the property.
                 if (allowDictionaryValues && temp.inst.Type == JsonType.Object)
                 {
-                    value = new JsonArray((IEnumerable<JsonData>)((JsonDict)temp.inst.ObjectValue).Values);
+                    value = new JsonArray(((JsonDict)temp.inst.ObjectValue).Values);
                     return true;
                 }
             }
@@ -444,9 +444,9 @@ namespace LitJson
                 switch (inst.Type)
                 {
 					case JsonType.Object:
-						return (ICollection)((JsonDict)inst.ObjectValue).Keys;
+						return ((JsonDict)inst.ObjectValue).Keys;
 					case JsonType.None:
-						return (ICollection)emptyStrings;
+						return emptyStrings;
 					default:
 						throw new JsonTypeInvalidException(inst.Type, JsonType.Object);
 				}
@@ -458,9 +458,9 @@ namespace LitJson
                 switch (inst.Type)
                 {
 					case JsonType.Object:
-						return (ICollection)((JsonDict)inst.ObjectValue).Values;
+						return ((JsonDict)inst.ObjectValue).Values;
 					case JsonType.None:
-						return (ICollection)emptyObjects;
+						return emptyObjects;
 					default:
 						throw new JsonTypeInvalidException(inst.Type, JsonType.Object);
 				}
@@ -625,7 +625,7 @@ namespace LitJson
 		bool ICollection<KeyValuePair<string, JsonData>>.Contains(
 			KeyValuePair<string, JsonData> item) {
 			JsonData val;
-			return GetProperty(item.Key,out val) ? (object)val == (object)item.Value : false;
+			return GetProperty(item.Key,out val) ? val == item.Value : false;
 		}
 
 		void ICollection<KeyValuePair<string, JsonData>>.CopyTo(
@@ -858,7 +858,7 @@ namespace LitJson
 		/// </summary>
 		public static implicit operator JsonData (long number)
 		{
-            return new JsonData((float)number);
+            return new JsonData(number);
 		}
 
 		public static implicit operator JsonData (string str)
@@ -885,7 +885,7 @@ namespace LitJson
 				throw new InvalidCastException ("Instance of JsonData doesn't hold a float");
 			}
 
-			return (float)data.inst.Union.F;
+			return data.inst.Union.F;
 		}
 
 		public static explicit operator int (JsonData data)
@@ -1357,7 +1357,7 @@ namespace LitJson
 				var JsonDict  = (JsonDict)inst.ObjectValue;
 				string erase = null;
 				foreach (var kvPair in JsonDict) {
-					if ((object)kvPair.Value == (object)data) {
+					if (kvPair.Value == data) {
 						erase = kvPair.Key;
 						break;
 					}
@@ -1451,7 +1451,7 @@ namespace LitJson
 			get {
 			switch (inst.Type) {
 				case JsonType.Array:
-					return (JsonData)((IList<JsonData>)inst.ObjectValue)[index];
+					return ((IList<JsonData>)inst.ObjectValue)[index];
 				case JsonType.Object:
 					return System.Linq.Enumerable.ElementAt(((JsonDict)inst.ObjectValue).Values, index);
 				case JsonType.None:
@@ -1596,7 +1596,7 @@ namespace LitJson
 				JsonDict JsonDict  = (JsonDict)inst.ObjectValue;
 				int      index = 0;
 				foreach (var kvPair in JsonDict) {
-					if ((object)kvPair.Value == (object)data) {
+					if (kvPair.Value == data) {
 						return index;
 					}
 					++index;

@@ -522,7 +522,7 @@ namespace LitJson
 		/// F is narrowed through float before the decimal comparison. A float too large for decimal
 		/// makes the cast throw OverflowException.
 		/// </summary>
-		public Boolean Equals(decimal other) { return other == (decimal)(float)F; }
+		public Boolean Equals(decimal other) { return other == (decimal)F; }
 
 		public Boolean Equals(Byte other) { return other == U; }
 		[CLSCompliant (false)]
@@ -576,7 +576,7 @@ namespace LitJson
 					return I == Convert.ToInt32(o);
 				case TypeCode.Int64: return o.Equals((Int64)I);
 				case TypeCode.Single: return F == Convert.ToSingle(o);
-				case TypeCode.Decimal: return o.Equals((Decimal)(float)F);
+				case TypeCode.Decimal: return o.Equals((Decimal)F);
 				case TypeCode.Double: return o.Equals((double)F);
 				case TypeCode.Boolean: return ((U != 0).Equals(o));
 				case TypeCode.Object:

@@ -234,8 +234,7 @@ namespace Facepunch.Utility
                 }
                 else
                 {
-                    var self = instance as FacepunchAutoRoutine;
-                    if (self)
+                    if (instance)
                     {
                         Once.OnlyInstance = instance;
                         SingletonCreated = true;
@@ -247,7 +246,7 @@ namespace Facepunch.Utility
             {
                 // Acts only for the accepted singleton and only once. SingletonDestroyed makes
                 // GetSingleton false from now on, so no new routines start.
-                if (SingletonCreated && !SingletonDestroyed && (Object)Once.OnlyInstance == instance)
+                if (SingletonCreated && !SingletonDestroyed && Once.OnlyInstance == instance)
                 {
                     SingletonDestroyed = true;
                     Once.OnlyInstance = null;

@@ -42,10 +42,6 @@ namespace Facepunch.Sky
 				transform.localScale = new Vector3(moonScale, moonScale, 1f);
 			}
 
-			float sunPositionX = Environment.Settings.sunPositionX;
-			float sunPositionY = Environment.Settings.sunPositionY;
-			float sunPositionZ = Environment.Settings.sunPositionZ;
-
 			Transform sunTransform = Environment.Transforms.Sun;
 
 			// Faces opposite the sun's forward direction, with world left as up.

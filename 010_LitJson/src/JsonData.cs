@@ -135,7 +135,6 @@ namespace LitJson
 						break;
 					case JsonType.None:
 						var obj = new JsonDict();
-						var data = new JsonData();
 						obj.Add(prop_name, value);
 						inst.Type = JsonType.Object;
 						inst.ObjectValue = obj;

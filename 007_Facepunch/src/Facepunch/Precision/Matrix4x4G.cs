@@ -907,7 +907,6 @@ namespace Facepunch.Precision
             // m11 = 1, and m00 = 1 / aspectRatio.
             var halfHeight = znear * Math.Tan(fovyInDegrees * Math.PI / 360.0);
             var halfWidth = halfHeight * aspectRatio;
-            halfWidth = halfHeight * aspectRatio;
             var twoNear = 2f * znear;
             var width = halfWidth * 2f;
             var height = halfHeight * 2f;

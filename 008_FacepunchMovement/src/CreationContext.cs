@@ -81,25 +81,25 @@ namespace Facepunch.Movement
             {
                 switch (data.samples[index1].anim.layer)
                 {
-                    case 3:
-                    case 5:
-                        data.samples[index1].anim.layer = 3;
+                    case K.SETUP_LAYER_MOVE_E:
+                    case K.SETUP_LAYER_MOVE_W:
+                        data.samples[index1].anim.layer = K.LAYER_MOVEMENT_EW;
                         continue;
-                    case 2:
-                    case 4:
-                        data.samples[index1].anim.layer = 4;
+                    case K.SETUP_LAYER_MOVE_N:
+                    case K.SETUP_LAYER_MOVE_S:
+                        data.samples[index1].anim.layer = K.LAYER_MOVEMENT_NS;
                         continue;
-                    case 6:
-                    case 7:
-                        data.samples[index1].anim.layer = 1;
+                    case K.SETUP_LAYER_AIM_UP:
+                    case K.SETUP_LAYER_AIM_DN:
+                        data.samples[index1].anim.layer = K.LAYER_UPPER_AIMING;
                         continue;
-                    case 10:
-                        data.samples[index1].anim.layer = 2;
+                    case K.SETUP_LAYER_UPPER_BODY:
+                        data.samples[index1].anim.layer = K.LAYER_UPPER_IDLE;
                         continue;
-                    case 1:
-                    case 8:
-                    case 9:
-                        data.samples[index1].anim.layer = 5;
+                    case K.SETUP_LAYER_IDLE:
+                    case K.SETUP_LAYER_IDLE_JUMP:
+                    case K.SETUP_LAYER_RUNNING_JUMP:
+                        data.samples[index1].anim.layer = K.LAYER_IDLE;
                         continue;
                     // Layers outside the list keep their value.
                     default:

@@ -143,7 +143,7 @@ namespace Facepunch.Movement
           attackAnimationState = create .animation [ configuration .attack ];
           if ( attackAnimationState != null ) {
             attackAnimationState .blendMode = AnimationBlendMode .Additive;
-            attackAnimationState .layer = 1;
+            attackAnimationState .layer = K .LAYER_UPPER_BODY_EVENT;
           } else {
             attackExists = false;
           }
@@ -152,7 +152,7 @@ namespace Facepunch.Movement
           reloadAnimationState = create .animation [ configuration .reload ];
           if ( reloadAnimationState != null ) {
             reloadAnimationState .blendMode = AnimationBlendMode .Additive;
-            reloadAnimationState .layer = 1;
+            reloadAnimationState .layer = K .LAYER_UPPER_BODY_EVENT;
           } else {
             reloadExists = false;
           }
@@ -161,7 +161,7 @@ namespace Facepunch.Movement
           readyAttackAnimationState = create .animation [ configuration .readyAttack ];
           if ( readyAttackAnimationState != null ) {
             readyAttackAnimationState .blendMode = AnimationBlendMode .Additive;
-            readyAttackAnimationState .layer = 1;
+            readyAttackAnimationState .layer = K .LAYER_UPPER_BODY_EVENT;
           } else {
             readyAttackExists = false;
           }

@@ -999,44 +999,44 @@ namespace Facepunch.Movement
 			{
 				if (weightIdleBase > weightWalk)
 				{
-					weightIdleLayer = 5;
+					weightIdleLayer = K.LAYER_RANK_1;
 					if (weightUpperAndWalkBase > weightWalk)
 					{
-						weightUpperAndWalkLayer = 4;
-						weightWalkLayer = 3;
+						weightUpperAndWalkLayer = K.LAYER_RANK_2;
+						weightWalkLayer = K.LAYER_RANK_3;
 					}
 					else
 					{
-						weightUpperAndWalkLayer = 3;
-						weightWalkLayer = 4;
+						weightUpperAndWalkLayer = K.LAYER_RANK_3;
+						weightWalkLayer = K.LAYER_RANK_2;
 					}
 				}
 				else
 				{
-					weightWalkLayer = 5;
-					weightIdleLayer = 4;
-					weightUpperAndWalkLayer = 3;
+					weightWalkLayer = K.LAYER_RANK_1;
+					weightIdleLayer = K.LAYER_RANK_2;
+					weightUpperAndWalkLayer = K.LAYER_RANK_3;
 				}
 			}
 			else if (weightUpperAndWalkBase > weightWalk)
 			{
-				weightUpperAndWalkLayer = 5;
+				weightUpperAndWalkLayer = K.LAYER_RANK_1;
 				if (weightIdle > weightWalk)	// <-- raw idle weight on purpose
 				{
-					weightIdleLayer = 4;
-					weightWalkLayer = 3;
+					weightIdleLayer = K.LAYER_RANK_2;
+					weightWalkLayer = K.LAYER_RANK_3;
 				}
 				else
 				{
-					weightWalkLayer = 4;
-					weightIdleLayer = 3;
+					weightWalkLayer = K.LAYER_RANK_2;
+					weightIdleLayer = K.LAYER_RANK_3;
 				}
 			}
 			else
 			{
-				weightWalkLayer = 5;
-				weightUpperAndWalkLayer = 4;
-				weightIdleLayer = 3;
+				weightWalkLayer = K.LAYER_RANK_1;
+				weightUpperAndWalkLayer = K.LAYER_RANK_2;
+				weightIdleLayer = K.LAYER_RANK_3;
 			}
 
 			// Each layer's denominator also includes the weight of the layers placed below it, so
@@ -1044,35 +1044,35 @@ namespace Facepunch.Movement
 			weightIdle = weightIdleBase;
 			switch (weightIdleLayer)
 			{
-				case 5:
+				case K.LAYER_RANK_1:
 					weightIdle += (weightNorth + weightEast);
 					switch (weightWalkLayer)
 					{
-						case 4:
+						case K.LAYER_RANK_2:
 							weightEast += weightNorth;
 							break;
-						case 3:
+						case K.LAYER_RANK_3:
 							weightNorth += weightEast;
 							break;
 					}
 					break;
-				case 4:
+				case K.LAYER_RANK_2:
 					switch (weightWalkLayer)
 					{
-						case 5:
+						case K.LAYER_RANK_1:
 							weightEast += weightNorth + weightIdle;
 							weightIdle += weightNorth;
 							break;
-						case 3:
+						case K.LAYER_RANK_3:
 							weightNorth += weightEast + weightIdle;
 							weightIdle += weightEast;
 							break;
 					}
 					break;
-				case 3:
+				case K.LAYER_RANK_3:
 					switch (weightWalkLayer)
 					{
-						case 5:
+						case K.LAYER_RANK_1:
 						{
 							weightEast += weightNorth + weightIdle;
 							weightNorth += weightIdle;

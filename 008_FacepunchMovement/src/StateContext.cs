@@ -88,28 +88,28 @@ namespace Facepunch.Movement
                 // Direction clips have speed 0, so they do not play on their own; their time is
                 // left to the code that drives them.
                 this.north.wrapMode = WrapMode.Loop;
-                this.north.layer = 2;
+                this.north.layer = K.SETUP_LAYER_MOVE_N;
                 this.north.blendMode = AnimationBlendMode.Blend;
                 this.north.speed = 0.0f;
             }
             if (StateContext.Fill(out this.east, animation, configuration.east, fallback.east, group.group, state, Role.East))
             {
                 this.east.wrapMode = WrapMode.Loop;
-                this.east.layer = 3;
+                this.east.layer = K.SETUP_LAYER_MOVE_E;
                 this.east.blendMode = AnimationBlendMode.Blend;
                 this.east.speed = 0.0f;
             }
             if (StateContext.Fill(out this.south, animation, configuration.south, fallback.south, group.group, state, Role.South))
             {
                 this.south.wrapMode = WrapMode.Loop;
-                this.south.layer = 4;
+                this.south.layer = K.SETUP_LAYER_MOVE_S;
                 this.south.blendMode = AnimationBlendMode.Blend;
                 this.south.speed = 0.0f;
             }
             if (StateContext.Fill(out this.west, animation, configuration.west, fallback.west, group.group, state, Role.West))
             {
                 this.west.wrapMode = WrapMode.Loop;
-                this.west.layer = 5;
+                this.west.layer = K.SETUP_LAYER_MOVE_W;
                 this.west.blendMode = AnimationBlendMode.Blend;
                 this.west.speed = 0.0f;
             }
@@ -117,19 +117,19 @@ namespace Facepunch.Movement
             {
                 this.idle.wrapMode = WrapMode.Loop;
                 this.idle.blendMode = AnimationBlendMode.Blend;
-                this.idle.layer = 1;
+                this.idle.layer = K.SETUP_LAYER_IDLE;
             }
             if (StateContext.Fill(out this.idleJump, animation, configuration.idleJump, fallback.idleJump, group.group, state, Role.IdleJump))
             {
                 this.idleJump.wrapMode = WrapMode.PingPong;
                 this.idleJump.blendMode = AnimationBlendMode.Blend;
-                this.idleJump.layer = 8;
+                this.idleJump.layer = K.SETUP_LAYER_IDLE_JUMP;
             }
             if (StateContext.Fill(out this.runningJump, animation, configuration.runningJump, fallback.runningJump, group.group, state, Role.RunningJump))
             {
                 this.runningJump.wrapMode = WrapMode.PingPong;
                 this.runningJump.blendMode = AnimationBlendMode.Blend;
-                this.runningJump.layer = 9;
+                this.runningJump.layer = K.SETUP_LAYER_RUNNING_JUMP;
             }
             // Aiming needs both aimUp and aimDown. If either is missing, canAim is cleared and
             // aimUp is set back to null, so only a working pair is ever kept.
@@ -159,7 +159,7 @@ namespace Facepunch.Movement
                         }
                         else
                         {
-                            this.upperBody.layer = 10;
+                            this.upperBody.layer = K.SETUP_LAYER_UPPER_BODY;
                             this.upperBody.wrapMode = WrapMode.PingPong;
                             this.upperBody.blendMode = AnimationBlendMode.Additive;
                             this.upperBody.speed = 0.0f;
@@ -174,8 +174,8 @@ namespace Facepunch.Movement
                     this.aimDown.blendMode = AnimationBlendMode.Additive;
                     this.aimUp.speed = 0.0f;
                     this.aimDown.speed = 0.0f;
-                    this.aimUp.layer = 6;
-                    this.aimDown.layer = 7;
+                    this.aimUp.layer = K.SETUP_LAYER_AIM_UP;
+                    this.aimDown.layer = K.SETUP_LAYER_AIM_DN;
                 }
             }
         }

@@ -25,20 +25,20 @@ namespace Facepunch.Movement
 
 		[FIELD(KIND.ANIMATION_INDEX, "Up Anim", "The animation for looking up", Prop_UpAnimationIndex)]
 		public int up;
-		[FIELD(90f, "Up Degrees", "How many degress does the up animation move upwards?", Prop_UpAnimationDegrees, INDENT = 1)]
+		[FIELD(K.DEFAULT_AIM_UP_DEGREES, "Up Degrees", "How many degress does the up animation move upwards?", Prop_UpAnimationDegrees, INDENT = 1)]
 		public float upDegrees;
 
 		[FIELD(KIND.ANIMATION_INDEX, "Down Anim", "The animation for looking down", Prop_DownAnimationIndex)]
 		public int down;
-		[FIELD(90f, "Down Degrees", "How many degress does the up animation move downwards?", Prop_DownAnimationDegrees, INDENT = 1)]
+		[FIELD(K.DEFAULT_AIM_DOWN_DEGREES, "Down Degrees", "How many degress does the up animation move downwards?", Prop_DownAnimationDegrees, INDENT = 1)]
 		public float downDegrees;
 
-		[FIELD(0f, "Degree Offset", "Set to the degrees of pitch when there is no aiming.", Prop_AimOffsetDegrees)]
+		[FIELD(K.DEFAULT_AIM_OFFSET_DEGREES, "Degree Offset", "Set to the degrees of pitch when there is no aiming.", Prop_AimOffsetDegrees)]
 		public float offsetDegrees;
 
 		[FIELD(KIND.ANIMATION_INDEX, "Upper Body", "Set a upper body animation in here.", Prop_UpperBodyAnimationIndex)]
 		public int upperBody;
-		[FIELD(1f, "Frame %", "The normalized time value to use for the upper body animation", Prop_UpperBodyNormalizedTime, INDENT = 1)]
+		[FIELD(K.DEFAULT_UPPERBODY_NORMALIZED_TIME, "Frame %", "The normalized time value to use for the upper body animation", Prop_UpperBodyNormalizedTime, INDENT = 1)]
 		public float upperBodyNormalizedTime;
 
 		internal override System.Array GetArray(MovementAnimationSetup setup)

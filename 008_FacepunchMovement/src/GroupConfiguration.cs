@@ -27,26 +27,26 @@ namespace Facepunch.Movement
             this.version = version;
             
             // Missing durations default to 0.2 seconds, which gives a rate of 5 per second.
-            Utility.DurationToRateSafe(gm.FloatValue(version.SETUP, 3).GetValueOrDefault(0.2f), out applyWeightRate);
-            Utility.DurationToRateSafe(gm.FloatValue(version.SETUP, 4).GetValueOrDefault(0.2f), out reduceWeightRate);
-            Utility.DurationToRateSafe(gm.FloatValue(version.SETUP, 5).GetValueOrDefault(0.2f), out applyUpperRate);
-            Utility.DurationToRateSafe(gm.FloatValue(version.SETUP, 6).GetValueOrDefault(0.2f), out reduceUpperRate);
-            this.fall = gm.AnimationNameValue(version.SETUP, 7);
-            this.attack = gm.AnimationNameValue(version.SETUP, 8);
-            this.reload = gm.AnimationNameValue(version.SETUP, 9);
-            this.readyAttack = gm.AnimationNameValue(version.SETUP, 10);
+            Utility.DurationToRateSafe(gm.FloatValue(version.SETUP, GroupMatrix.Prop_ApplyDuration).GetValueOrDefault(K.DEFAULT_GROUP_APPLY_DURATION), out applyWeightRate);
+            Utility.DurationToRateSafe(gm.FloatValue(version.SETUP, GroupMatrix.Prop_ReduceDuration).GetValueOrDefault(K.DEFAULT_GROUP_REDUCE_DURATION), out reduceWeightRate);
+            Utility.DurationToRateSafe(gm.FloatValue(version.SETUP, GroupMatrix.Prop_UpperBodyApplyDuration).GetValueOrDefault(K.DEFAULT_UPPERBODY_APPLY_DURATION), out applyUpperRate);
+            Utility.DurationToRateSafe(gm.FloatValue(version.SETUP, GroupMatrix.Prop_UpperBodyReduceDuration).GetValueOrDefault(K.DEFAULT_UPPERBODY_REDUCE_DURATION), out reduceUpperRate);
+            this.fall = gm.AnimationNameValue(version.SETUP, GroupMatrix.Prop_FallAnimationIndex);
+            this.attack = gm.AnimationNameValue(version.SETUP, GroupMatrix.Prop_AttackAnimationIndex);
+            this.reload = gm.AnimationNameValue(version.SETUP, GroupMatrix.Prop_ReloadAnimationIndex);
+            this.readyAttack = gm.AnimationNameValue(version.SETUP, GroupMatrix.Prop_ReadyAttackAnimationIndex);
             // Property indices 0, 1 and 2 are the crouch, walk and run state references.
-            for (int index = 0; index < 3; ++index)
+            for (int index = 0; index < K.STATE_COUNT; ++index)
             {
                 switch (index)
                 {
-                    case 0:
+                    case GroupMatrix.Prop_CrouchStateIndex:
                         this.crouch = new StateConfiguration(version, gm.ReferenceValue<StateMatrix>(version.SETUP, index));
                         continue;
-                    case 1:
+                    case GroupMatrix.Prop_StandStateIndex:
                         this.walk = new StateConfiguration(version, gm.ReferenceValue<StateMatrix>(version.SETUP, index));
                         continue;
-                    case 2:
+                    case GroupMatrix.Prop_SprintStateIndex:
                         this.run = new StateConfiguration(version, gm.ReferenceValue<StateMatrix>(version.SETUP, index));
                         continue;
                     default:

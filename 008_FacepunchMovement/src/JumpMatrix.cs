@@ -15,13 +15,13 @@ namespace Facepunch.Movement
         public const int Prop_MovingAnimationIndex = 1;
         public const int Prop_FadeInSeconds = 2;
         public const int Prop_FadeOutSeconds = 3;
-        [FIELD(KIND.ANIMATION_INDEX, "Idle Jump", "The animation for jumping while not moving", 0)]
+        [FIELD(KIND.ANIMATION_INDEX, "Idle Jump", "The animation for jumping while not moving", Prop_StationaryAnimationIndex)]
         public int idle;
-        [FIELD(KIND.ANIMATION_INDEX, "Moving Jump", "The animation for jumping while moving", 1)]
+        [FIELD(KIND.ANIMATION_INDEX, "Moving Jump", "The animation for jumping while moving", Prop_MovingAnimationIndex)]
         public int moving;
-        [FIELD(0.15f, "Fade In Sec.", "How many seconds to spend fading in", 2)]
+        [FIELD(K.DEFAULT_JUMP_APPLY_DURATION, "Fade In Sec.", "How many seconds to spend fading in", Prop_FadeInSeconds)]
         public float inDuration;
-        [FIELD(0.1f, "Fade Out Sec.", "How many seconds to spend fading out", 3)]
+        [FIELD(K.DEFAULT_JUMP_REDUCE_DURATION, "Fade Out Sec.", "How many seconds to spend fading out", Prop_FadeOutSeconds)]
         public float outDuration;
 
         internal Array GetArray(MovementAnimationSetup setup)
@@ -33,9 +33,9 @@ namespace Facepunch.Movement
         {
             switch (prop)
             {
-                case 0:
+                case Prop_StationaryAnimationIndex:
                     return this.idle;
-                case 1:
+                case Prop_MovingAnimationIndex:
                     return this.moving;
                 default:
                     throw new KeyNotFoundException();
@@ -46,9 +46,9 @@ namespace Facepunch.Movement
         {
             switch (prop)
             {
-                case 2:
+                case Prop_FadeInSeconds:
                     return this.inDuration;
-                case 3:
+                case Prop_FadeOutSeconds:
                     return this.outDuration;
                 default:
                     throw new KeyNotFoundException();

@@ -33,13 +33,13 @@ namespace Facepunch.Movement
       public int stand;
       [ FIELD ( KIND .STATE_MATRIX, "Sprint", "State for this group when sprinting", Prop_SprintStateIndex ) ]
       public int sprint;
-      [ FIELD ( .2f, "Group Apply Sec.", "Max amount of seconds for the group to fade in.", Prop_ApplyDuration ) ]
+      [ FIELD ( K .DEFAULT_GROUP_APPLY_DURATION, "Group Apply Sec.", "Max amount of seconds for the group to fade in.", Prop_ApplyDuration ) ]
       public float applyDuration;
-      [ FIELD ( .2f, "Group Reduce Sec.", "Max amount of seconds for the group to fade out.", Prop_ReduceDuration ) ]
+      [ FIELD ( K .DEFAULT_GROUP_REDUCE_DURATION, "Group Reduce Sec.", "Max amount of seconds for the group to fade out.", Prop_ReduceDuration ) ]
       public float reduceDuration;
-      [ FIELD ( .2f, "Upper Apply Sec.", "Max amount of seconds for the upper body ( aiming ) to fade in.", Prop_UpperBodyApplyDuration ) ]
+      [ FIELD ( K .DEFAULT_UPPERBODY_APPLY_DURATION, "Upper Apply Sec.", "Max amount of seconds for the upper body ( aiming ) to fade in.", Prop_UpperBodyApplyDuration ) ]
       public float upperApplyDuration;
-      [ FIELD ( .2f, "Upper Reduce Sec.", "Max amount of seconds for the upper body ( aiming ) to fade out.", Prop_UpperBodyReduceDuration ) ]
+      [ FIELD ( K .DEFAULT_UPPERBODY_REDUCE_DURATION, "Upper Reduce Sec.", "Max amount of seconds for the upper body ( aiming ) to fade out.", Prop_UpperBodyReduceDuration ) ]
       public float upperReduceDuration;
       [ FIELD ( KIND .ANIMATION_INDEX, "Fall Anim", "The animation to play when falling", Prop_FallAnimationIndex ) ]
       public int fall;

@@ -33,37 +33,37 @@ namespace Facepunch.Movement
         AimMatrix aim_matrix;
         // Aim is optional: without an aim matrix every aim field keeps its default and aim stays
         // false.
-        if ( sm .ReferenceValue <AimMatrix> ( version .SETUP, 2, out aim_matrix ) != null ) {
+        if ( sm .ReferenceValue <AimMatrix> ( version .SETUP, StateMatrix .Prop_AimIndex, out aim_matrix ) != null ) {
           aim = true;
-          aimUp = aim_matrix .AnimationNameValue ( version .SETUP, 0 );
+          aimUp = aim_matrix .AnimationNameValue ( version .SETUP, AimMatrix .Prop_UpAnimationIndex );
           // Missing degrees default to 90, so full up or down weight is reached at a 90 degree
           // offset.
-          aimUpDegrees = aim_matrix .FloatValue ( version .SETUP, 1 ) ?? 90;
-          aimDown = aim_matrix .AnimationNameValue ( version .SETUP, 2 );
-          aimDownDegrees = aim_matrix .FloatValue ( version .SETUP, 3 ) ?? 90;
-          aimOffset = aim_matrix .FloatValue ( version .SETUP, 4 ) ?? 0;
-          upperBody = aim_matrix .AnimationNameValue ( version .SETUP, 5 );
-          upperBodyNormalizedTime = aim_matrix .FloatValue ( version .SETUP, 6 ) ?? 1;
+          aimUpDegrees = aim_matrix .FloatValue ( version .SETUP, AimMatrix .Prop_UpAnimationDegrees ) ?? K .DEFAULT_AIM_UP_DEGREES;
+          aimDown = aim_matrix .AnimationNameValue ( version .SETUP, AimMatrix .Prop_DownAnimationIndex );
+          aimDownDegrees = aim_matrix .FloatValue ( version .SETUP, AimMatrix .Prop_DownAnimationDegrees ) ?? K .DEFAULT_AIM_DOWN_DEGREES;
+          aimOffset = aim_matrix .FloatValue ( version .SETUP, AimMatrix .Prop_AimOffsetDegrees ) ?? K .DEFAULT_AIM_OFFSET_DEGREES;
+          upperBody = aim_matrix .AnimationNameValue ( version .SETUP, AimMatrix .Prop_UpperBodyAnimationIndex );
+          upperBodyNormalizedTime = aim_matrix .FloatValue ( version .SETUP, AimMatrix .Prop_UpperBodyNormalizedTime ) ?? K .DEFAULT_UPPERBODY_NORMALIZED_TIME;
           hasUpperBody = upperBody != null;
         } else {
           aim = false;
           hasUpperBody = false;
         }
-        MovementMatrix movement_matrix = sm .ReferenceValue <MovementMatrix> ( version .SETUP, 0 );
-        idle = movement_matrix .AnimationNameValue ( version .SETUP, 0 );
-        north = movement_matrix .AnimationNameValue ( version .SETUP, 1 );
-        unit = movement_matrix .FloatValue ( version .SETUP, 2 ) ?? 2;
-        east = movement_matrix .AnimationNameValue ( version .SETUP, 3 );
+        MovementMatrix movement_matrix = sm .ReferenceValue <MovementMatrix> ( version .SETUP, StateMatrix .Prop_MovementIndex );
+        idle = movement_matrix .AnimationNameValue ( version .SETUP, MovementMatrix .Prop_IdleAnimationIndex );
+        north = movement_matrix .AnimationNameValue ( version .SETUP, MovementMatrix .Prop_NorthAnimationIndex );
+        unit = movement_matrix .FloatValue ( version .SETUP, MovementMatrix .Prop_NorthMoveUnits ) ?? K .DEFAULT_MOVE_UNITS;
+        east = movement_matrix .AnimationNameValue ( version .SETUP, MovementMatrix .Prop_EastAnimationIndex );
         // Movement slots are read at 0, 1, 3, 5 and 7; slot 2 is the unit float.
-        south = movement_matrix .AnimationNameValue ( version .SETUP, 7 );
-        west = movement_matrix .AnimationNameValue ( version .SETUP, 5 );
-        JumpMatrix jump_matrix = sm .ReferenceValue <JumpMatrix> ( version .SETUP, 1 );
-        idleJump = jump_matrix .AnimationNameValue ( version .SETUP, 0 );
-        runningJump = jump_matrix .AnimationNameValue ( version .SETUP, 1 );
+        south = movement_matrix .AnimationNameValue ( version .SETUP, MovementMatrix .Prop_SouthAnimationIndex );
+        west = movement_matrix .AnimationNameValue ( version .SETUP, MovementMatrix .Prop_WestAnimationIndex );
+        JumpMatrix jump_matrix = sm .ReferenceValue <JumpMatrix> ( version .SETUP, StateMatrix .Prop_JumpIndex );
+        idleJump = jump_matrix .AnimationNameValue ( version .SETUP, JumpMatrix .Prop_StationaryAnimationIndex );
+        runningJump = jump_matrix .AnimationNameValue ( version .SETUP, JumpMatrix .Prop_MovingAnimationIndex );
 
         // Durations default to 0.2 seconds before conversion to a per-second rate.
-        Utility .DurationToRateSafe ( sm .FloatValue ( version .SETUP, 3 ) ?? 0.2f, out applyWeightRate );
-        Utility .DurationToRateSafe ( sm .FloatValue ( version .SETUP, 4 ) ?? 0.2f, out reduceWeightRate );
+        Utility .DurationToRateSafe ( sm .FloatValue ( version .SETUP, StateMatrix .Prop_ApplyDurationSeconds ) ?? K .DEFAULT_STATE_APPLY_DURATION, out applyWeightRate );
+        Utility .DurationToRateSafe ( sm .FloatValue ( version .SETUP, StateMatrix .Prop_ReduceDurationSeconds ) ?? K .DEFAULT_STATE_REDUCE_DURATION, out reduceWeightRate );
       }
       /// <summary>
       /// Returns aim; when aim is off or the angle equals aimOffset all four outputs are zero.

@@ -39,7 +39,7 @@ public sealed class MovementAnimationSetup : ScriptableObject
   /// </summary>
   [SerializeField]
   [SETUP_MEMBER ( KIND .MOVEMENT_MATRIX, "Run Speed", "How fast something needs to be going to be running (units per sec)" )]
-  internal float runSpeed = 4.5f;
+  internal float runSpeed = K.DEFAULT_MOVEMENT_RUNSPEED;
   /// <summary>
   /// Offsets are fractions of a clip's normalized time used to phase-align each direction's cycle.
   /// </summary>
@@ -57,13 +57,13 @@ public sealed class MovementAnimationSetup : ScriptableObject
   internal float eastOffset;
   [SerializeField]
   [SETUP_MEMBER ( KIND .JUMP_MATRIX, "Timescale", "The time scale to play jump animations at" )]
-  internal float jumpTimeScale = .2f;
+  internal float jumpTimeScale = K.DEFAULT_JUMP_TIMESCALE;
   [SerializeField]
   [SETUP_MEMBER ( KIND .JUMP_MATRIX, "Fade In", "the value in jump is ignored currently and this is used for all jump animations" )]
-  internal float jumpFadeInDuration = .15f;
+  internal float jumpFadeInDuration = K.DEFAULT_JUMP_APPLY_DURATION;
   [SerializeField]
   [SETUP_MEMBER ( KIND .JUMP_MATRIX, "Fade Out", "the value in jump is ignored currently and this is used for all jump animations" )]
-  internal float jumpFadeOutDuration = .1f;
+  internal float jumpFadeOutDuration = K.DEFAULT_JUMP_REDUCE_DURATION;
   [SerializeField]
   [SETUP_MEMBER ( KIND .MOVEMENT_MATRIX, "Idle Fade Out", "maximum amount of seconds to take while going from idle to any direction" )]
   internal float moveFadeInDuration = .1f;
@@ -72,13 +72,13 @@ public sealed class MovementAnimationSetup : ScriptableObject
   internal float moveFadeOutDuration = .2f;
   [SerializeField]
   [SETUP_MEMBER ( KIND .MOVEMENT_MATRIX, "Max Dir. Turn Rate", "the max rate in degrees per second that animation is allowed to blend between directional animations" )]
-  internal float maxTurnSpeed = 540;
+  internal float maxTurnSpeed = K.DEFAULT_MOVEMENT_MAX_TURN_DEGREES_PER_SECOND;
   [SerializeField]
   [SETUP_MEMBER ( KIND .MOVEMENT_MATRIX, "Minimum Speed", "when the character is moving lower than this speed it will be considered idle" )]
-  internal float minMoveSpeed = .01f;
+  internal float minMoveSpeed = K.DEFAULT_MOVEMENT_MINIMAL_SPEED;
   [SerializeField]
   [SETUP_MEMBER ( KIND .MOVEMENT_MATRIX, "Max Dir. Idle Duration", "the character will not stay at a direction animation when speed is lower than Minimum Speed any longer than this value" )]
-  internal float maxTimeBetweenTurns = .3f;
+  internal float maxTimeBetweenTurns = K.DEFAULT_MOVEMENT_MAX_TURN_TIME_BETWEEN_TURN;
   [System.NonSerialized]
   internal bool _ingame;
   [System.NonSerialized]

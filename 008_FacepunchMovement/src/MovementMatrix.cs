@@ -22,27 +22,27 @@ namespace Facepunch.Movement
         public const int Prop_WestMoveUnits = 6;
         public const int Prop_SouthAnimationIndex = 7;
         public const int Prop_SouthMoveUnits = 8;
-        [FIELD(KIND.ANIMATION_INDEX, "Idle", "The idle animation (when theres no movement)", 0)]
+        [FIELD(KIND.ANIMATION_INDEX, "Idle", "The idle animation (when theres no movement)", Prop_IdleAnimationIndex)]
         public int idle;
-        [FIELD(KIND.ANIMATION_INDEX, "North Anim", "The animation for moving forward", 1)]
+        [FIELD(KIND.ANIMATION_INDEX, "North Anim", "The animation for moving forward", Prop_NorthAnimationIndex)]
         public int north;
         /// <summary>
         /// FIELD's first argument is 2 here; the units' own starting value, set in the constructor,
         /// is inherited.
         /// </summary>
-        [FIELD(2f, "North Units", "How many units of movement are there for the north animation", 2, INDENT = 1)]
+        [FIELD(K.DEFAULT_MOVE_UNITS, "North Units", "How many units of movement are there for the north animation", Prop_NorthMoveUnits, INDENT = 1)]
         public float northUnits;
-        [FIELD(KIND.ANIMATION_INDEX, "East Anim", "The animation for moving right", 3)]
+        [FIELD(KIND.ANIMATION_INDEX, "East Anim", "The animation for moving right", Prop_EastAnimationIndex)]
         public int east;
-        [FIELD(2f, "East Units", "How many units of movement are there for the east animation", 4, INDENT = 1)]
+        [FIELD(K.DEFAULT_MOVE_UNITS, "East Units", "How many units of movement are there for the east animation", Prop_EastMoveUnits, INDENT = 1)]
         public float eastUnits;
-        [FIELD(KIND.ANIMATION_INDEX, "South Anim", "The animation for moving backward", 7)]
+        [FIELD(KIND.ANIMATION_INDEX, "South Anim", "The animation for moving backward", Prop_SouthAnimationIndex)]
         public int south;
-        [FIELD(2f, "South Units", "How many units of movement are there for the south animation", 8, INDENT = 1)]
+        [FIELD(K.DEFAULT_MOVE_UNITS, "South Units", "How many units of movement are there for the south animation", Prop_SouthMoveUnits, INDENT = 1)]
         public float southUnits;
-        [FIELD(KIND.ANIMATION_INDEX, "West Anim", "The animation for moving left", 5)]
+        [FIELD(KIND.ANIMATION_INDEX, "West Anim", "The animation for moving left", Prop_WestAnimationIndex)]
         public int west;
-        [FIELD(2f, "West Units", "How many units of movement are there for the west animation", 6, INDENT = 1)]
+        [FIELD(K.DEFAULT_MOVE_UNITS, "West Units", "How many units of movement are there for the west animation", Prop_WestMoveUnits, INDENT = 1)]
         public float westUnits;
 
         internal Array GetArray(MovementAnimationSetup setup)
@@ -57,15 +57,15 @@ namespace Facepunch.Movement
         {
             switch (prop)
             {
-                case 0:
+                case Prop_IdleAnimationIndex:
                     return this.idle;
-                case 1:
+                case Prop_NorthAnimationIndex:
                     return this.north;
-                case 3:
+                case Prop_EastAnimationIndex:
                     return this.east;
-                case 5:
+                case Prop_WestAnimationIndex:
                     return this.west;
-                case 7:
+                case Prop_SouthAnimationIndex:
                     return this.south;
                 default:
                     throw new KeyNotFoundException();
@@ -76,13 +76,13 @@ namespace Facepunch.Movement
         {
             switch (prop)
             {
-                case 2:
+                case Prop_NorthMoveUnits:
                     return this.northUnits;
-                case 4:
+                case Prop_EastMoveUnits:
                     return this.eastUnits;
-                case 6:
+                case Prop_WestMoveUnits:
                     return this.westUnits;
-                case 8:
+                case Prop_SouthMoveUnits:
                     return this.southUnits;
                 default:
                     throw new KeyNotFoundException();

@@ -17,19 +17,19 @@ namespace Facepunch.Movement
         public const int Prop_AimIndex = 2;
         public const int Prop_ApplyDurationSeconds = 3;
         public const int Prop_ReduceDurationSeconds = 4;
-        [FIELD(KIND.MOVEMENT_MATRIX, "Movement", "The movement matrix for this state", 0)]
+        [FIELD(KIND.MOVEMENT_MATRIX, "Movement", "The movement matrix for this state", Prop_MovementIndex)]
         public int movement;
-        [FIELD(KIND.JUMP_MATRIX, "Jump", "The jump matrix for this state", 1)]
+        [FIELD(KIND.JUMP_MATRIX, "Jump", "The jump matrix for this state", Prop_JumpIndex)]
         public int jump;
-        [FIELD(KIND.AIM_MATRIX, "Aim", "The aim matrix for this state", 2)]
+        [FIELD(KIND.AIM_MATRIX, "Aim", "The aim matrix for this state", Prop_AimIndex)]
         public int aim;
         /// <summary>
         /// FIELD's first argument is 0.2 here; the duration's own starting value, set in the
         /// constructor, is inherited.
         /// </summary>
-        [FIELD(0.2f, "Enter", "Seconds to go from no application to full application", 3)]
+        [FIELD(K.DEFAULT_STATE_APPLY_DURATION, "Enter", "Seconds to go from no application to full application", Prop_ApplyDurationSeconds)]
         public float applyDuration;
-        [FIELD(0.2f, "Exit", "Seconds to go from full application to no application", 4)]
+        [FIELD(K.DEFAULT_STATE_REDUCE_DURATION, "Exit", "Seconds to go from full application to no application", Prop_ReduceDurationSeconds)]
         public float reduceDuration;
 
         internal Array GetArray(MovementAnimationSetup setup)
@@ -41,11 +41,11 @@ namespace Facepunch.Movement
         {
             switch (prop)
             {
-                case 0:
+                case Prop_MovementIndex:
                     return this.movement;
-                case 1:
+                case Prop_JumpIndex:
                     return this.jump;
-                case 2:
+                case Prop_AimIndex:
                     return this.aim;
                 default:
                     throw new KeyNotFoundException();
@@ -56,9 +56,9 @@ namespace Facepunch.Movement
         {
             switch (prop)
             {
-                case 3:
+                case Prop_ApplyDurationSeconds:
                     return this.applyDuration;
-                case 4:
+                case Prop_ReduceDurationSeconds:
                     return this.reduceDuration;
                 default:
                     throw new KeyNotFoundException();

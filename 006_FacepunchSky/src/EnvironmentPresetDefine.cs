@@ -2639,7 +2639,7 @@ namespace Facepunch.Sky
 		public static void Write(JSONStream stream, EnvironmentPresetDefine value) {
 			// Every group is filled from the preset no matter which bits flags holds. The written
 			// record always carries all values, and flags travels beside it on its own.
-			var d = new Mod();
+			var mod = new Mod();
 			if (value) {
 				stream.WriteObjectStart();
 
@@ -2650,294 +2650,294 @@ namespace Facepunch.Sky
 				stream.WriteProperty("mod");
 				// tag is cleared so the written record carries no reference to this preset. The
 				// mod getter sets tag to this instead.
-				d.tag = null;
-				d.cloud_ColorVariance.i.a.x = value.cloud_ColorVariance_iax;
-				d.cloud_ColorVariance.i.a.y = value.cloud_ColorVariance_iay;
-				d.cloud_ColorVariance.i.a.z = value.cloud_ColorVariance_iaz;
-				d.cloud_ColorVariance.i.b.x = value.cloud_ColorVariance_ibx;
-				d.cloud_ColorVariance.i.b.y = value.cloud_ColorVariance_iby;
-				d.cloud_ColorVariance.i.b.z = value.cloud_ColorVariance_ibz;
-				d.cloud_ColorVariance.j.a.x = value.cloud_ColorVariance_jax;
-				d.cloud_ColorVariance.j.a.y = value.cloud_ColorVariance_jay;
-				d.cloud_ColorVariance.j.a.z = value.cloud_ColorVariance_jaz;
-				d.cloud_ColorVariance.j.b.x = value.cloud_ColorVariance_jbx;
-				d.cloud_ColorVariance.j.b.y = value.cloud_ColorVariance_jby;
-				d.cloud_ColorVariance.j.b.z = value.cloud_ColorVariance_jz;
-				d.cloud_ColorVariance.k.a.x = value.cloud_ColorVariance_kax;
-				d.cloud_ColorVariance.k.a.y = value.cloud_ColorVariance_kay;
-				d.cloud_ColorVariance.k.a.z = value.cloud_ColorVariance_kaz;
-				d.cloud_ColorVariance.k.b.x = value.cloud_ColorVariance_kbx;
-				d.cloud_ColorVariance.k.b.y = value.cloud_ColorVariance_kby;
-				d.cloud_ColorVariance.k.b.z = value.cloud_ColorVariance_kbz;
-				d.cloud_ColorVariance.l.a.x = value.cloud_ColorVariance_lax;
-				d.cloud_ColorVariance.l.a.y = value.cloud_ColorVariance_lay;
-				d.cloud_ColorVariance.l.a.z = value.cloud_ColorVariance_laz;
-				d.cloud_ColorVariance.l.b.x = value.cloud_ColorVariance_lbx;
-				d.cloud_ColorVariance.l.b.y = value.cloud_ColorVariance_lby;
-				d.cloud_ColorVariance.l.b.z = value.cloud_ColorVariance_lbz;
-				d.cloud_NearColorVariance.i.a.x = value.cloud_NearColorVariance_iax;
-				d.cloud_NearColorVariance.i.a.y = value.cloud_NearColorVariance_iay;
-				d.cloud_NearColorVariance.i.a.z = value.cloud_NearColorVariance_iaz;
-				d.cloud_NearColorVariance.i.b.x = value.cloud_NearColorVariance_ibx;
-				d.cloud_NearColorVariance.i.b.y = value.cloud_NearColorVariance_iby;
-				d.cloud_NearColorVariance.i.b.z = value.cloud_NearColorVariance_ibz;
-				d.cloud_NearColorVariance.j.a.x = value.cloud_NearColorVariance_jax;
-				d.cloud_NearColorVariance.j.a.y = value.cloud_NearColorVariance_jay;
-				d.cloud_NearColorVariance.j.a.z = value.cloud_NearColorVariance_jaz;
-				d.cloud_NearColorVariance.j.b.x = value.cloud_NearColorVariance_jbx;
-				d.cloud_NearColorVariance.j.b.y = value.cloud_NearColorVariance_jby;
-				d.cloud_NearColorVariance.j.b.z = value.cloud_NearColorVariance_jz;
-				d.cloud_NearColorVariance.k.a.x = value.cloud_NearColorVariance_kax;
-				d.cloud_NearColorVariance.k.a.y = value.cloud_NearColorVariance_kay;
-				d.cloud_NearColorVariance.k.a.z = value.cloud_NearColorVariance_kaz;
-				d.cloud_NearColorVariance.k.b.x = value.cloud_NearColorVariance_kbx;
-				d.cloud_NearColorVariance.k.b.y = value.cloud_NearColorVariance_kby;
-				d.cloud_NearColorVariance.k.b.z = value.cloud_NearColorVariance_kbz;
-				d.cloud_NearColorVariance.l.a.x = value.cloud_NearColorVariance_lax;
-				d.cloud_NearColorVariance.l.a.y = value.cloud_NearColorVariance_lay;
-				d.cloud_NearColorVariance.l.a.z = value.cloud_NearColorVariance_laz;
-				d.cloud_NearColorVariance.l.b.x = value.cloud_NearColorVariance_lbx;
-				d.cloud_NearColorVariance.l.b.y = value.cloud_NearColorVariance_lby;
-				d.cloud_NearColorVariance.l.b.z = value.cloud_NearColorVariance_lbz;
-				d.weather_Fog.a.x = value.weather_Fog_ax;
-				d.weather_Fog.a.y = value.weather_Fog_ay;
-				d.weather_Fog.a.z = value.weather_Fog_az;
-				d.weather_Fog.a.w = value.weather_Fog_aw;
-				d.weather_Fog.a.u = value.weather_Fog_au;
-				d.weather_Fog.a.v = value.weather_Fog_av;
-				d.weather_Fog.b.x = value.weather_Fog_bx;
-				d.weather_Fog.b.y = value.weather_Fog_by;
-				d.weather_Fog.b.z = value.weather_Fog_bz;
-				d.weather_Fog.b.w = value.weather_Fog_bw;
-				d.weather_Fog.b.u = value.weather_Fog_bu;
-				d.weather_Fog.b.v = value.weather_Fog_bv;
-				d.weather_Fog.c.x = value.weather_Fog_cx;
-				d.weather_Fog.c.y = value.weather_Fog_cy;
-				d.weather_Fog.c.z = value.weather_Fog_cz;
-				d.weather_Fog.c.w = value.weather_Fog_cw;
-				d.weather_Fog.c.u = value.weather_Fog_cu;
-				d.weather_Fog.c.v = value.weather_Fog_cv;
-				d.weather_Fog.d.x = value.weather_Fog_dx;
-				d.weather_Fog.d.y = value.weather_Fog_dy;
-				d.weather_Fog.d.z = value.weather_Fog_dz;
-				d.weather_Fog.d.w = value.weather_Fog_dw;
-				d.weather_Fog.d.u = value.weather_Fog_du;
-				d.weather_Fog.d.v = value.weather_Fog_dv;
-				d.daySky_Scattering.a.x = value.daySky_Scattering_ax;
-				d.daySky_Scattering.a.y = value.daySky_Scattering_ay;
-				d.daySky_Scattering.a.z = value.daySky_Scattering_az;
-				d.daySky_Scattering.a.w = value.daySky_Scattering_aw;
-				d.daySky_Scattering.a.u = value.daySky_Scattering_au;
-				d.daySky_Scattering.b.x = value.daySky_Scattering_bx;
-				d.daySky_Scattering.b.y = value.daySky_Scattering_by;
-				d.daySky_Scattering.b.z = value.daySky_Scattering_bz;
-				d.daySky_Scattering.b.w = value.daySky_Scattering_bw;
-				d.daySky_Scattering.b.u = value.daySky_Scattering_bu;
-				d.daySky_Scattering.c.x = value.daySky_Scattering_cx;
-				d.daySky_Scattering.c.y = value.daySky_Scattering_cy;
-				d.daySky_Scattering.c.z = value.daySky_Scattering_cz;
-				d.daySky_Scattering.c.w = value.daySky_Scattering_cw;
-				d.daySky_Scattering.c.u = value.daySky_Scattering_cu;
-				d.daySky_Scattering.d.x = value.daySky_Scattering_dx;
-				d.daySky_Scattering.d.y = value.daySky_Scattering_dy;
-				d.daySky_Scattering.d.z = value.daySky_Scattering_dz;
-				d.daySky_Scattering.d.w = value.daySky_Scattering_dw;
-				d.daySky_Scattering.d.u = value.daySky_Scattering_du;
-				d.nightSky_Scattering.a.x = value.nightSky_Scattering_ax;
-				d.nightSky_Scattering.a.y = value.nightSky_Scattering_ay;
-				d.nightSky_Scattering.a.z = value.nightSky_Scattering_az;
-				d.nightSky_Scattering.a.w = value.nightSky_Scattering_aw;
-				d.nightSky_Scattering.a.u = value.nightSky_Scattering_au;
-				d.nightSky_Scattering.b.x = value.nightSky_Scattering_bx;
-				d.nightSky_Scattering.b.y = value.nightSky_Scattering_by;
-				d.nightSky_Scattering.b.z = value.nightSky_Scattering_bz;
-				d.nightSky_Scattering.b.w = value.nightSky_Scattering_bw;
-				d.nightSky_Scattering.b.u = value.nightSky_Scattering_bu;
-				d.nightSky_Scattering.c.x = value.nightSky_Scattering_cx;
-				d.nightSky_Scattering.c.y = value.nightSky_Scattering_cy;
-				d.nightSky_Scattering.c.z = value.nightSky_Scattering_cz;
-				d.nightSky_Scattering.c.w = value.nightSky_Scattering_cw;
-				d.nightSky_Scattering.c.u = value.nightSky_Scattering_cu;
-				d.nightSky_Scattering.d.x = value.nightSky_Scattering_dx;
-				d.nightSky_Scattering.d.y = value.nightSky_Scattering_dy;
-				d.nightSky_Scattering.d.z = value.nightSky_Scattering_dz;
-				d.nightSky_Scattering.d.w = value.nightSky_Scattering_dw;
-				d.nightSky_Scattering.d.u = value.nightSky_Scattering_du;
-				d.daySky_LightIntensity.a.x = value.daySky_LightIntensity_ax;
-				d.daySky_LightIntensity.a.y = value.daySky_LightIntensity_ay;
-				d.daySky_LightIntensity.a.z = value.daySky_LightIntensity_az;
-				d.daySky_LightIntensity.a.w = value.daySky_LightIntensity_aw;
-				d.daySky_LightIntensity.b.x = value.daySky_LightIntensity_bx;
-				d.daySky_LightIntensity.b.y = value.daySky_LightIntensity_by;
-				d.daySky_LightIntensity.b.z = value.daySky_LightIntensity_bz;
-				d.daySky_LightIntensity.b.w = value.daySky_LightIntensity_bw;
-				d.daySky_LightIntensity.c.x = value.daySky_LightIntensity_cx;
-				d.daySky_LightIntensity.c.y = value.daySky_LightIntensity_cy;
-				d.daySky_LightIntensity.c.z = value.daySky_LightIntensity_cz;
-				d.daySky_LightIntensity.c.w = value.daySky_LightIntensity_cw;
-				d.daySky_LightIntensity.d.x = value.daySky_LightIntensity_dx;
-				d.daySky_LightIntensity.d.y = value.daySky_LightIntensity_dy;
-				d.daySky_LightIntensity.d.z = value.daySky_LightIntensity_dz;
-				d.daySky_LightIntensity.d.w = value.daySky_LightIntensity_dw;
-				d.nightSky_LightIntensity.a.x = value.nightSky_LightIntensity_ax;
-				d.nightSky_LightIntensity.a.y = value.nightSky_LightIntensity_ay;
-				d.nightSky_LightIntensity.a.z = value.nightSky_LightIntensity_az;
-				d.nightSky_LightIntensity.a.w = value.nightSky_LightIntensity_aw;
-				d.nightSky_LightIntensity.b.x = value.nightSky_LightIntensity_bx;
-				d.nightSky_LightIntensity.b.y = value.nightSky_LightIntensity_by;
-				d.nightSky_LightIntensity.b.z = value.nightSky_LightIntensity_bz;
-				d.nightSky_LightIntensity.b.w = value.nightSky_LightIntensity_bw;
-				d.nightSky_LightIntensity.c.x = value.nightSky_LightIntensity_cx;
-				d.nightSky_LightIntensity.c.y = value.nightSky_LightIntensity_cy;
-				d.nightSky_LightIntensity.c.z = value.nightSky_LightIntensity_cz;
-				d.nightSky_LightIntensity.c.w = value.nightSky_LightIntensity_cw;
-				d.nightSky_LightIntensity.d.x = value.nightSky_LightIntensity_dx;
-				d.nightSky_LightIntensity.d.y = value.nightSky_LightIntensity_dy;
-				d.nightSky_LightIntensity.d.z = value.nightSky_LightIntensity_dz;
-				d.nightSky_LightIntensity.d.w = value.nightSky_LightIntensity_dw;
-				d.sky_ambientIntensity.a.x = value.sky_ambientIntensity_ax;
-				d.sky_ambientIntensity.a.y = value.sky_ambientIntensity_ay;
-				d.sky_ambientIntensity.a.z = value.sky_ambientIntensity_az;
-				d.sky_ambientIntensity.a.w = value.sky_ambientIntensity_aw;
-				d.sky_ambientIntensity.b.x = value.sky_ambientIntensity_bx;
-				d.sky_ambientIntensity.b.y = value.sky_ambientIntensity_by;
-				d.sky_ambientIntensity.b.z = value.sky_ambientIntensity_bz;
-				d.sky_ambientIntensity.b.w = value.sky_ambientIntensity_bw;
-				d.sky_ambientIntensity.c.x = value.sky_ambientIntensity_cx;
-				d.sky_ambientIntensity.c.y = value.sky_ambientIntensity_cy;
-				d.sky_ambientIntensity.c.z = value.sky_ambientIntensity_cz;
-				d.sky_ambientIntensity.c.w = value.sky_ambientIntensity_cw;
-				d.sky_ambientIntensity.d.x = value.sky_ambientIntensity_dx;
-				d.sky_ambientIntensity.d.y = value.sky_ambientIntensity_dy;
-				d.sky_ambientIntensity.d.z = value.sky_ambientIntensity_dz;
-				d.sky_ambientIntensity.d.w = value.sky_ambientIntensity_dw;
-				d.cloud_NearSpeed.a.x = value.cloud_NearSpeed_ax;
-				d.cloud_NearSpeed.a.y = value.cloud_NearSpeed_ay;
-				d.cloud_NearSpeed.a.z = value.cloud_NearSpeed_az;
-				d.cloud_NearSpeed.b.x = value.cloud_NearSpeed_bx;
-				d.cloud_NearSpeed.b.y = value.cloud_NearSpeed_by;
-				d.cloud_NearSpeed.b.z = value.cloud_NearSpeed_bz;
-				d.cloud_NearSpeed.c.x = value.cloud_NearSpeed_cx;
-				d.cloud_NearSpeed.c.y = value.cloud_NearSpeed_cy;
-				d.cloud_NearSpeed.c.z = value.cloud_NearSpeed_cz;
-				d.cloud_NearSpeed.d.x = value.cloud_NearSpeed_dx;
-				d.cloud_NearSpeed.d.y = value.cloud_NearSpeed_dy;
-				d.cloud_NearSpeed.d.z = value.cloud_NearSpeed_dz;
-				d.cloud_Speed.a.x = value.cloud_Speed_ax;
-				d.cloud_Speed.a.y = value.cloud_Speed_ay;
-				d.cloud_Speed.a.z = value.cloud_Speed_az;
-				d.cloud_Speed.b.x = value.cloud_Speed_bx;
-				d.cloud_Speed.b.y = value.cloud_Speed_by;
-				d.cloud_Speed.b.z = value.cloud_Speed_bz;
-				d.cloud_Speed.c.x = value.cloud_Speed_cx;
-				d.cloud_Speed.c.y = value.cloud_Speed_cy;
-				d.cloud_Speed.c.z = value.cloud_Speed_cz;
-				d.cloud_Speed.d.x = value.cloud_Speed_dx;
-				d.cloud_Speed.d.y = value.cloud_Speed_dy;
-				d.cloud_Speed.d.z = value.cloud_Speed_dz;
-				d.daySky_LightFrequencies.a.x = value.daySky_LightFrequencies_ax;
-				d.daySky_LightFrequencies.a.y = value.daySky_LightFrequencies_ay;
-				d.daySky_LightFrequencies.a.z = value.daySky_LightFrequencies_az;
-				d.daySky_LightFrequencies.b.x = value.daySky_LightFrequencies_bx;
-				d.daySky_LightFrequencies.b.y = value.daySky_LightFrequencies_by;
-				d.daySky_LightFrequencies.b.z = value.daySky_LightFrequencies_bz;
-				d.daySky_LightFrequencies.c.x = value.daySky_LightFrequencies_cx;
-				d.daySky_LightFrequencies.c.y = value.daySky_LightFrequencies_cy;
-				d.daySky_LightFrequencies.c.z = value.daySky_LightFrequencies_cz;
-				d.daySky_LightFrequencies.d.x = value.daySky_LightFrequencies_dx;
-				d.daySky_LightFrequencies.d.y = value.daySky_LightFrequencies_dy;
-				d.daySky_LightFrequencies.d.z = value.daySky_LightFrequencies_dz;
-				d.daySky_Radii.a.x = value.daySky_Radii_ax;
-				d.daySky_Radii.a.y = value.daySky_Radii_ay;
-				d.daySky_Radii.a.z = value.daySky_Radii_az;
-				d.daySky_Radii.b.x = value.daySky_Radii_bx;
-				d.daySky_Radii.b.y = value.daySky_Radii_by;
-				d.daySky_Radii.b.z = value.daySky_Radii_bz;
-				d.daySky_Radii.c.x = value.daySky_Radii_cx;
-				d.daySky_Radii.c.y = value.daySky_Radii_cy;
-				d.daySky_Radii.c.z = value.daySky_Radii_cz;
-				d.daySky_Radii.d.x = value.daySky_Radii_dx;
-				d.daySky_Radii.d.y = value.daySky_Radii_dy;
-				d.daySky_Radii.d.z = value.daySky_Radii_dz;
-				d.nightSky_LightFrequencies.a.x = value.nightSky_LightFrequencies_ax;
-				d.nightSky_LightFrequencies.a.y = value.nightSky_LightFrequencies_ay;
-				d.nightSky_LightFrequencies.a.z = value.nightSky_LightFrequencies_az;
-				d.nightSky_LightFrequencies.b.x = value.nightSky_LightFrequencies_bx;
-				d.nightSky_LightFrequencies.b.y = value.nightSky_LightFrequencies_by;
-				d.nightSky_LightFrequencies.b.z = value.nightSky_LightFrequencies_bz;
-				d.nightSky_LightFrequencies.c.x = value.nightSky_LightFrequencies_cx;
-				d.nightSky_LightFrequencies.c.y = value.nightSky_LightFrequencies_cy;
-				d.nightSky_LightFrequencies.c.z = value.nightSky_LightFrequencies_cz;
-				d.nightSky_LightFrequencies.d.x = value.nightSky_LightFrequencies_dx;
-				d.nightSky_LightFrequencies.d.y = value.nightSky_LightFrequencies_dy;
-				d.nightSky_LightFrequencies.d.z = value.nightSky_LightFrequencies_dz;
-				d.nightSky_Radii.a.x = value.nightSky_Radii_ax;
-				d.nightSky_Radii.a.y = value.nightSky_Radii_ay;
-				d.nightSky_Radii.a.z = value.nightSky_Radii_az;
-				d.nightSky_Radii.b.x = value.nightSky_Radii_bx;
-				d.nightSky_Radii.b.y = value.nightSky_Radii_by;
-				d.nightSky_Radii.b.z = value.nightSky_Radii_bz;
-				d.nightSky_Radii.c.x = value.nightSky_Radii_cx;
-				d.nightSky_Radii.c.y = value.nightSky_Radii_cy;
-				d.nightSky_Radii.c.z = value.nightSky_Radii_cz;
-				d.nightSky_Radii.d.x = value.nightSky_Radii_dx;
-				d.nightSky_Radii.d.y = value.nightSky_Radii_dy;
-				d.nightSky_Radii.d.z = value.nightSky_Radii_dz;
-				d.cloud_Cover.morning = value.cloud_Cover_morning;
-				d.cloud_Cover.noon = value.cloud_Cover_noon;
-				d.cloud_Cover.afternoon = value.cloud_Cover_afternoon;
-				d.cloud_Cover.midnight = value.cloud_Cover_midnight;
-				d.cloud_GlowVariance.morning = value.cloud_GlowVariance_morning;
-				d.cloud_GlowVariance.noon = value.cloud_GlowVariance_noon;
-				d.cloud_GlowVariance.afternoon = value.cloud_GlowVariance_afternoon;
-				d.cloud_GlowVariance.midnight = value.cloud_GlowVariance_midnight;
-				d.cloud_NearCover.morning = value.cloud_NearCover_morning;
-				d.cloud_NearCover.noon = value.cloud_NearCover_noon;
-				d.cloud_NearCover.afternoon = value.cloud_NearCover_afternoon;
-				d.cloud_NearCover.midnight = value.cloud_NearCover_midnight;
-				d.cloud_NearGlowVariance.morning = value.cloud_NearGlowVariance_morning;
-				d.cloud_NearGlowVariance.noon = value.cloud_NearGlowVariance_noon;
-				d.cloud_NearGlowVariance.afternoon = value.cloud_NearGlowVariance_afternoon;
-				d.cloud_NearGlowVariance.midnight = value.cloud_NearGlowVariance_midnight;
-				d.cloud_NearPrecipitationLevel.morning = value.cloud_NearPrecipitationLevel_morning;
-				d.cloud_NearPrecipitationLevel.noon = value.cloud_NearPrecipitationLevel_noon;
-				d.cloud_NearPrecipitationLevel.afternoon = value.cloud_NearPrecipitationLevel_afternoon;
-				d.cloud_NearPrecipitationLevel.midnight = value.cloud_NearPrecipitationLevel_midnight;
-				d.cloud_NearViewDistance.morning = value.cloud_NearViewDistance_morning;
-				d.cloud_NearViewDistance.noon = value.cloud_NearViewDistance_noon;
-				d.cloud_NearViewDistance.afternoon = value.cloud_NearViewDistance_afternoon;
-				d.cloud_NearViewDistance.midnight = value.cloud_NearViewDistance_midnight;
-				d.cloud_PrecipitationLevel.morning = value.cloud_PrecipitationLevel_morning;
-				d.cloud_PrecipitationLevel.noon = value.cloud_PrecipitationLevel_noon;
-				d.cloud_PrecipitationLevel.afternoon = value.cloud_PrecipitationLevel_afternoon;
-				d.cloud_PrecipitationLevel.midnight = value.cloud_PrecipitationLevel_midnight;
-				d.cloud_ViewDistance.morning = value.cloud_ViewDistance_morning;
-				d.cloud_ViewDistance.noon = value.cloud_ViewDistance_noon;
-				d.cloud_ViewDistance.afternoon = value.cloud_ViewDistance_afternoon;
-				d.cloud_ViewDistance.midnight = value.cloud_ViewDistance_midnight;
-				d.daySky_LightBrightness.a.x = value.daySky_LightBrightness_ax;
-				d.daySky_LightBrightness.b.x = value.daySky_LightBrightness_bx;
-				d.daySky_LightBrightness.c.x = value.daySky_LightBrightness_cx;
-				d.daySky_LightBrightness.d.x = value.daySky_LightBrightness_dx;
-				d.moon_Size.morning = value.moon_Size_morning;
-				d.moon_Size.noon = value.moon_Size_noon;
-				d.moon_Size.afternoon = value.moon_Size_afternoon;
-				d.moon_Size.midnight = value.moon_Size_midnight;
-				d.nightSky_LightBrightness.a.x = value.nightSky_LightBrightness_ax;
-				d.nightSky_LightBrightness.b.x = value.nightSky_LightBrightness_bx;
-				d.nightSky_LightBrightness.c.x = value.nightSky_LightBrightness_cx;
-				d.nightSky_LightBrightness.d.x = value.nightSky_LightBrightness_dx;
-				d.rainCloud_Cover.morning = value.rainCloud_Cover_morning;
-				d.rainCloud_Cover.noon = value.rainCloud_Cover_noon;
-				d.rainCloud_Cover.afternoon = value.rainCloud_Cover_afternoon;
-				d.rainCloud_Cover.midnight = value.rainCloud_Cover_midnight;
-				d.weather_DropletLevel.x = value.weather_DropletLevel_x;
-				d.weather_HeavyRainLevel.x = value.weather_HeavyRainLevel_x;
-				d.weather_LightningFrequency.x = value.weather_LightningFrequency_x;
-				d.weather_LightRainLevel.x = value.weather_LightRainLevel_x;
-				// d is passed by ref only to avoid copying the large record. Write does not depend
+				mod.tag = null;
+				mod.cloud_ColorVariance.i.a.x = value.cloud_ColorVariance_iax;
+				mod.cloud_ColorVariance.i.a.y = value.cloud_ColorVariance_iay;
+				mod.cloud_ColorVariance.i.a.z = value.cloud_ColorVariance_iaz;
+				mod.cloud_ColorVariance.i.b.x = value.cloud_ColorVariance_ibx;
+				mod.cloud_ColorVariance.i.b.y = value.cloud_ColorVariance_iby;
+				mod.cloud_ColorVariance.i.b.z = value.cloud_ColorVariance_ibz;
+				mod.cloud_ColorVariance.j.a.x = value.cloud_ColorVariance_jax;
+				mod.cloud_ColorVariance.j.a.y = value.cloud_ColorVariance_jay;
+				mod.cloud_ColorVariance.j.a.z = value.cloud_ColorVariance_jaz;
+				mod.cloud_ColorVariance.j.b.x = value.cloud_ColorVariance_jbx;
+				mod.cloud_ColorVariance.j.b.y = value.cloud_ColorVariance_jby;
+				mod.cloud_ColorVariance.j.b.z = value.cloud_ColorVariance_jz;
+				mod.cloud_ColorVariance.k.a.x = value.cloud_ColorVariance_kax;
+				mod.cloud_ColorVariance.k.a.y = value.cloud_ColorVariance_kay;
+				mod.cloud_ColorVariance.k.a.z = value.cloud_ColorVariance_kaz;
+				mod.cloud_ColorVariance.k.b.x = value.cloud_ColorVariance_kbx;
+				mod.cloud_ColorVariance.k.b.y = value.cloud_ColorVariance_kby;
+				mod.cloud_ColorVariance.k.b.z = value.cloud_ColorVariance_kbz;
+				mod.cloud_ColorVariance.l.a.x = value.cloud_ColorVariance_lax;
+				mod.cloud_ColorVariance.l.a.y = value.cloud_ColorVariance_lay;
+				mod.cloud_ColorVariance.l.a.z = value.cloud_ColorVariance_laz;
+				mod.cloud_ColorVariance.l.b.x = value.cloud_ColorVariance_lbx;
+				mod.cloud_ColorVariance.l.b.y = value.cloud_ColorVariance_lby;
+				mod.cloud_ColorVariance.l.b.z = value.cloud_ColorVariance_lbz;
+				mod.cloud_NearColorVariance.i.a.x = value.cloud_NearColorVariance_iax;
+				mod.cloud_NearColorVariance.i.a.y = value.cloud_NearColorVariance_iay;
+				mod.cloud_NearColorVariance.i.a.z = value.cloud_NearColorVariance_iaz;
+				mod.cloud_NearColorVariance.i.b.x = value.cloud_NearColorVariance_ibx;
+				mod.cloud_NearColorVariance.i.b.y = value.cloud_NearColorVariance_iby;
+				mod.cloud_NearColorVariance.i.b.z = value.cloud_NearColorVariance_ibz;
+				mod.cloud_NearColorVariance.j.a.x = value.cloud_NearColorVariance_jax;
+				mod.cloud_NearColorVariance.j.a.y = value.cloud_NearColorVariance_jay;
+				mod.cloud_NearColorVariance.j.a.z = value.cloud_NearColorVariance_jaz;
+				mod.cloud_NearColorVariance.j.b.x = value.cloud_NearColorVariance_jbx;
+				mod.cloud_NearColorVariance.j.b.y = value.cloud_NearColorVariance_jby;
+				mod.cloud_NearColorVariance.j.b.z = value.cloud_NearColorVariance_jz;
+				mod.cloud_NearColorVariance.k.a.x = value.cloud_NearColorVariance_kax;
+				mod.cloud_NearColorVariance.k.a.y = value.cloud_NearColorVariance_kay;
+				mod.cloud_NearColorVariance.k.a.z = value.cloud_NearColorVariance_kaz;
+				mod.cloud_NearColorVariance.k.b.x = value.cloud_NearColorVariance_kbx;
+				mod.cloud_NearColorVariance.k.b.y = value.cloud_NearColorVariance_kby;
+				mod.cloud_NearColorVariance.k.b.z = value.cloud_NearColorVariance_kbz;
+				mod.cloud_NearColorVariance.l.a.x = value.cloud_NearColorVariance_lax;
+				mod.cloud_NearColorVariance.l.a.y = value.cloud_NearColorVariance_lay;
+				mod.cloud_NearColorVariance.l.a.z = value.cloud_NearColorVariance_laz;
+				mod.cloud_NearColorVariance.l.b.x = value.cloud_NearColorVariance_lbx;
+				mod.cloud_NearColorVariance.l.b.y = value.cloud_NearColorVariance_lby;
+				mod.cloud_NearColorVariance.l.b.z = value.cloud_NearColorVariance_lbz;
+				mod.weather_Fog.a.x = value.weather_Fog_ax;
+				mod.weather_Fog.a.y = value.weather_Fog_ay;
+				mod.weather_Fog.a.z = value.weather_Fog_az;
+				mod.weather_Fog.a.w = value.weather_Fog_aw;
+				mod.weather_Fog.a.u = value.weather_Fog_au;
+				mod.weather_Fog.a.v = value.weather_Fog_av;
+				mod.weather_Fog.b.x = value.weather_Fog_bx;
+				mod.weather_Fog.b.y = value.weather_Fog_by;
+				mod.weather_Fog.b.z = value.weather_Fog_bz;
+				mod.weather_Fog.b.w = value.weather_Fog_bw;
+				mod.weather_Fog.b.u = value.weather_Fog_bu;
+				mod.weather_Fog.b.v = value.weather_Fog_bv;
+				mod.weather_Fog.c.x = value.weather_Fog_cx;
+				mod.weather_Fog.c.y = value.weather_Fog_cy;
+				mod.weather_Fog.c.z = value.weather_Fog_cz;
+				mod.weather_Fog.c.w = value.weather_Fog_cw;
+				mod.weather_Fog.c.u = value.weather_Fog_cu;
+				mod.weather_Fog.c.v = value.weather_Fog_cv;
+				mod.weather_Fog.d.x = value.weather_Fog_dx;
+				mod.weather_Fog.d.y = value.weather_Fog_dy;
+				mod.weather_Fog.d.z = value.weather_Fog_dz;
+				mod.weather_Fog.d.w = value.weather_Fog_dw;
+				mod.weather_Fog.d.u = value.weather_Fog_du;
+				mod.weather_Fog.d.v = value.weather_Fog_dv;
+				mod.daySky_Scattering.a.x = value.daySky_Scattering_ax;
+				mod.daySky_Scattering.a.y = value.daySky_Scattering_ay;
+				mod.daySky_Scattering.a.z = value.daySky_Scattering_az;
+				mod.daySky_Scattering.a.w = value.daySky_Scattering_aw;
+				mod.daySky_Scattering.a.u = value.daySky_Scattering_au;
+				mod.daySky_Scattering.b.x = value.daySky_Scattering_bx;
+				mod.daySky_Scattering.b.y = value.daySky_Scattering_by;
+				mod.daySky_Scattering.b.z = value.daySky_Scattering_bz;
+				mod.daySky_Scattering.b.w = value.daySky_Scattering_bw;
+				mod.daySky_Scattering.b.u = value.daySky_Scattering_bu;
+				mod.daySky_Scattering.c.x = value.daySky_Scattering_cx;
+				mod.daySky_Scattering.c.y = value.daySky_Scattering_cy;
+				mod.daySky_Scattering.c.z = value.daySky_Scattering_cz;
+				mod.daySky_Scattering.c.w = value.daySky_Scattering_cw;
+				mod.daySky_Scattering.c.u = value.daySky_Scattering_cu;
+				mod.daySky_Scattering.d.x = value.daySky_Scattering_dx;
+				mod.daySky_Scattering.d.y = value.daySky_Scattering_dy;
+				mod.daySky_Scattering.d.z = value.daySky_Scattering_dz;
+				mod.daySky_Scattering.d.w = value.daySky_Scattering_dw;
+				mod.daySky_Scattering.d.u = value.daySky_Scattering_du;
+				mod.nightSky_Scattering.a.x = value.nightSky_Scattering_ax;
+				mod.nightSky_Scattering.a.y = value.nightSky_Scattering_ay;
+				mod.nightSky_Scattering.a.z = value.nightSky_Scattering_az;
+				mod.nightSky_Scattering.a.w = value.nightSky_Scattering_aw;
+				mod.nightSky_Scattering.a.u = value.nightSky_Scattering_au;
+				mod.nightSky_Scattering.b.x = value.nightSky_Scattering_bx;
+				mod.nightSky_Scattering.b.y = value.nightSky_Scattering_by;
+				mod.nightSky_Scattering.b.z = value.nightSky_Scattering_bz;
+				mod.nightSky_Scattering.b.w = value.nightSky_Scattering_bw;
+				mod.nightSky_Scattering.b.u = value.nightSky_Scattering_bu;
+				mod.nightSky_Scattering.c.x = value.nightSky_Scattering_cx;
+				mod.nightSky_Scattering.c.y = value.nightSky_Scattering_cy;
+				mod.nightSky_Scattering.c.z = value.nightSky_Scattering_cz;
+				mod.nightSky_Scattering.c.w = value.nightSky_Scattering_cw;
+				mod.nightSky_Scattering.c.u = value.nightSky_Scattering_cu;
+				mod.nightSky_Scattering.d.x = value.nightSky_Scattering_dx;
+				mod.nightSky_Scattering.d.y = value.nightSky_Scattering_dy;
+				mod.nightSky_Scattering.d.z = value.nightSky_Scattering_dz;
+				mod.nightSky_Scattering.d.w = value.nightSky_Scattering_dw;
+				mod.nightSky_Scattering.d.u = value.nightSky_Scattering_du;
+				mod.daySky_LightIntensity.a.x = value.daySky_LightIntensity_ax;
+				mod.daySky_LightIntensity.a.y = value.daySky_LightIntensity_ay;
+				mod.daySky_LightIntensity.a.z = value.daySky_LightIntensity_az;
+				mod.daySky_LightIntensity.a.w = value.daySky_LightIntensity_aw;
+				mod.daySky_LightIntensity.b.x = value.daySky_LightIntensity_bx;
+				mod.daySky_LightIntensity.b.y = value.daySky_LightIntensity_by;
+				mod.daySky_LightIntensity.b.z = value.daySky_LightIntensity_bz;
+				mod.daySky_LightIntensity.b.w = value.daySky_LightIntensity_bw;
+				mod.daySky_LightIntensity.c.x = value.daySky_LightIntensity_cx;
+				mod.daySky_LightIntensity.c.y = value.daySky_LightIntensity_cy;
+				mod.daySky_LightIntensity.c.z = value.daySky_LightIntensity_cz;
+				mod.daySky_LightIntensity.c.w = value.daySky_LightIntensity_cw;
+				mod.daySky_LightIntensity.d.x = value.daySky_LightIntensity_dx;
+				mod.daySky_LightIntensity.d.y = value.daySky_LightIntensity_dy;
+				mod.daySky_LightIntensity.d.z = value.daySky_LightIntensity_dz;
+				mod.daySky_LightIntensity.d.w = value.daySky_LightIntensity_dw;
+				mod.nightSky_LightIntensity.a.x = value.nightSky_LightIntensity_ax;
+				mod.nightSky_LightIntensity.a.y = value.nightSky_LightIntensity_ay;
+				mod.nightSky_LightIntensity.a.z = value.nightSky_LightIntensity_az;
+				mod.nightSky_LightIntensity.a.w = value.nightSky_LightIntensity_aw;
+				mod.nightSky_LightIntensity.b.x = value.nightSky_LightIntensity_bx;
+				mod.nightSky_LightIntensity.b.y = value.nightSky_LightIntensity_by;
+				mod.nightSky_LightIntensity.b.z = value.nightSky_LightIntensity_bz;
+				mod.nightSky_LightIntensity.b.w = value.nightSky_LightIntensity_bw;
+				mod.nightSky_LightIntensity.c.x = value.nightSky_LightIntensity_cx;
+				mod.nightSky_LightIntensity.c.y = value.nightSky_LightIntensity_cy;
+				mod.nightSky_LightIntensity.c.z = value.nightSky_LightIntensity_cz;
+				mod.nightSky_LightIntensity.c.w = value.nightSky_LightIntensity_cw;
+				mod.nightSky_LightIntensity.d.x = value.nightSky_LightIntensity_dx;
+				mod.nightSky_LightIntensity.d.y = value.nightSky_LightIntensity_dy;
+				mod.nightSky_LightIntensity.d.z = value.nightSky_LightIntensity_dz;
+				mod.nightSky_LightIntensity.d.w = value.nightSky_LightIntensity_dw;
+				mod.sky_ambientIntensity.a.x = value.sky_ambientIntensity_ax;
+				mod.sky_ambientIntensity.a.y = value.sky_ambientIntensity_ay;
+				mod.sky_ambientIntensity.a.z = value.sky_ambientIntensity_az;
+				mod.sky_ambientIntensity.a.w = value.sky_ambientIntensity_aw;
+				mod.sky_ambientIntensity.b.x = value.sky_ambientIntensity_bx;
+				mod.sky_ambientIntensity.b.y = value.sky_ambientIntensity_by;
+				mod.sky_ambientIntensity.b.z = value.sky_ambientIntensity_bz;
+				mod.sky_ambientIntensity.b.w = value.sky_ambientIntensity_bw;
+				mod.sky_ambientIntensity.c.x = value.sky_ambientIntensity_cx;
+				mod.sky_ambientIntensity.c.y = value.sky_ambientIntensity_cy;
+				mod.sky_ambientIntensity.c.z = value.sky_ambientIntensity_cz;
+				mod.sky_ambientIntensity.c.w = value.sky_ambientIntensity_cw;
+				mod.sky_ambientIntensity.d.x = value.sky_ambientIntensity_dx;
+				mod.sky_ambientIntensity.d.y = value.sky_ambientIntensity_dy;
+				mod.sky_ambientIntensity.d.z = value.sky_ambientIntensity_dz;
+				mod.sky_ambientIntensity.d.w = value.sky_ambientIntensity_dw;
+				mod.cloud_NearSpeed.a.x = value.cloud_NearSpeed_ax;
+				mod.cloud_NearSpeed.a.y = value.cloud_NearSpeed_ay;
+				mod.cloud_NearSpeed.a.z = value.cloud_NearSpeed_az;
+				mod.cloud_NearSpeed.b.x = value.cloud_NearSpeed_bx;
+				mod.cloud_NearSpeed.b.y = value.cloud_NearSpeed_by;
+				mod.cloud_NearSpeed.b.z = value.cloud_NearSpeed_bz;
+				mod.cloud_NearSpeed.c.x = value.cloud_NearSpeed_cx;
+				mod.cloud_NearSpeed.c.y = value.cloud_NearSpeed_cy;
+				mod.cloud_NearSpeed.c.z = value.cloud_NearSpeed_cz;
+				mod.cloud_NearSpeed.d.x = value.cloud_NearSpeed_dx;
+				mod.cloud_NearSpeed.d.y = value.cloud_NearSpeed_dy;
+				mod.cloud_NearSpeed.d.z = value.cloud_NearSpeed_dz;
+				mod.cloud_Speed.a.x = value.cloud_Speed_ax;
+				mod.cloud_Speed.a.y = value.cloud_Speed_ay;
+				mod.cloud_Speed.a.z = value.cloud_Speed_az;
+				mod.cloud_Speed.b.x = value.cloud_Speed_bx;
+				mod.cloud_Speed.b.y = value.cloud_Speed_by;
+				mod.cloud_Speed.b.z = value.cloud_Speed_bz;
+				mod.cloud_Speed.c.x = value.cloud_Speed_cx;
+				mod.cloud_Speed.c.y = value.cloud_Speed_cy;
+				mod.cloud_Speed.c.z = value.cloud_Speed_cz;
+				mod.cloud_Speed.d.x = value.cloud_Speed_dx;
+				mod.cloud_Speed.d.y = value.cloud_Speed_dy;
+				mod.cloud_Speed.d.z = value.cloud_Speed_dz;
+				mod.daySky_LightFrequencies.a.x = value.daySky_LightFrequencies_ax;
+				mod.daySky_LightFrequencies.a.y = value.daySky_LightFrequencies_ay;
+				mod.daySky_LightFrequencies.a.z = value.daySky_LightFrequencies_az;
+				mod.daySky_LightFrequencies.b.x = value.daySky_LightFrequencies_bx;
+				mod.daySky_LightFrequencies.b.y = value.daySky_LightFrequencies_by;
+				mod.daySky_LightFrequencies.b.z = value.daySky_LightFrequencies_bz;
+				mod.daySky_LightFrequencies.c.x = value.daySky_LightFrequencies_cx;
+				mod.daySky_LightFrequencies.c.y = value.daySky_LightFrequencies_cy;
+				mod.daySky_LightFrequencies.c.z = value.daySky_LightFrequencies_cz;
+				mod.daySky_LightFrequencies.d.x = value.daySky_LightFrequencies_dx;
+				mod.daySky_LightFrequencies.d.y = value.daySky_LightFrequencies_dy;
+				mod.daySky_LightFrequencies.d.z = value.daySky_LightFrequencies_dz;
+				mod.daySky_Radii.a.x = value.daySky_Radii_ax;
+				mod.daySky_Radii.a.y = value.daySky_Radii_ay;
+				mod.daySky_Radii.a.z = value.daySky_Radii_az;
+				mod.daySky_Radii.b.x = value.daySky_Radii_bx;
+				mod.daySky_Radii.b.y = value.daySky_Radii_by;
+				mod.daySky_Radii.b.z = value.daySky_Radii_bz;
+				mod.daySky_Radii.c.x = value.daySky_Radii_cx;
+				mod.daySky_Radii.c.y = value.daySky_Radii_cy;
+				mod.daySky_Radii.c.z = value.daySky_Radii_cz;
+				mod.daySky_Radii.d.x = value.daySky_Radii_dx;
+				mod.daySky_Radii.d.y = value.daySky_Radii_dy;
+				mod.daySky_Radii.d.z = value.daySky_Radii_dz;
+				mod.nightSky_LightFrequencies.a.x = value.nightSky_LightFrequencies_ax;
+				mod.nightSky_LightFrequencies.a.y = value.nightSky_LightFrequencies_ay;
+				mod.nightSky_LightFrequencies.a.z = value.nightSky_LightFrequencies_az;
+				mod.nightSky_LightFrequencies.b.x = value.nightSky_LightFrequencies_bx;
+				mod.nightSky_LightFrequencies.b.y = value.nightSky_LightFrequencies_by;
+				mod.nightSky_LightFrequencies.b.z = value.nightSky_LightFrequencies_bz;
+				mod.nightSky_LightFrequencies.c.x = value.nightSky_LightFrequencies_cx;
+				mod.nightSky_LightFrequencies.c.y = value.nightSky_LightFrequencies_cy;
+				mod.nightSky_LightFrequencies.c.z = value.nightSky_LightFrequencies_cz;
+				mod.nightSky_LightFrequencies.d.x = value.nightSky_LightFrequencies_dx;
+				mod.nightSky_LightFrequencies.d.y = value.nightSky_LightFrequencies_dy;
+				mod.nightSky_LightFrequencies.d.z = value.nightSky_LightFrequencies_dz;
+				mod.nightSky_Radii.a.x = value.nightSky_Radii_ax;
+				mod.nightSky_Radii.a.y = value.nightSky_Radii_ay;
+				mod.nightSky_Radii.a.z = value.nightSky_Radii_az;
+				mod.nightSky_Radii.b.x = value.nightSky_Radii_bx;
+				mod.nightSky_Radii.b.y = value.nightSky_Radii_by;
+				mod.nightSky_Radii.b.z = value.nightSky_Radii_bz;
+				mod.nightSky_Radii.c.x = value.nightSky_Radii_cx;
+				mod.nightSky_Radii.c.y = value.nightSky_Radii_cy;
+				mod.nightSky_Radii.c.z = value.nightSky_Radii_cz;
+				mod.nightSky_Radii.d.x = value.nightSky_Radii_dx;
+				mod.nightSky_Radii.d.y = value.nightSky_Radii_dy;
+				mod.nightSky_Radii.d.z = value.nightSky_Radii_dz;
+				mod.cloud_Cover.morning = value.cloud_Cover_morning;
+				mod.cloud_Cover.noon = value.cloud_Cover_noon;
+				mod.cloud_Cover.afternoon = value.cloud_Cover_afternoon;
+				mod.cloud_Cover.midnight = value.cloud_Cover_midnight;
+				mod.cloud_GlowVariance.morning = value.cloud_GlowVariance_morning;
+				mod.cloud_GlowVariance.noon = value.cloud_GlowVariance_noon;
+				mod.cloud_GlowVariance.afternoon = value.cloud_GlowVariance_afternoon;
+				mod.cloud_GlowVariance.midnight = value.cloud_GlowVariance_midnight;
+				mod.cloud_NearCover.morning = value.cloud_NearCover_morning;
+				mod.cloud_NearCover.noon = value.cloud_NearCover_noon;
+				mod.cloud_NearCover.afternoon = value.cloud_NearCover_afternoon;
+				mod.cloud_NearCover.midnight = value.cloud_NearCover_midnight;
+				mod.cloud_NearGlowVariance.morning = value.cloud_NearGlowVariance_morning;
+				mod.cloud_NearGlowVariance.noon = value.cloud_NearGlowVariance_noon;
+				mod.cloud_NearGlowVariance.afternoon = value.cloud_NearGlowVariance_afternoon;
+				mod.cloud_NearGlowVariance.midnight = value.cloud_NearGlowVariance_midnight;
+				mod.cloud_NearPrecipitationLevel.morning = value.cloud_NearPrecipitationLevel_morning;
+				mod.cloud_NearPrecipitationLevel.noon = value.cloud_NearPrecipitationLevel_noon;
+				mod.cloud_NearPrecipitationLevel.afternoon = value.cloud_NearPrecipitationLevel_afternoon;
+				mod.cloud_NearPrecipitationLevel.midnight = value.cloud_NearPrecipitationLevel_midnight;
+				mod.cloud_NearViewDistance.morning = value.cloud_NearViewDistance_morning;
+				mod.cloud_NearViewDistance.noon = value.cloud_NearViewDistance_noon;
+				mod.cloud_NearViewDistance.afternoon = value.cloud_NearViewDistance_afternoon;
+				mod.cloud_NearViewDistance.midnight = value.cloud_NearViewDistance_midnight;
+				mod.cloud_PrecipitationLevel.morning = value.cloud_PrecipitationLevel_morning;
+				mod.cloud_PrecipitationLevel.noon = value.cloud_PrecipitationLevel_noon;
+				mod.cloud_PrecipitationLevel.afternoon = value.cloud_PrecipitationLevel_afternoon;
+				mod.cloud_PrecipitationLevel.midnight = value.cloud_PrecipitationLevel_midnight;
+				mod.cloud_ViewDistance.morning = value.cloud_ViewDistance_morning;
+				mod.cloud_ViewDistance.noon = value.cloud_ViewDistance_noon;
+				mod.cloud_ViewDistance.afternoon = value.cloud_ViewDistance_afternoon;
+				mod.cloud_ViewDistance.midnight = value.cloud_ViewDistance_midnight;
+				mod.daySky_LightBrightness.a.x = value.daySky_LightBrightness_ax;
+				mod.daySky_LightBrightness.b.x = value.daySky_LightBrightness_bx;
+				mod.daySky_LightBrightness.c.x = value.daySky_LightBrightness_cx;
+				mod.daySky_LightBrightness.d.x = value.daySky_LightBrightness_dx;
+				mod.moon_Size.morning = value.moon_Size_morning;
+				mod.moon_Size.noon = value.moon_Size_noon;
+				mod.moon_Size.afternoon = value.moon_Size_afternoon;
+				mod.moon_Size.midnight = value.moon_Size_midnight;
+				mod.nightSky_LightBrightness.a.x = value.nightSky_LightBrightness_ax;
+				mod.nightSky_LightBrightness.b.x = value.nightSky_LightBrightness_bx;
+				mod.nightSky_LightBrightness.c.x = value.nightSky_LightBrightness_cx;
+				mod.nightSky_LightBrightness.d.x = value.nightSky_LightBrightness_dx;
+				mod.rainCloud_Cover.morning = value.rainCloud_Cover_morning;
+				mod.rainCloud_Cover.noon = value.rainCloud_Cover_noon;
+				mod.rainCloud_Cover.afternoon = value.rainCloud_Cover_afternoon;
+				mod.rainCloud_Cover.midnight = value.rainCloud_Cover_midnight;
+				mod.weather_DropletLevel.x = value.weather_DropletLevel_x;
+				mod.weather_HeavyRainLevel.x = value.weather_HeavyRainLevel_x;
+				mod.weather_LightningFrequency.x = value.weather_LightningFrequency_x;
+				mod.weather_LightRainLevel.x = value.weather_LightRainLevel_x;
+				// mod is passed by ref only to avoid copying the large record. Write does not depend
 				// on any change Mod.Write might make to it.
-				Mod.Write(stream, ref d);
+				Mod.Write(stream, ref mod);
 				stream.WriteObjectEnd();
 			} else {
 				stream.WriteNull();
@@ -2948,7 +2948,7 @@ namespace Facepunch.Sky
 		/// must supply it; Read never allocates one.
 		/// </summary>
 		public static bool Read(JSONStream stream, EnvironmentPresetDefine value) {
-			var k = default(string);
+			var key = default(string);
 			// ReadObjectStartNullable consumes the opening brace when an object is present and
 			// reports false for null.
 			if (stream.ReadObjectStartNullable()) {
@@ -2962,401 +2962,401 @@ namespace Facepunch.Sky
 				// Property names other than "flags" and "mod" match no case, so they change no
 				// field. Properties may come in any order, and a repeated property is applied
 				// again over the earlier one.
-				while (stream.ReadNextProperty(out k)) {
-					switch (k) {
+				while (stream.ReadNextProperty(out key)) {
+					switch (key) {
 						case "flags": {
-							// This replaces value.flags with the stored bits. The bits in a from
+							// This replaces value.flags with the stored bits. The bits in present from
 							// the "mod" record are used only to pick groups and are never merged
 							// into value.flags.
 							ModBitInfo.Read(stream, ref value.flags);
 							break;
 						}
 						case "mod": {
-							Mod b; ModFlags a;
-							// b starts as a new Mod, so groups the record omits hold default
+							Mod mod; ModFlags present;
+							// mod starts as a new Mod, so groups the record omits hold default
 							// values here. The flag tests keep those defaults out of value.
-							b = new Mod();
-							// Mod.Read reports in a which groups were present in the record. Only
+							mod = new Mod();
+							// Mod.Read reports in present which groups were present in the record. Only
 							// those groups are copied below. Every other field keeps the value it
 							// had before Read, so reading a partial record patches a preset
 							// instead of resetting it.
-							Mod.Read(stream, ref b, out a);
+							Mod.Read(stream, ref mod, out present);
 
 							// Each test checks the whole bit mask of the group, not just any
-							// overlapping bit. Removing a test would copy that group from b even
+							// overlapping bit. Removing a test would copy that group from mod even
 							// when the record lacked it.
-							if ((a & ModFlags.cloud_ColorVariance) == ModFlags.cloud_ColorVariance) {
-								value.cloud_ColorVariance_iax = b.cloud_ColorVariance.i.a.x;
-								value.cloud_ColorVariance_iay = b.cloud_ColorVariance.i.a.y;
-								value.cloud_ColorVariance_iaz = b.cloud_ColorVariance.i.a.z;
-								value.cloud_ColorVariance_ibx = b.cloud_ColorVariance.i.b.x;
-								value.cloud_ColorVariance_iby = b.cloud_ColorVariance.i.b.y;
-								value.cloud_ColorVariance_ibz = b.cloud_ColorVariance.i.b.z;
-								value.cloud_ColorVariance_jax = b.cloud_ColorVariance.j.a.x;
-								value.cloud_ColorVariance_jay = b.cloud_ColorVariance.j.a.y;
-								value.cloud_ColorVariance_jaz = b.cloud_ColorVariance.j.a.z;
-								value.cloud_ColorVariance_jbx = b.cloud_ColorVariance.j.b.x;
-								value.cloud_ColorVariance_jby = b.cloud_ColorVariance.j.b.y;
-								value.cloud_ColorVariance_jz = b.cloud_ColorVariance.j.b.z;
-								value.cloud_ColorVariance_kax = b.cloud_ColorVariance.k.a.x;
-								value.cloud_ColorVariance_kay = b.cloud_ColorVariance.k.a.y;
-								value.cloud_ColorVariance_kaz = b.cloud_ColorVariance.k.a.z;
-								value.cloud_ColorVariance_kbx = b.cloud_ColorVariance.k.b.x;
-								value.cloud_ColorVariance_kby = b.cloud_ColorVariance.k.b.y;
-								value.cloud_ColorVariance_kbz = b.cloud_ColorVariance.k.b.z;
-								value.cloud_ColorVariance_lax = b.cloud_ColorVariance.l.a.x;
-								value.cloud_ColorVariance_lay = b.cloud_ColorVariance.l.a.y;
-								value.cloud_ColorVariance_laz = b.cloud_ColorVariance.l.a.z;
-								value.cloud_ColorVariance_lbx = b.cloud_ColorVariance.l.b.x;
-								value.cloud_ColorVariance_lby = b.cloud_ColorVariance.l.b.y;
-								value.cloud_ColorVariance_lbz = b.cloud_ColorVariance.l.b.z;
+							if ((present & ModFlags.cloud_ColorVariance) == ModFlags.cloud_ColorVariance) {
+								value.cloud_ColorVariance_iax = mod.cloud_ColorVariance.i.a.x;
+								value.cloud_ColorVariance_iay = mod.cloud_ColorVariance.i.a.y;
+								value.cloud_ColorVariance_iaz = mod.cloud_ColorVariance.i.a.z;
+								value.cloud_ColorVariance_ibx = mod.cloud_ColorVariance.i.b.x;
+								value.cloud_ColorVariance_iby = mod.cloud_ColorVariance.i.b.y;
+								value.cloud_ColorVariance_ibz = mod.cloud_ColorVariance.i.b.z;
+								value.cloud_ColorVariance_jax = mod.cloud_ColorVariance.j.a.x;
+								value.cloud_ColorVariance_jay = mod.cloud_ColorVariance.j.a.y;
+								value.cloud_ColorVariance_jaz = mod.cloud_ColorVariance.j.a.z;
+								value.cloud_ColorVariance_jbx = mod.cloud_ColorVariance.j.b.x;
+								value.cloud_ColorVariance_jby = mod.cloud_ColorVariance.j.b.y;
+								value.cloud_ColorVariance_jz = mod.cloud_ColorVariance.j.b.z;
+								value.cloud_ColorVariance_kax = mod.cloud_ColorVariance.k.a.x;
+								value.cloud_ColorVariance_kay = mod.cloud_ColorVariance.k.a.y;
+								value.cloud_ColorVariance_kaz = mod.cloud_ColorVariance.k.a.z;
+								value.cloud_ColorVariance_kbx = mod.cloud_ColorVariance.k.b.x;
+								value.cloud_ColorVariance_kby = mod.cloud_ColorVariance.k.b.y;
+								value.cloud_ColorVariance_kbz = mod.cloud_ColorVariance.k.b.z;
+								value.cloud_ColorVariance_lax = mod.cloud_ColorVariance.l.a.x;
+								value.cloud_ColorVariance_lay = mod.cloud_ColorVariance.l.a.y;
+								value.cloud_ColorVariance_laz = mod.cloud_ColorVariance.l.a.z;
+								value.cloud_ColorVariance_lbx = mod.cloud_ColorVariance.l.b.x;
+								value.cloud_ColorVariance_lby = mod.cloud_ColorVariance.l.b.y;
+								value.cloud_ColorVariance_lbz = mod.cloud_ColorVariance.l.b.z;
 							}
 
-							if ((a & ModFlags.cloud_NearColorVariance) == ModFlags.cloud_NearColorVariance) {
-								value.cloud_NearColorVariance_iax = b.cloud_NearColorVariance.i.a.x;
-								value.cloud_NearColorVariance_iay = b.cloud_NearColorVariance.i.a.y;
-								value.cloud_NearColorVariance_iaz = b.cloud_NearColorVariance.i.a.z;
-								value.cloud_NearColorVariance_ibx = b.cloud_NearColorVariance.i.b.x;
-								value.cloud_NearColorVariance_iby = b.cloud_NearColorVariance.i.b.y;
-								value.cloud_NearColorVariance_ibz = b.cloud_NearColorVariance.i.b.z;
-								value.cloud_NearColorVariance_jax = b.cloud_NearColorVariance.j.a.x;
-								value.cloud_NearColorVariance_jay = b.cloud_NearColorVariance.j.a.y;
-								value.cloud_NearColorVariance_jaz = b.cloud_NearColorVariance.j.a.z;
-								value.cloud_NearColorVariance_jbx = b.cloud_NearColorVariance.j.b.x;
-								value.cloud_NearColorVariance_jby = b.cloud_NearColorVariance.j.b.y;
-								value.cloud_NearColorVariance_jz = b.cloud_NearColorVariance.j.b.z;
-								value.cloud_NearColorVariance_kax = b.cloud_NearColorVariance.k.a.x;
-								value.cloud_NearColorVariance_kay = b.cloud_NearColorVariance.k.a.y;
-								value.cloud_NearColorVariance_kaz = b.cloud_NearColorVariance.k.a.z;
-								value.cloud_NearColorVariance_kbx = b.cloud_NearColorVariance.k.b.x;
-								value.cloud_NearColorVariance_kby = b.cloud_NearColorVariance.k.b.y;
-								value.cloud_NearColorVariance_kbz = b.cloud_NearColorVariance.k.b.z;
-								value.cloud_NearColorVariance_lax = b.cloud_NearColorVariance.l.a.x;
-								value.cloud_NearColorVariance_lay = b.cloud_NearColorVariance.l.a.y;
-								value.cloud_NearColorVariance_laz = b.cloud_NearColorVariance.l.a.z;
-								value.cloud_NearColorVariance_lbx = b.cloud_NearColorVariance.l.b.x;
-								value.cloud_NearColorVariance_lby = b.cloud_NearColorVariance.l.b.y;
-								value.cloud_NearColorVariance_lbz = b.cloud_NearColorVariance.l.b.z;
+							if ((present & ModFlags.cloud_NearColorVariance) == ModFlags.cloud_NearColorVariance) {
+								value.cloud_NearColorVariance_iax = mod.cloud_NearColorVariance.i.a.x;
+								value.cloud_NearColorVariance_iay = mod.cloud_NearColorVariance.i.a.y;
+								value.cloud_NearColorVariance_iaz = mod.cloud_NearColorVariance.i.a.z;
+								value.cloud_NearColorVariance_ibx = mod.cloud_NearColorVariance.i.b.x;
+								value.cloud_NearColorVariance_iby = mod.cloud_NearColorVariance.i.b.y;
+								value.cloud_NearColorVariance_ibz = mod.cloud_NearColorVariance.i.b.z;
+								value.cloud_NearColorVariance_jax = mod.cloud_NearColorVariance.j.a.x;
+								value.cloud_NearColorVariance_jay = mod.cloud_NearColorVariance.j.a.y;
+								value.cloud_NearColorVariance_jaz = mod.cloud_NearColorVariance.j.a.z;
+								value.cloud_NearColorVariance_jbx = mod.cloud_NearColorVariance.j.b.x;
+								value.cloud_NearColorVariance_jby = mod.cloud_NearColorVariance.j.b.y;
+								value.cloud_NearColorVariance_jz = mod.cloud_NearColorVariance.j.b.z;
+								value.cloud_NearColorVariance_kax = mod.cloud_NearColorVariance.k.a.x;
+								value.cloud_NearColorVariance_kay = mod.cloud_NearColorVariance.k.a.y;
+								value.cloud_NearColorVariance_kaz = mod.cloud_NearColorVariance.k.a.z;
+								value.cloud_NearColorVariance_kbx = mod.cloud_NearColorVariance.k.b.x;
+								value.cloud_NearColorVariance_kby = mod.cloud_NearColorVariance.k.b.y;
+								value.cloud_NearColorVariance_kbz = mod.cloud_NearColorVariance.k.b.z;
+								value.cloud_NearColorVariance_lax = mod.cloud_NearColorVariance.l.a.x;
+								value.cloud_NearColorVariance_lay = mod.cloud_NearColorVariance.l.a.y;
+								value.cloud_NearColorVariance_laz = mod.cloud_NearColorVariance.l.a.z;
+								value.cloud_NearColorVariance_lbx = mod.cloud_NearColorVariance.l.b.x;
+								value.cloud_NearColorVariance_lby = mod.cloud_NearColorVariance.l.b.y;
+								value.cloud_NearColorVariance_lbz = mod.cloud_NearColorVariance.l.b.z;
 							}
 
-							if ((a & ModFlags.weather_Fog) == ModFlags.weather_Fog) {
-								value.weather_Fog_ax = b.weather_Fog.a.x;
-								value.weather_Fog_ay = b.weather_Fog.a.y;
-								value.weather_Fog_az = b.weather_Fog.a.z;
-								value.weather_Fog_aw = b.weather_Fog.a.w;
-								value.weather_Fog_au = b.weather_Fog.a.u;
-								value.weather_Fog_av = b.weather_Fog.a.v;
-								value.weather_Fog_bx = b.weather_Fog.b.x;
-								value.weather_Fog_by = b.weather_Fog.b.y;
-								value.weather_Fog_bz = b.weather_Fog.b.z;
-								value.weather_Fog_bw = b.weather_Fog.b.w;
-								value.weather_Fog_bu = b.weather_Fog.b.u;
-								value.weather_Fog_bv = b.weather_Fog.b.v;
-								value.weather_Fog_cx = b.weather_Fog.c.x;
-								value.weather_Fog_cy = b.weather_Fog.c.y;
-								value.weather_Fog_cz = b.weather_Fog.c.z;
-								value.weather_Fog_cw = b.weather_Fog.c.w;
-								value.weather_Fog_cu = b.weather_Fog.c.u;
-								value.weather_Fog_cv = b.weather_Fog.c.v;
-								value.weather_Fog_dx = b.weather_Fog.d.x;
-								value.weather_Fog_dy = b.weather_Fog.d.y;
-								value.weather_Fog_dz = b.weather_Fog.d.z;
-								value.weather_Fog_dw = b.weather_Fog.d.w;
-								value.weather_Fog_du = b.weather_Fog.d.u;
-								value.weather_Fog_dv = b.weather_Fog.d.v;
+							if ((present & ModFlags.weather_Fog) == ModFlags.weather_Fog) {
+								value.weather_Fog_ax = mod.weather_Fog.a.x;
+								value.weather_Fog_ay = mod.weather_Fog.a.y;
+								value.weather_Fog_az = mod.weather_Fog.a.z;
+								value.weather_Fog_aw = mod.weather_Fog.a.w;
+								value.weather_Fog_au = mod.weather_Fog.a.u;
+								value.weather_Fog_av = mod.weather_Fog.a.v;
+								value.weather_Fog_bx = mod.weather_Fog.b.x;
+								value.weather_Fog_by = mod.weather_Fog.b.y;
+								value.weather_Fog_bz = mod.weather_Fog.b.z;
+								value.weather_Fog_bw = mod.weather_Fog.b.w;
+								value.weather_Fog_bu = mod.weather_Fog.b.u;
+								value.weather_Fog_bv = mod.weather_Fog.b.v;
+								value.weather_Fog_cx = mod.weather_Fog.c.x;
+								value.weather_Fog_cy = mod.weather_Fog.c.y;
+								value.weather_Fog_cz = mod.weather_Fog.c.z;
+								value.weather_Fog_cw = mod.weather_Fog.c.w;
+								value.weather_Fog_cu = mod.weather_Fog.c.u;
+								value.weather_Fog_cv = mod.weather_Fog.c.v;
+								value.weather_Fog_dx = mod.weather_Fog.d.x;
+								value.weather_Fog_dy = mod.weather_Fog.d.y;
+								value.weather_Fog_dz = mod.weather_Fog.d.z;
+								value.weather_Fog_dw = mod.weather_Fog.d.w;
+								value.weather_Fog_du = mod.weather_Fog.d.u;
+								value.weather_Fog_dv = mod.weather_Fog.d.v;
 							}
 
-							if ((a & ModFlags.daySky_Scattering) == ModFlags.daySky_Scattering) {
-								value.daySky_Scattering_ax = b.daySky_Scattering.a.x;
-								value.daySky_Scattering_ay = b.daySky_Scattering.a.y;
-								value.daySky_Scattering_az = b.daySky_Scattering.a.z;
-								value.daySky_Scattering_aw = b.daySky_Scattering.a.w;
-								value.daySky_Scattering_au = b.daySky_Scattering.a.u;
-								value.daySky_Scattering_bx = b.daySky_Scattering.b.x;
-								value.daySky_Scattering_by = b.daySky_Scattering.b.y;
-								value.daySky_Scattering_bz = b.daySky_Scattering.b.z;
-								value.daySky_Scattering_bw = b.daySky_Scattering.b.w;
-								value.daySky_Scattering_bu = b.daySky_Scattering.b.u;
-								value.daySky_Scattering_cx = b.daySky_Scattering.c.x;
-								value.daySky_Scattering_cy = b.daySky_Scattering.c.y;
-								value.daySky_Scattering_cz = b.daySky_Scattering.c.z;
-								value.daySky_Scattering_cw = b.daySky_Scattering.c.w;
-								value.daySky_Scattering_cu = b.daySky_Scattering.c.u;
-								value.daySky_Scattering_dx = b.daySky_Scattering.d.x;
-								value.daySky_Scattering_dy = b.daySky_Scattering.d.y;
-								value.daySky_Scattering_dz = b.daySky_Scattering.d.z;
-								value.daySky_Scattering_dw = b.daySky_Scattering.d.w;
-								value.daySky_Scattering_du = b.daySky_Scattering.d.u;
+							if ((present & ModFlags.daySky_Scattering) == ModFlags.daySky_Scattering) {
+								value.daySky_Scattering_ax = mod.daySky_Scattering.a.x;
+								value.daySky_Scattering_ay = mod.daySky_Scattering.a.y;
+								value.daySky_Scattering_az = mod.daySky_Scattering.a.z;
+								value.daySky_Scattering_aw = mod.daySky_Scattering.a.w;
+								value.daySky_Scattering_au = mod.daySky_Scattering.a.u;
+								value.daySky_Scattering_bx = mod.daySky_Scattering.b.x;
+								value.daySky_Scattering_by = mod.daySky_Scattering.b.y;
+								value.daySky_Scattering_bz = mod.daySky_Scattering.b.z;
+								value.daySky_Scattering_bw = mod.daySky_Scattering.b.w;
+								value.daySky_Scattering_bu = mod.daySky_Scattering.b.u;
+								value.daySky_Scattering_cx = mod.daySky_Scattering.c.x;
+								value.daySky_Scattering_cy = mod.daySky_Scattering.c.y;
+								value.daySky_Scattering_cz = mod.daySky_Scattering.c.z;
+								value.daySky_Scattering_cw = mod.daySky_Scattering.c.w;
+								value.daySky_Scattering_cu = mod.daySky_Scattering.c.u;
+								value.daySky_Scattering_dx = mod.daySky_Scattering.d.x;
+								value.daySky_Scattering_dy = mod.daySky_Scattering.d.y;
+								value.daySky_Scattering_dz = mod.daySky_Scattering.d.z;
+								value.daySky_Scattering_dw = mod.daySky_Scattering.d.w;
+								value.daySky_Scattering_du = mod.daySky_Scattering.d.u;
 							}
 
-							if ((a & ModFlags.nightSky_Scattering) == ModFlags.nightSky_Scattering) {
-								value.nightSky_Scattering_ax = b.nightSky_Scattering.a.x;
-								value.nightSky_Scattering_ay = b.nightSky_Scattering.a.y;
-								value.nightSky_Scattering_az = b.nightSky_Scattering.a.z;
-								value.nightSky_Scattering_aw = b.nightSky_Scattering.a.w;
-								value.nightSky_Scattering_au = b.nightSky_Scattering.a.u;
-								value.nightSky_Scattering_bx = b.nightSky_Scattering.b.x;
-								value.nightSky_Scattering_by = b.nightSky_Scattering.b.y;
-								value.nightSky_Scattering_bz = b.nightSky_Scattering.b.z;
-								value.nightSky_Scattering_bw = b.nightSky_Scattering.b.w;
-								value.nightSky_Scattering_bu = b.nightSky_Scattering.b.u;
-								value.nightSky_Scattering_cx = b.nightSky_Scattering.c.x;
-								value.nightSky_Scattering_cy = b.nightSky_Scattering.c.y;
-								value.nightSky_Scattering_cz = b.nightSky_Scattering.c.z;
-								value.nightSky_Scattering_cw = b.nightSky_Scattering.c.w;
-								value.nightSky_Scattering_cu = b.nightSky_Scattering.c.u;
-								value.nightSky_Scattering_dx = b.nightSky_Scattering.d.x;
-								value.nightSky_Scattering_dy = b.nightSky_Scattering.d.y;
-								value.nightSky_Scattering_dz = b.nightSky_Scattering.d.z;
-								value.nightSky_Scattering_dw = b.nightSky_Scattering.d.w;
-								value.nightSky_Scattering_du = b.nightSky_Scattering.d.u;
+							if ((present & ModFlags.nightSky_Scattering) == ModFlags.nightSky_Scattering) {
+								value.nightSky_Scattering_ax = mod.nightSky_Scattering.a.x;
+								value.nightSky_Scattering_ay = mod.nightSky_Scattering.a.y;
+								value.nightSky_Scattering_az = mod.nightSky_Scattering.a.z;
+								value.nightSky_Scattering_aw = mod.nightSky_Scattering.a.w;
+								value.nightSky_Scattering_au = mod.nightSky_Scattering.a.u;
+								value.nightSky_Scattering_bx = mod.nightSky_Scattering.b.x;
+								value.nightSky_Scattering_by = mod.nightSky_Scattering.b.y;
+								value.nightSky_Scattering_bz = mod.nightSky_Scattering.b.z;
+								value.nightSky_Scattering_bw = mod.nightSky_Scattering.b.w;
+								value.nightSky_Scattering_bu = mod.nightSky_Scattering.b.u;
+								value.nightSky_Scattering_cx = mod.nightSky_Scattering.c.x;
+								value.nightSky_Scattering_cy = mod.nightSky_Scattering.c.y;
+								value.nightSky_Scattering_cz = mod.nightSky_Scattering.c.z;
+								value.nightSky_Scattering_cw = mod.nightSky_Scattering.c.w;
+								value.nightSky_Scattering_cu = mod.nightSky_Scattering.c.u;
+								value.nightSky_Scattering_dx = mod.nightSky_Scattering.d.x;
+								value.nightSky_Scattering_dy = mod.nightSky_Scattering.d.y;
+								value.nightSky_Scattering_dz = mod.nightSky_Scattering.d.z;
+								value.nightSky_Scattering_dw = mod.nightSky_Scattering.d.w;
+								value.nightSky_Scattering_du = mod.nightSky_Scattering.d.u;
 							}
 
-							if ((a & ModFlags.daySky_LightIntensity) == ModFlags.daySky_LightIntensity) {
-								value.daySky_LightIntensity_ax = b.daySky_LightIntensity.a.x;
-								value.daySky_LightIntensity_ay = b.daySky_LightIntensity.a.y;
-								value.daySky_LightIntensity_az = b.daySky_LightIntensity.a.z;
-								value.daySky_LightIntensity_aw = b.daySky_LightIntensity.a.w;
-								value.daySky_LightIntensity_bx = b.daySky_LightIntensity.b.x;
-								value.daySky_LightIntensity_by = b.daySky_LightIntensity.b.y;
-								value.daySky_LightIntensity_bz = b.daySky_LightIntensity.b.z;
-								value.daySky_LightIntensity_bw = b.daySky_LightIntensity.b.w;
-								value.daySky_LightIntensity_cx = b.daySky_LightIntensity.c.x;
-								value.daySky_LightIntensity_cy = b.daySky_LightIntensity.c.y;
-								value.daySky_LightIntensity_cz = b.daySky_LightIntensity.c.z;
-								value.daySky_LightIntensity_cw = b.daySky_LightIntensity.c.w;
-								value.daySky_LightIntensity_dx = b.daySky_LightIntensity.d.x;
-								value.daySky_LightIntensity_dy = b.daySky_LightIntensity.d.y;
-								value.daySky_LightIntensity_dz = b.daySky_LightIntensity.d.z;
-								value.daySky_LightIntensity_dw = b.daySky_LightIntensity.d.w;
+							if ((present & ModFlags.daySky_LightIntensity) == ModFlags.daySky_LightIntensity) {
+								value.daySky_LightIntensity_ax = mod.daySky_LightIntensity.a.x;
+								value.daySky_LightIntensity_ay = mod.daySky_LightIntensity.a.y;
+								value.daySky_LightIntensity_az = mod.daySky_LightIntensity.a.z;
+								value.daySky_LightIntensity_aw = mod.daySky_LightIntensity.a.w;
+								value.daySky_LightIntensity_bx = mod.daySky_LightIntensity.b.x;
+								value.daySky_LightIntensity_by = mod.daySky_LightIntensity.b.y;
+								value.daySky_LightIntensity_bz = mod.daySky_LightIntensity.b.z;
+								value.daySky_LightIntensity_bw = mod.daySky_LightIntensity.b.w;
+								value.daySky_LightIntensity_cx = mod.daySky_LightIntensity.c.x;
+								value.daySky_LightIntensity_cy = mod.daySky_LightIntensity.c.y;
+								value.daySky_LightIntensity_cz = mod.daySky_LightIntensity.c.z;
+								value.daySky_LightIntensity_cw = mod.daySky_LightIntensity.c.w;
+								value.daySky_LightIntensity_dx = mod.daySky_LightIntensity.d.x;
+								value.daySky_LightIntensity_dy = mod.daySky_LightIntensity.d.y;
+								value.daySky_LightIntensity_dz = mod.daySky_LightIntensity.d.z;
+								value.daySky_LightIntensity_dw = mod.daySky_LightIntensity.d.w;
 							}
 
-							if ((a & ModFlags.nightSky_LightIntensity) == ModFlags.nightSky_LightIntensity) {
-								value.nightSky_LightIntensity_ax = b.nightSky_LightIntensity.a.x;
-								value.nightSky_LightIntensity_ay = b.nightSky_LightIntensity.a.y;
-								value.nightSky_LightIntensity_az = b.nightSky_LightIntensity.a.z;
-								value.nightSky_LightIntensity_aw = b.nightSky_LightIntensity.a.w;
-								value.nightSky_LightIntensity_bx = b.nightSky_LightIntensity.b.x;
-								value.nightSky_LightIntensity_by = b.nightSky_LightIntensity.b.y;
-								value.nightSky_LightIntensity_bz = b.nightSky_LightIntensity.b.z;
-								value.nightSky_LightIntensity_bw = b.nightSky_LightIntensity.b.w;
-								value.nightSky_LightIntensity_cx = b.nightSky_LightIntensity.c.x;
-								value.nightSky_LightIntensity_cy = b.nightSky_LightIntensity.c.y;
-								value.nightSky_LightIntensity_cz = b.nightSky_LightIntensity.c.z;
-								value.nightSky_LightIntensity_cw = b.nightSky_LightIntensity.c.w;
-								value.nightSky_LightIntensity_dx = b.nightSky_LightIntensity.d.x;
-								value.nightSky_LightIntensity_dy = b.nightSky_LightIntensity.d.y;
-								value.nightSky_LightIntensity_dz = b.nightSky_LightIntensity.d.z;
-								value.nightSky_LightIntensity_dw = b.nightSky_LightIntensity.d.w;
+							if ((present & ModFlags.nightSky_LightIntensity) == ModFlags.nightSky_LightIntensity) {
+								value.nightSky_LightIntensity_ax = mod.nightSky_LightIntensity.a.x;
+								value.nightSky_LightIntensity_ay = mod.nightSky_LightIntensity.a.y;
+								value.nightSky_LightIntensity_az = mod.nightSky_LightIntensity.a.z;
+								value.nightSky_LightIntensity_aw = mod.nightSky_LightIntensity.a.w;
+								value.nightSky_LightIntensity_bx = mod.nightSky_LightIntensity.b.x;
+								value.nightSky_LightIntensity_by = mod.nightSky_LightIntensity.b.y;
+								value.nightSky_LightIntensity_bz = mod.nightSky_LightIntensity.b.z;
+								value.nightSky_LightIntensity_bw = mod.nightSky_LightIntensity.b.w;
+								value.nightSky_LightIntensity_cx = mod.nightSky_LightIntensity.c.x;
+								value.nightSky_LightIntensity_cy = mod.nightSky_LightIntensity.c.y;
+								value.nightSky_LightIntensity_cz = mod.nightSky_LightIntensity.c.z;
+								value.nightSky_LightIntensity_cw = mod.nightSky_LightIntensity.c.w;
+								value.nightSky_LightIntensity_dx = mod.nightSky_LightIntensity.d.x;
+								value.nightSky_LightIntensity_dy = mod.nightSky_LightIntensity.d.y;
+								value.nightSky_LightIntensity_dz = mod.nightSky_LightIntensity.d.z;
+								value.nightSky_LightIntensity_dw = mod.nightSky_LightIntensity.d.w;
 							}
 
-							if ((a & ModFlags.sky_ambientIntensity) == ModFlags.sky_ambientIntensity) {
-								value.sky_ambientIntensity_ax = b.sky_ambientIntensity.a.x;
-								value.sky_ambientIntensity_ay = b.sky_ambientIntensity.a.y;
-								value.sky_ambientIntensity_az = b.sky_ambientIntensity.a.z;
-								value.sky_ambientIntensity_aw = b.sky_ambientIntensity.a.w;
-								value.sky_ambientIntensity_bx = b.sky_ambientIntensity.b.x;
-								value.sky_ambientIntensity_by = b.sky_ambientIntensity.b.y;
-								value.sky_ambientIntensity_bz = b.sky_ambientIntensity.b.z;
-								value.sky_ambientIntensity_bw = b.sky_ambientIntensity.b.w;
-								value.sky_ambientIntensity_cx = b.sky_ambientIntensity.c.x;
-								value.sky_ambientIntensity_cy = b.sky_ambientIntensity.c.y;
-								value.sky_ambientIntensity_cz = b.sky_ambientIntensity.c.z;
-								value.sky_ambientIntensity_cw = b.sky_ambientIntensity.c.w;
-								value.sky_ambientIntensity_dx = b.sky_ambientIntensity.d.x;
-								value.sky_ambientIntensity_dy = b.sky_ambientIntensity.d.y;
-								value.sky_ambientIntensity_dz = b.sky_ambientIntensity.d.z;
-								value.sky_ambientIntensity_dw = b.sky_ambientIntensity.d.w;
+							if ((present & ModFlags.sky_ambientIntensity) == ModFlags.sky_ambientIntensity) {
+								value.sky_ambientIntensity_ax = mod.sky_ambientIntensity.a.x;
+								value.sky_ambientIntensity_ay = mod.sky_ambientIntensity.a.y;
+								value.sky_ambientIntensity_az = mod.sky_ambientIntensity.a.z;
+								value.sky_ambientIntensity_aw = mod.sky_ambientIntensity.a.w;
+								value.sky_ambientIntensity_bx = mod.sky_ambientIntensity.b.x;
+								value.sky_ambientIntensity_by = mod.sky_ambientIntensity.b.y;
+								value.sky_ambientIntensity_bz = mod.sky_ambientIntensity.b.z;
+								value.sky_ambientIntensity_bw = mod.sky_ambientIntensity.b.w;
+								value.sky_ambientIntensity_cx = mod.sky_ambientIntensity.c.x;
+								value.sky_ambientIntensity_cy = mod.sky_ambientIntensity.c.y;
+								value.sky_ambientIntensity_cz = mod.sky_ambientIntensity.c.z;
+								value.sky_ambientIntensity_cw = mod.sky_ambientIntensity.c.w;
+								value.sky_ambientIntensity_dx = mod.sky_ambientIntensity.d.x;
+								value.sky_ambientIntensity_dy = mod.sky_ambientIntensity.d.y;
+								value.sky_ambientIntensity_dz = mod.sky_ambientIntensity.d.z;
+								value.sky_ambientIntensity_dw = mod.sky_ambientIntensity.d.w;
 							}
 
-							if ((a & ModFlags.cloud_NearSpeed) == ModFlags.cloud_NearSpeed) {
-								value.cloud_NearSpeed_ax = b.cloud_NearSpeed.a.x;
-								value.cloud_NearSpeed_ay = b.cloud_NearSpeed.a.y;
-								value.cloud_NearSpeed_az = b.cloud_NearSpeed.a.z;
-								value.cloud_NearSpeed_bx = b.cloud_NearSpeed.b.x;
-								value.cloud_NearSpeed_by = b.cloud_NearSpeed.b.y;
-								value.cloud_NearSpeed_bz = b.cloud_NearSpeed.b.z;
-								value.cloud_NearSpeed_cx = b.cloud_NearSpeed.c.x;
-								value.cloud_NearSpeed_cy = b.cloud_NearSpeed.c.y;
-								value.cloud_NearSpeed_cz = b.cloud_NearSpeed.c.z;
-								value.cloud_NearSpeed_dx = b.cloud_NearSpeed.d.x;
-								value.cloud_NearSpeed_dy = b.cloud_NearSpeed.d.y;
-								value.cloud_NearSpeed_dz = b.cloud_NearSpeed.d.z;
+							if ((present & ModFlags.cloud_NearSpeed) == ModFlags.cloud_NearSpeed) {
+								value.cloud_NearSpeed_ax = mod.cloud_NearSpeed.a.x;
+								value.cloud_NearSpeed_ay = mod.cloud_NearSpeed.a.y;
+								value.cloud_NearSpeed_az = mod.cloud_NearSpeed.a.z;
+								value.cloud_NearSpeed_bx = mod.cloud_NearSpeed.b.x;
+								value.cloud_NearSpeed_by = mod.cloud_NearSpeed.b.y;
+								value.cloud_NearSpeed_bz = mod.cloud_NearSpeed.b.z;
+								value.cloud_NearSpeed_cx = mod.cloud_NearSpeed.c.x;
+								value.cloud_NearSpeed_cy = mod.cloud_NearSpeed.c.y;
+								value.cloud_NearSpeed_cz = mod.cloud_NearSpeed.c.z;
+								value.cloud_NearSpeed_dx = mod.cloud_NearSpeed.d.x;
+								value.cloud_NearSpeed_dy = mod.cloud_NearSpeed.d.y;
+								value.cloud_NearSpeed_dz = mod.cloud_NearSpeed.d.z;
 							}
 
-							if ((a & ModFlags.cloud_Speed) == ModFlags.cloud_Speed) {
-								value.cloud_Speed_ax = b.cloud_Speed.a.x;
-								value.cloud_Speed_ay = b.cloud_Speed.a.y;
-								value.cloud_Speed_az = b.cloud_Speed.a.z;
-								value.cloud_Speed_bx = b.cloud_Speed.b.x;
-								value.cloud_Speed_by = b.cloud_Speed.b.y;
-								value.cloud_Speed_bz = b.cloud_Speed.b.z;
-								value.cloud_Speed_cx = b.cloud_Speed.c.x;
-								value.cloud_Speed_cy = b.cloud_Speed.c.y;
-								value.cloud_Speed_cz = b.cloud_Speed.c.z;
-								value.cloud_Speed_dx = b.cloud_Speed.d.x;
-								value.cloud_Speed_dy = b.cloud_Speed.d.y;
-								value.cloud_Speed_dz = b.cloud_Speed.d.z;
+							if ((present & ModFlags.cloud_Speed) == ModFlags.cloud_Speed) {
+								value.cloud_Speed_ax = mod.cloud_Speed.a.x;
+								value.cloud_Speed_ay = mod.cloud_Speed.a.y;
+								value.cloud_Speed_az = mod.cloud_Speed.a.z;
+								value.cloud_Speed_bx = mod.cloud_Speed.b.x;
+								value.cloud_Speed_by = mod.cloud_Speed.b.y;
+								value.cloud_Speed_bz = mod.cloud_Speed.b.z;
+								value.cloud_Speed_cx = mod.cloud_Speed.c.x;
+								value.cloud_Speed_cy = mod.cloud_Speed.c.y;
+								value.cloud_Speed_cz = mod.cloud_Speed.c.z;
+								value.cloud_Speed_dx = mod.cloud_Speed.d.x;
+								value.cloud_Speed_dy = mod.cloud_Speed.d.y;
+								value.cloud_Speed_dz = mod.cloud_Speed.d.z;
 							}
 
-							if ((a & ModFlags.daySky_LightFrequencies) == ModFlags.daySky_LightFrequencies) {
-								value.daySky_LightFrequencies_ax = b.daySky_LightFrequencies.a.x;
-								value.daySky_LightFrequencies_ay = b.daySky_LightFrequencies.a.y;
-								value.daySky_LightFrequencies_az = b.daySky_LightFrequencies.a.z;
-								value.daySky_LightFrequencies_bx = b.daySky_LightFrequencies.b.x;
-								value.daySky_LightFrequencies_by = b.daySky_LightFrequencies.b.y;
-								value.daySky_LightFrequencies_bz = b.daySky_LightFrequencies.b.z;
-								value.daySky_LightFrequencies_cx = b.daySky_LightFrequencies.c.x;
-								value.daySky_LightFrequencies_cy = b.daySky_LightFrequencies.c.y;
-								value.daySky_LightFrequencies_cz = b.daySky_LightFrequencies.c.z;
-								value.daySky_LightFrequencies_dx = b.daySky_LightFrequencies.d.x;
-								value.daySky_LightFrequencies_dy = b.daySky_LightFrequencies.d.y;
-								value.daySky_LightFrequencies_dz = b.daySky_LightFrequencies.d.z;
+							if ((present & ModFlags.daySky_LightFrequencies) == ModFlags.daySky_LightFrequencies) {
+								value.daySky_LightFrequencies_ax = mod.daySky_LightFrequencies.a.x;
+								value.daySky_LightFrequencies_ay = mod.daySky_LightFrequencies.a.y;
+								value.daySky_LightFrequencies_az = mod.daySky_LightFrequencies.a.z;
+								value.daySky_LightFrequencies_bx = mod.daySky_LightFrequencies.b.x;
+								value.daySky_LightFrequencies_by = mod.daySky_LightFrequencies.b.y;
+								value.daySky_LightFrequencies_bz = mod.daySky_LightFrequencies.b.z;
+								value.daySky_LightFrequencies_cx = mod.daySky_LightFrequencies.c.x;
+								value.daySky_LightFrequencies_cy = mod.daySky_LightFrequencies.c.y;
+								value.daySky_LightFrequencies_cz = mod.daySky_LightFrequencies.c.z;
+								value.daySky_LightFrequencies_dx = mod.daySky_LightFrequencies.d.x;
+								value.daySky_LightFrequencies_dy = mod.daySky_LightFrequencies.d.y;
+								value.daySky_LightFrequencies_dz = mod.daySky_LightFrequencies.d.z;
 							}
 
-							if ((a & ModFlags.daySky_Radii) == ModFlags.daySky_Radii) {
-								value.daySky_Radii_ax = b.daySky_Radii.a.x;
-								value.daySky_Radii_ay = b.daySky_Radii.a.y;
-								value.daySky_Radii_az = b.daySky_Radii.a.z;
-								value.daySky_Radii_bx = b.daySky_Radii.b.x;
-								value.daySky_Radii_by = b.daySky_Radii.b.y;
-								value.daySky_Radii_bz = b.daySky_Radii.b.z;
-								value.daySky_Radii_cx = b.daySky_Radii.c.x;
-								value.daySky_Radii_cy = b.daySky_Radii.c.y;
-								value.daySky_Radii_cz = b.daySky_Radii.c.z;
-								value.daySky_Radii_dx = b.daySky_Radii.d.x;
-								value.daySky_Radii_dy = b.daySky_Radii.d.y;
-								value.daySky_Radii_dz = b.daySky_Radii.d.z;
+							if ((present & ModFlags.daySky_Radii) == ModFlags.daySky_Radii) {
+								value.daySky_Radii_ax = mod.daySky_Radii.a.x;
+								value.daySky_Radii_ay = mod.daySky_Radii.a.y;
+								value.daySky_Radii_az = mod.daySky_Radii.a.z;
+								value.daySky_Radii_bx = mod.daySky_Radii.b.x;
+								value.daySky_Radii_by = mod.daySky_Radii.b.y;
+								value.daySky_Radii_bz = mod.daySky_Radii.b.z;
+								value.daySky_Radii_cx = mod.daySky_Radii.c.x;
+								value.daySky_Radii_cy = mod.daySky_Radii.c.y;
+								value.daySky_Radii_cz = mod.daySky_Radii.c.z;
+								value.daySky_Radii_dx = mod.daySky_Radii.d.x;
+								value.daySky_Radii_dy = mod.daySky_Radii.d.y;
+								value.daySky_Radii_dz = mod.daySky_Radii.d.z;
 							}
 
-							if ((a & ModFlags.nightSky_LightFrequencies) == ModFlags.nightSky_LightFrequencies) {
-								value.nightSky_LightFrequencies_ax = b.nightSky_LightFrequencies.a.x;
-								value.nightSky_LightFrequencies_ay = b.nightSky_LightFrequencies.a.y;
-								value.nightSky_LightFrequencies_az = b.nightSky_LightFrequencies.a.z;
-								value.nightSky_LightFrequencies_bx = b.nightSky_LightFrequencies.b.x;
-								value.nightSky_LightFrequencies_by = b.nightSky_LightFrequencies.b.y;
-								value.nightSky_LightFrequencies_bz = b.nightSky_LightFrequencies.b.z;
-								value.nightSky_LightFrequencies_cx = b.nightSky_LightFrequencies.c.x;
-								value.nightSky_LightFrequencies_cy = b.nightSky_LightFrequencies.c.y;
-								value.nightSky_LightFrequencies_cz = b.nightSky_LightFrequencies.c.z;
-								value.nightSky_LightFrequencies_dx = b.nightSky_LightFrequencies.d.x;
-								value.nightSky_LightFrequencies_dy = b.nightSky_LightFrequencies.d.y;
-								value.nightSky_LightFrequencies_dz = b.nightSky_LightFrequencies.d.z;
+							if ((present & ModFlags.nightSky_LightFrequencies) == ModFlags.nightSky_LightFrequencies) {
+								value.nightSky_LightFrequencies_ax = mod.nightSky_LightFrequencies.a.x;
+								value.nightSky_LightFrequencies_ay = mod.nightSky_LightFrequencies.a.y;
+								value.nightSky_LightFrequencies_az = mod.nightSky_LightFrequencies.a.z;
+								value.nightSky_LightFrequencies_bx = mod.nightSky_LightFrequencies.b.x;
+								value.nightSky_LightFrequencies_by = mod.nightSky_LightFrequencies.b.y;
+								value.nightSky_LightFrequencies_bz = mod.nightSky_LightFrequencies.b.z;
+								value.nightSky_LightFrequencies_cx = mod.nightSky_LightFrequencies.c.x;
+								value.nightSky_LightFrequencies_cy = mod.nightSky_LightFrequencies.c.y;
+								value.nightSky_LightFrequencies_cz = mod.nightSky_LightFrequencies.c.z;
+								value.nightSky_LightFrequencies_dx = mod.nightSky_LightFrequencies.d.x;
+								value.nightSky_LightFrequencies_dy = mod.nightSky_LightFrequencies.d.y;
+								value.nightSky_LightFrequencies_dz = mod.nightSky_LightFrequencies.d.z;
 							}
 
-							if ((a & ModFlags.nightSky_Radii) == ModFlags.nightSky_Radii) {
-								value.nightSky_Radii_ax = b.nightSky_Radii.a.x;
-								value.nightSky_Radii_ay = b.nightSky_Radii.a.y;
-								value.nightSky_Radii_az = b.nightSky_Radii.a.z;
-								value.nightSky_Radii_bx = b.nightSky_Radii.b.x;
-								value.nightSky_Radii_by = b.nightSky_Radii.b.y;
-								value.nightSky_Radii_bz = b.nightSky_Radii.b.z;
-								value.nightSky_Radii_cx = b.nightSky_Radii.c.x;
-								value.nightSky_Radii_cy = b.nightSky_Radii.c.y;
-								value.nightSky_Radii_cz = b.nightSky_Radii.c.z;
-								value.nightSky_Radii_dx = b.nightSky_Radii.d.x;
-								value.nightSky_Radii_dy = b.nightSky_Radii.d.y;
-								value.nightSky_Radii_dz = b.nightSky_Radii.d.z;
+							if ((present & ModFlags.nightSky_Radii) == ModFlags.nightSky_Radii) {
+								value.nightSky_Radii_ax = mod.nightSky_Radii.a.x;
+								value.nightSky_Radii_ay = mod.nightSky_Radii.a.y;
+								value.nightSky_Radii_az = mod.nightSky_Radii.a.z;
+								value.nightSky_Radii_bx = mod.nightSky_Radii.b.x;
+								value.nightSky_Radii_by = mod.nightSky_Radii.b.y;
+								value.nightSky_Radii_bz = mod.nightSky_Radii.b.z;
+								value.nightSky_Radii_cx = mod.nightSky_Radii.c.x;
+								value.nightSky_Radii_cy = mod.nightSky_Radii.c.y;
+								value.nightSky_Radii_cz = mod.nightSky_Radii.c.z;
+								value.nightSky_Radii_dx = mod.nightSky_Radii.d.x;
+								value.nightSky_Radii_dy = mod.nightSky_Radii.d.y;
+								value.nightSky_Radii_dz = mod.nightSky_Radii.d.z;
 							}
 
-							if ((a & ModFlags.cloud_Cover) == ModFlags.cloud_Cover) {
-								value.cloud_Cover_morning = b.cloud_Cover.morning;
-								value.cloud_Cover_noon = b.cloud_Cover.noon;
-								value.cloud_Cover_afternoon = b.cloud_Cover.afternoon;
-								value.cloud_Cover_midnight = b.cloud_Cover.midnight;
+							if ((present & ModFlags.cloud_Cover) == ModFlags.cloud_Cover) {
+								value.cloud_Cover_morning = mod.cloud_Cover.morning;
+								value.cloud_Cover_noon = mod.cloud_Cover.noon;
+								value.cloud_Cover_afternoon = mod.cloud_Cover.afternoon;
+								value.cloud_Cover_midnight = mod.cloud_Cover.midnight;
 							}
 
-							if ((a & ModFlags.cloud_GlowVariance) == ModFlags.cloud_GlowVariance) {
-								value.cloud_GlowVariance_morning = b.cloud_GlowVariance.morning;
-								value.cloud_GlowVariance_noon = b.cloud_GlowVariance.noon;
-								value.cloud_GlowVariance_afternoon = b.cloud_GlowVariance.afternoon;
-								value.cloud_GlowVariance_midnight = b.cloud_GlowVariance.midnight;
+							if ((present & ModFlags.cloud_GlowVariance) == ModFlags.cloud_GlowVariance) {
+								value.cloud_GlowVariance_morning = mod.cloud_GlowVariance.morning;
+								value.cloud_GlowVariance_noon = mod.cloud_GlowVariance.noon;
+								value.cloud_GlowVariance_afternoon = mod.cloud_GlowVariance.afternoon;
+								value.cloud_GlowVariance_midnight = mod.cloud_GlowVariance.midnight;
 							}
 
-							if ((a & ModFlags.cloud_NearCover) == ModFlags.cloud_NearCover) {
-								value.cloud_NearCover_morning = b.cloud_NearCover.morning;
-								value.cloud_NearCover_noon = b.cloud_NearCover.noon;
-								value.cloud_NearCover_afternoon = b.cloud_NearCover.afternoon;
-								value.cloud_NearCover_midnight = b.cloud_NearCover.midnight;
+							if ((present & ModFlags.cloud_NearCover) == ModFlags.cloud_NearCover) {
+								value.cloud_NearCover_morning = mod.cloud_NearCover.morning;
+								value.cloud_NearCover_noon = mod.cloud_NearCover.noon;
+								value.cloud_NearCover_afternoon = mod.cloud_NearCover.afternoon;
+								value.cloud_NearCover_midnight = mod.cloud_NearCover.midnight;
 							}
 
-							if ((a & ModFlags.cloud_NearGlowVariance) == ModFlags.cloud_NearGlowVariance) {
-								value.cloud_NearGlowVariance_morning = b.cloud_NearGlowVariance.morning;
-								value.cloud_NearGlowVariance_noon = b.cloud_NearGlowVariance.noon;
-								value.cloud_NearGlowVariance_afternoon = b.cloud_NearGlowVariance.afternoon;
-								value.cloud_NearGlowVariance_midnight = b.cloud_NearGlowVariance.midnight;
+							if ((present & ModFlags.cloud_NearGlowVariance) == ModFlags.cloud_NearGlowVariance) {
+								value.cloud_NearGlowVariance_morning = mod.cloud_NearGlowVariance.morning;
+								value.cloud_NearGlowVariance_noon = mod.cloud_NearGlowVariance.noon;
+								value.cloud_NearGlowVariance_afternoon = mod.cloud_NearGlowVariance.afternoon;
+								value.cloud_NearGlowVariance_midnight = mod.cloud_NearGlowVariance.midnight;
 							}
 
-							if ((a & ModFlags.cloud_NearPrecipitationLevel) == ModFlags.cloud_NearPrecipitationLevel) {
-								value.cloud_NearPrecipitationLevel_morning = b.cloud_NearPrecipitationLevel.morning;
-								value.cloud_NearPrecipitationLevel_noon = b.cloud_NearPrecipitationLevel.noon;
-								value.cloud_NearPrecipitationLevel_afternoon = b.cloud_NearPrecipitationLevel.afternoon;
-								value.cloud_NearPrecipitationLevel_midnight = b.cloud_NearPrecipitationLevel.midnight;
+							if ((present & ModFlags.cloud_NearPrecipitationLevel) == ModFlags.cloud_NearPrecipitationLevel) {
+								value.cloud_NearPrecipitationLevel_morning = mod.cloud_NearPrecipitationLevel.morning;
+								value.cloud_NearPrecipitationLevel_noon = mod.cloud_NearPrecipitationLevel.noon;
+								value.cloud_NearPrecipitationLevel_afternoon = mod.cloud_NearPrecipitationLevel.afternoon;
+								value.cloud_NearPrecipitationLevel_midnight = mod.cloud_NearPrecipitationLevel.midnight;
 							}
 
-							if ((a & ModFlags.cloud_NearViewDistance) == ModFlags.cloud_NearViewDistance) {
-								value.cloud_NearViewDistance_morning = b.cloud_NearViewDistance.morning;
-								value.cloud_NearViewDistance_noon = b.cloud_NearViewDistance.noon;
-								value.cloud_NearViewDistance_afternoon = b.cloud_NearViewDistance.afternoon;
-								value.cloud_NearViewDistance_midnight = b.cloud_NearViewDistance.midnight;
+							if ((present & ModFlags.cloud_NearViewDistance) == ModFlags.cloud_NearViewDistance) {
+								value.cloud_NearViewDistance_morning = mod.cloud_NearViewDistance.morning;
+								value.cloud_NearViewDistance_noon = mod.cloud_NearViewDistance.noon;
+								value.cloud_NearViewDistance_afternoon = mod.cloud_NearViewDistance.afternoon;
+								value.cloud_NearViewDistance_midnight = mod.cloud_NearViewDistance.midnight;
 							}
 
-							if ((a & ModFlags.cloud_PrecipitationLevel) == ModFlags.cloud_PrecipitationLevel) {
-								value.cloud_PrecipitationLevel_morning = b.cloud_PrecipitationLevel.morning;
-								value.cloud_PrecipitationLevel_noon = b.cloud_PrecipitationLevel.noon;
-								value.cloud_PrecipitationLevel_afternoon = b.cloud_PrecipitationLevel.afternoon;
-								value.cloud_PrecipitationLevel_midnight = b.cloud_PrecipitationLevel.midnight;
+							if ((present & ModFlags.cloud_PrecipitationLevel) == ModFlags.cloud_PrecipitationLevel) {
+								value.cloud_PrecipitationLevel_morning = mod.cloud_PrecipitationLevel.morning;
+								value.cloud_PrecipitationLevel_noon = mod.cloud_PrecipitationLevel.noon;
+								value.cloud_PrecipitationLevel_afternoon = mod.cloud_PrecipitationLevel.afternoon;
+								value.cloud_PrecipitationLevel_midnight = mod.cloud_PrecipitationLevel.midnight;
 							}
 
-							if ((a & ModFlags.cloud_ViewDistance) == ModFlags.cloud_ViewDistance) {
-								value.cloud_ViewDistance_morning = b.cloud_ViewDistance.morning;
-								value.cloud_ViewDistance_noon = b.cloud_ViewDistance.noon;
-								value.cloud_ViewDistance_afternoon = b.cloud_ViewDistance.afternoon;
-								value.cloud_ViewDistance_midnight = b.cloud_ViewDistance.midnight;
+							if ((present & ModFlags.cloud_ViewDistance) == ModFlags.cloud_ViewDistance) {
+								value.cloud_ViewDistance_morning = mod.cloud_ViewDistance.morning;
+								value.cloud_ViewDistance_noon = mod.cloud_ViewDistance.noon;
+								value.cloud_ViewDistance_afternoon = mod.cloud_ViewDistance.afternoon;
+								value.cloud_ViewDistance_midnight = mod.cloud_ViewDistance.midnight;
 							}
 
-							if ((a & ModFlags.daySky_LightBrightness) == ModFlags.daySky_LightBrightness) {
-								value.daySky_LightBrightness_ax = b.daySky_LightBrightness.a.x;
-								value.daySky_LightBrightness_bx = b.daySky_LightBrightness.b.x;
-								value.daySky_LightBrightness_cx = b.daySky_LightBrightness.c.x;
-								value.daySky_LightBrightness_dx = b.daySky_LightBrightness.d.x;
+							if ((present & ModFlags.daySky_LightBrightness) == ModFlags.daySky_LightBrightness) {
+								value.daySky_LightBrightness_ax = mod.daySky_LightBrightness.a.x;
+								value.daySky_LightBrightness_bx = mod.daySky_LightBrightness.b.x;
+								value.daySky_LightBrightness_cx = mod.daySky_LightBrightness.c.x;
+								value.daySky_LightBrightness_dx = mod.daySky_LightBrightness.d.x;
 							}
 
-							if ((a & ModFlags.moon_Size) == ModFlags.moon_Size) {
-								value.moon_Size_morning = b.moon_Size.morning;
-								value.moon_Size_noon = b.moon_Size.noon;
-								value.moon_Size_afternoon = b.moon_Size.afternoon;
-								value.moon_Size_midnight = b.moon_Size.midnight;
+							if ((present & ModFlags.moon_Size) == ModFlags.moon_Size) {
+								value.moon_Size_morning = mod.moon_Size.morning;
+								value.moon_Size_noon = mod.moon_Size.noon;
+								value.moon_Size_afternoon = mod.moon_Size.afternoon;
+								value.moon_Size_midnight = mod.moon_Size.midnight;
 							}
 
-							if ((a & ModFlags.nightSky_LightBrightness) == ModFlags.nightSky_LightBrightness) {
-								value.nightSky_LightBrightness_ax = b.nightSky_LightBrightness.a.x;
-								value.nightSky_LightBrightness_bx = b.nightSky_LightBrightness.b.x;
-								value.nightSky_LightBrightness_cx = b.nightSky_LightBrightness.c.x;
-								value.nightSky_LightBrightness_dx = b.nightSky_LightBrightness.d.x;
+							if ((present & ModFlags.nightSky_LightBrightness) == ModFlags.nightSky_LightBrightness) {
+								value.nightSky_LightBrightness_ax = mod.nightSky_LightBrightness.a.x;
+								value.nightSky_LightBrightness_bx = mod.nightSky_LightBrightness.b.x;
+								value.nightSky_LightBrightness_cx = mod.nightSky_LightBrightness.c.x;
+								value.nightSky_LightBrightness_dx = mod.nightSky_LightBrightness.d.x;
 							}
 
-							if ((a & ModFlags.rainCloud_Cover) == ModFlags.rainCloud_Cover) {
-								value.rainCloud_Cover_morning = b.rainCloud_Cover.morning;
-								value.rainCloud_Cover_noon = b.rainCloud_Cover.noon;
-								value.rainCloud_Cover_afternoon = b.rainCloud_Cover.afternoon;
-								value.rainCloud_Cover_midnight = b.rainCloud_Cover.midnight;
+							if ((present & ModFlags.rainCloud_Cover) == ModFlags.rainCloud_Cover) {
+								value.rainCloud_Cover_morning = mod.rainCloud_Cover.morning;
+								value.rainCloud_Cover_noon = mod.rainCloud_Cover.noon;
+								value.rainCloud_Cover_afternoon = mod.rainCloud_Cover.afternoon;
+								value.rainCloud_Cover_midnight = mod.rainCloud_Cover.midnight;
 							}
 
-							if ((a & ModFlags.weather_DropletLevel) == ModFlags.weather_DropletLevel) {
-								value.weather_DropletLevel_x = b.weather_DropletLevel.x;
+							if ((present & ModFlags.weather_DropletLevel) == ModFlags.weather_DropletLevel) {
+								value.weather_DropletLevel_x = mod.weather_DropletLevel.x;
 							}
 
-							if ((a & ModFlags.weather_HeavyRainLevel) == ModFlags.weather_HeavyRainLevel) {
-								value.weather_HeavyRainLevel_x = b.weather_HeavyRainLevel.x;
+							if ((present & ModFlags.weather_HeavyRainLevel) == ModFlags.weather_HeavyRainLevel) {
+								value.weather_HeavyRainLevel_x = mod.weather_HeavyRainLevel.x;
 							}
 
-							if ((a & ModFlags.weather_LightningFrequency) == ModFlags.weather_LightningFrequency) {
-								value.weather_LightningFrequency_x = b.weather_LightningFrequency.x;
+							if ((present & ModFlags.weather_LightningFrequency) == ModFlags.weather_LightningFrequency) {
+								value.weather_LightningFrequency_x = mod.weather_LightningFrequency.x;
 							}
 
-							if ((a & ModFlags.weather_LightRainLevel) == ModFlags.weather_LightRainLevel) {
-								value.weather_LightRainLevel_x = b.weather_LightRainLevel.x;
+							if ((present & ModFlags.weather_LightRainLevel) == ModFlags.weather_LightRainLevel) {
+								value.weather_LightRainLevel_x = mod.weather_LightRainLevel.x;
 							}
 							break;
 						}

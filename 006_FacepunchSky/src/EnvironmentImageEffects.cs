@@ -47,7 +47,7 @@ namespace Facepunch.Sky
 			int dropletWideHigh = Mathf.NextPowerOfTwo(Mathf.CeilToInt(Mathf.Max(wide, tall) / SCREEN_DENOM_DROPLET));
 			// The droplet buffer is a quarter of the larger side and the offscreen buffer a
 			// sixteenth, rounded up to a power of two; 1920 wide gives 512 and 128.
-			int dropletSmallWideHigh = Mathf.NextPowerOfTwo(Mathf.CeilToInt(Mathf.Max(wide, tall) / 16f));
+			int offscreenWideHigh = Mathf.NextPowerOfTwo(Mathf.CeilToInt(Mathf.Max(wide, tall) / 16f));
 			/*
 			Make these powers of 2 so our math is more even on the UV and we keep our odd numbers away from the drop targets
 			*/
@@ -70,7 +70,7 @@ namespace Facepunch.Sky
 				Environment.RenderTargets.Droplet.Create();
 
 				// Clear it
-				Graphics.Blit(Environment.RenderTargets.Droplet, Environment.RenderTargets.Droplet, Environment.Materials.DropletComposite, 0);
+				Graphics.Blit(Environment.RenderTargets.Droplet, Environment.RenderTargets.Droplet, Environment.Materials.DropletComposite, (int) EnvironmentImageEffectsPS.Clear);
 
 				// Assign the camera's output to our new drop buffer
 				Environment.Cameras.Droplet.targetTexture = Environment.RenderTargets.Droplet;
@@ -80,13 +80,13 @@ namespace Facepunch.Sky
 			}
 
 			bool offscreenRT_NotCreated = !Environment.RenderTargets.Offscreen;
-			if ((offscreenRT_NotCreated) || (Environment.RenderTargets.Offscreen.width != (dropletSmallWideHigh)))
+			if ((offscreenRT_NotCreated) || (Environment.RenderTargets.Offscreen.width != (offscreenWideHigh)))
 			{
 				if (!offscreenRT_NotCreated)
 					Destroy(Environment.RenderTargets.Offscreen);
 				Environment.RenderTargets.Offscreen = new RenderTexture(
-					dropletSmallWideHigh,
-					dropletSmallWideHigh,
+					offscreenWideHigh,
+					offscreenWideHigh,
 					24
 				);
 				Environment.RenderTargets.Offscreen.filterMode = FilterMode.Bilinear;
@@ -95,7 +95,7 @@ namespace Facepunch.Sky
 				// Assign the camera's output to our new drop buffer
 				Environment.Cameras.Offscreen.targetTexture = Environment.RenderTargets.Offscreen;
 
-				Debug.Log(string.Format("Created OffScreen Buffer {0},{1}", dropletSmallWideHigh, dropletSmallWideHigh), Environment.RenderTargets.Offscreen);
+				Debug.Log(string.Format("Created OffScreen Buffer {0},{1}", offscreenWideHigh, offscreenWideHigh), Environment.RenderTargets.Offscreen);
 			}
 
 			// Create a new frame buffer for rendering:

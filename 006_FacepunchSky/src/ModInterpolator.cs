@@ -79,7 +79,7 @@ namespace Facepunch.Sky
         /// </summary>
         private void Remove(int index)
         {
-            int capacity = this.array[index].indexIndex;
+            int removedIndexIndex = this.array[index].indexIndex;
 
             while (++index < this.size)
             {
@@ -91,7 +91,7 @@ namespace Facepunch.Sky
             this.array[--this.size] = new Sampler();
             // The removed sampler's indexIndex goes to the cleared last slot, so no indexIndex
             // value is lost.
-            this.array[this.size].indexIndex = capacity;
+            this.array[this.size].indexIndex = removedIndexIndex;
         }
 
         #endregion

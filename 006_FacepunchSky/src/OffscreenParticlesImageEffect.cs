@@ -56,15 +56,15 @@ namespace Facepunch.Sky
             // source, even without a rebuild.
             Environment.Cameras.Offscreen.aspect = (float)(source.width / (double)source.height);
 
-            RenderTexture dropFrameBuffer = Environment.RenderTargets.OffscreenFrameBuffer;
+            RenderTexture frameBuffer = Environment.RenderTargets.OffscreenFrameBuffer;
 
-            if (dropFrameBuffer == null || dropFrameBuffer.width != source.width || dropFrameBuffer.height != source.height)
+            if (frameBuffer == null || frameBuffer.width != source.width || frameBuffer.height != source.height)
             {
                 CreateFrameBuffer(source.width, source.height);
-                dropFrameBuffer = Environment.RenderTargets.OffscreenFrameBuffer;
+                frameBuffer = Environment.RenderTargets.OffscreenFrameBuffer;
             }
 
-            EnvironmentShaderConstants.OffScreen.FrameBuffer.value = dropFrameBuffer;
+            EnvironmentShaderConstants.OffScreen.FrameBuffer.value = frameBuffer;
             EnvironmentShaderConstants.OffScreen.Target.value = Environment.RenderTargets.Offscreen;
             // The particles are rendered into the small target before compositing, so the
             // composite below reads this frame's particles.
@@ -72,8 +72,8 @@ namespace Facepunch.Sky
 
             // The source is copied first, and then the composite reads that copy and writes
             // the result to the destination.
-            Graphics.Blit(source, dropFrameBuffer);
-            Graphics.Blit(dropFrameBuffer, destination, Environment.Materials.OffscreenComposite);
+            Graphics.Blit(source, frameBuffer);
+            Graphics.Blit(frameBuffer, destination, Environment.Materials.OffscreenComposite);
         }
     }
 }

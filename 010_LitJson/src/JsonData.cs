@@ -129,9 +129,9 @@ namespace LitJson
 			set {
 				switch (inst.Type) {
 					case JsonType.Object:
-						var JsonDict = (JsonDict)inst.ObjectValue;
-						JsonDict.Remove(prop_name);
-						JsonDict.Add(prop_name, value);
+						var dict = (JsonDict)inst.ObjectValue;
+						dict.Remove(prop_name);
+						dict.Add(prop_name, value);
 						break;
 					case JsonType.None:
 						var obj = new JsonDict();
@@ -1353,16 +1353,16 @@ namespace LitJson
 			switch (inst.Type) {
 			case JsonType.Array: return ((JsonArray)inst.ObjectValue).Remove(data);
 			case JsonType.Object:
-				var JsonDict  = (JsonDict)inst.ObjectValue;
+				var dict  = (JsonDict)inst.ObjectValue;
 				string erase = null;
-				foreach (var kvPair in JsonDict) {
+				foreach (var kvPair in dict) {
 					if (kvPair.Value == data) {
 						erase = kvPair.Key;
 						break;
 					}
 				}
 				if (erase == null) return false;
-				JsonDict.Remove(erase);
+				dict.Remove(erase);
 				return true;
 			case JsonType.None:  
 				break;
@@ -1592,9 +1592,9 @@ namespace LitJson
 				JsonArray list  = (JsonArray)inst.ObjectValue;
 				return list.IndexOf(data);
 			case JsonType.Object:
-				JsonDict JsonDict  = (JsonDict)inst.ObjectValue;
+				JsonDict dict  = (JsonDict)inst.ObjectValue;
 				int      index = 0;
-				foreach (var kvPair in JsonDict) {
+				foreach (var kvPair in dict) {
 					if (kvPair.Value == data) {
 						return index;
 					}

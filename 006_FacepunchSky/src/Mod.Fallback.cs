@@ -11,7 +11,7 @@ namespace Facepunch.Sky
         {
             // Starts with no bits set. If every weight sum is already positive, the method changes
             // nothing and returns this empty value.
-            ModFlags flags = 0;
+            ModFlags flags = ModFlags.None;
 
             // The test is "zero or less", not "equal to zero", so a negative weight sum is also
             // treated as unweighted. For example, a sum of 0 or -0.25 takes the fallback, while a

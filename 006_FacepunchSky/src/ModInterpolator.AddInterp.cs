@@ -9,11 +9,11 @@ namespace Facepunch.Sky
     {
       // An empty flag set has nothing to fade or apply, so it returns before a sampler slot is
       // taken or any controlling or interpolating bits change.
-      if (flags == 0) return;
+      if (flags == ModFlags.None) return;
 
       // none of <flags> is controlled yet or there is no <duration>:
       // apply <mod> at once
-      if ((controlling & flags) == 0 || duration <= 0f)
+      if ((controlling & flags) == ModFlags.None || duration <= 0f)
       {
         // This path also catches a zero or negative duration even when the flags are already
         // controlled, so fadeRate below is only ever computed for a positive duration.
@@ -59,7 +59,7 @@ namespace Facepunch.Sky
       controlling |= flags;
 
       // <target flags> → <mod flags>
-      if (fadeout == 0)
+      if (fadeout == ModFlags.None)
       {
         // Here every flag in this call was already controlled, so only target changes, and current
         // keeps its present values to blend from. Every flag checked in this branch must also be

@@ -67,7 +67,7 @@ namespace Facepunch.Sky
 			while(size > 0)
 				Remove(size - 1);
 				
-			interpolating = controlling = 0;
+			interpolating = controlling = ModFlags.None;
 		}
 		
 		/// <summary>

@@ -242,7 +242,7 @@ namespace Facepunch.Sky
 		{
 			// Starts empty, and each filled group ORs in its own flag. The result can be passed
 			// straight to the indexer to copy the same groups elsewhere.
-			var flags = (ModFlags)0;
+			var flags = ModFlags.None;
 			// The test is "<= 0", so both zero and negative weights take the fallback. A NaN
 			// weight fails the comparison and is left unfilled, with its flag unset.
 			if (sum.cloud_ColorVariance <= 0f)

@@ -43,7 +43,7 @@ namespace Facepunch.Sky
                     EnvironmentShaderConstants.Droplets.Target.value = Environment.RenderTargets.Droplet;
                     // Pass 0 of the composite material is run once over the new buffer, before any
                     // droplets are drawn into it.
-                    Graphics.Blit(Environment.RenderTargets.Droplet, Environment.RenderTargets.Droplet, Environment.Materials.DropletComposite, 0);
+                    Graphics.Blit(Environment.RenderTargets.Droplet, Environment.RenderTargets.Droplet, Environment.Materials.DropletComposite, (int) EnvironmentImageEffectsPS.Clear);
                     Debug.Log("Created Drop Buffer");
                 }
             }
@@ -92,7 +92,7 @@ namespace Facepunch.Sky
                     // 0.0018.
                     double fadeThisFrame = Math.Floor(accumulateFade/accumulateStep) * accumulateStep;
                     EnvironmentShaderConstants.Droplets.FadeThisFrame.value = (float)fadeThisFrame;
-                    Graphics.Blit(Environment.RenderTargets.Droplet, Environment.RenderTargets.Droplet, Environment.Materials.DropletComposite, 1);
+                    Graphics.Blit(Environment.RenderTargets.Droplet, Environment.RenderTargets.Droplet, Environment.Materials.DropletComposite, (int) EnvironmentImageEffectsPS.Fade);
                     accumulateFade -= fadeThisFrame;
                     Environment.Cameras.Droplet.aspect = (float)(source.width / (double)source.height);
                     // The camera stays disabled so it draws only through the explicit Render call
@@ -105,7 +105,7 @@ namespace Facepunch.Sky
 
             // Pass 2 composites the droplets over the copied frame. This runs every frame, even
             // when no fade step happened.
-            Graphics.Blit(dropFrameBuffer, destination, Environment.Materials.DropletComposite, 2);
+            Graphics.Blit(dropFrameBuffer, destination, Environment.Materials.DropletComposite, (int) EnvironmentImageEffectsPS.Composite);
         }
     }
 }

@@ -163,7 +163,7 @@ public abstract class IDBase : Facepunch.MonoBehaviour
 		{
 			// Sets the base flag first, then adds the caller's bits, so stale flags from an
 			// earlier owner are cleared.
-			view.__idFlags = 4;
+			view.__idFlags = Facepunch.NetworkView.kIDEvaluated;
 			view.__idFlags |= extraFlags;
 			// Ties the view back to this ID, which is what Get(NetworkView) reads.
 			view.__id = this;

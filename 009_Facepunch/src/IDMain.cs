@@ -232,7 +232,7 @@ public abstract class IDMain : IDBase, IIdentifiableSelfMain
     		// result, so a missing view is not searched for again.
     		if (!this.__setNetworkView)
     		{
-    			this.SetupNetworkView(ref this.__setNetworkView, ref this.__networkView, 1);
+    			this.SetupNetworkView(ref this.__setNetworkView, ref this.__networkView, Facepunch.NetworkView.kIDMain);
 			}
 			return this.__networkView;
 		}

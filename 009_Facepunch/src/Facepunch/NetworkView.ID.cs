@@ -144,11 +144,11 @@ namespace Facepunch
                 // evaluated; 4 alone means evaluated with nothing bound, so it falls to null.
                 switch (__idFlags & (kIDMain | kIDRemote | kIDEvaluated))
                 {
-                    case 1 | 4:
+                    case kIDMain | kIDEvaluated:
                         return (IDMain)__id;
                     case 0:
                         return EvaluateGetMain();
-                    case 3 | 4:
+                    case kIDRemote | kIDEvaluated:
                         // A remote reaches the main through its own idMain link, which may be
                         // unset.
                         return __id ? ((IDRemote)__id).idMain : null;
@@ -168,7 +168,7 @@ namespace Facepunch
                     // main gives null here.
                     case 0:
                         return EvaluateGetRemote();
-                    case 3 | 4:
+                    case kIDRemote | kIDEvaluated:
                         return (IDRemote)__id;
                     default:
                         return null;

@@ -1591,7 +1591,7 @@ namespace LitJson.Binary
                 return false;
             }
 
-            bintoken = (BinaryToken)ReadBits(3);
+            bintoken = (BinaryToken)ReadBits(Binary.TokenBits);
             switch (bintoken)
             {
                 case BinaryToken.Array:

@@ -204,11 +204,11 @@ namespace Facepunch.Sky
                             // Day removes both bits, which shrinks the array by two while keeping
                             // the order of the other entries.
                             var array = new String[keywords.Length - 2];
-                            Int32 num = 0;
+                            Int32 writeIndex = 0;
                             for (Int32 i = 0; i < keywords.Length; i++)
                             {
                                 if (i != i0 && i != i1)
-                                    array[num++] = keywords[i];
+                                    array[writeIndex++] = keywords[i];
                             }
                             keywords = array;
                         }

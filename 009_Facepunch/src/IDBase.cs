@@ -109,8 +109,8 @@ public abstract class IDBase : Facepunch.MonoBehaviour
 	{
 		// Every typed lookup goes through the main, so asking a relative ID searches its main's
 		// IDs, not its own.
-		IDMain self = idMain;
-		if (self) return self.GetLocal<TLocal>();
+		IDMain main = idMain;
+		if (main) return main.GetLocal<TLocal>();
 		return null;
 	}
 
@@ -121,8 +121,8 @@ public abstract class IDBase : Facepunch.MonoBehaviour
 	public TRemote GetRemote<TRemote>()
 		where TRemote : IDRemote
 	{
-		IDMain self = idMain;
-		if (self) return self.GetRemote<TRemote>();
+		IDMain main = idMain;
+		if (main) return main.GetRemote<TRemote>();
 		return null;
 	}
 
@@ -133,8 +133,8 @@ public abstract class IDBase : Facepunch.MonoBehaviour
 	public TRelative GetRelative<TRelative>()
 		where TRelative : IDRelative
 	{
-		IDMain self = idMain;
-		if (self) return self.GetRelative<TRelative>();
+		IDMain main = idMain;
+		if (main) return main.GetRelative<TRelative>();
 		return null;
 	}
 

@@ -1565,16 +1565,16 @@ namespace LitJson.Binary
         /// </summary>
         private uint ReadSize()
         {
-            uint er = ReadByte();
-            uint result = (er >> 1);
-            int part = 7;
-            while ((er & 1) == 1)
+            uint sizeByte = ReadByte();
+            uint result = (sizeByte >> 1);
+            int shift = 7;
+            while ((sizeByte & 1) == 1)
             {
-                er = ReadByte();
+                sizeByte = ReadByte();
                 // From the sixth continuation byte on the shift reaches 35 or more. C# masks a
                 // uint shift to 5 bits, so such groups wrap around instead of extending the value.
-                result |= ((er >> 1) << part);
-                part += 7;
+                result |= ((sizeByte >> 1) << shift);
+                shift += 7;
             }
             return result;
         }

@@ -532,12 +532,12 @@ namespace Facepunch.Utility
 
                 // Each routine gets its own holder. It is registered as running before the frame
                 // is entered, so Idle is false from this point on.
-                GameObject Object = new GameObject(RoutineObjectName(tag), new[] { typeof(MonoBehaviour) });
-                Object.hideFlags = HideFlags.DontSave;
-                routineObjects.Add(Object);
+                GameObject holder = new GameObject(RoutineObjectName(tag), new[] { typeof(MonoBehaviour) });
+                holder.hideFlags = HideFlags.DontSave;
+                routineObjects.Add(holder);
 
-                var Script = Object.GetComponent<MonoBehaviour>();
-                return Top.Enter(tag, Object, Script, callback, argument);
+                var script = holder.GetComponent<MonoBehaviour>();
+                return Top.Enter(tag, holder, script, callback, argument);
             }
 
             private static string RoutineObjectName(string tag)

@@ -47,9 +47,9 @@ namespace Facepunch.Geometry
             get
             {
                 Point point;
-                point.x = (corner & 1) == 1 ? Center.x + Size.x * 0.5f : Center.x - Size.x * 0.5f;
-                point.y = (corner & 2) == 2 ? Center.y + Size.y * 0.5f : Center.y - Size.y * 0.5f;
-                point.z = (corner & 4) == 4 ? Center.z + Size.z * 0.5f : Center.z - Size.z * 0.5f;
+                point.x = (corner & Solve.kBitX) == Solve.kBitX ? Center.x + Size.x * 0.5f : Center.x - Size.x * 0.5f;
+                point.y = (corner & Solve.kBitY) == Solve.kBitY ? Center.y + Size.y * 0.5f : Center.y - Size.y * 0.5f;
+                point.z = (corner & Solve.kBitZ) == Solve.kBitZ ? Center.z + Size.z * 0.5f : Center.z - Size.z * 0.5f;
                 return point;
             }
         }

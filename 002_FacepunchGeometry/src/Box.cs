@@ -31,11 +31,11 @@ namespace Facepunch.Geometry
             get
             {
                 Vector X, Y, Z;
-                if ((corner & 1) == 1) { X.x = this.X.x * +0.5f; X.y = this.X.y * +0.5f; X.z = this.X.z * +0.5f; }
+                if ((corner & Solve.kBitX) == Solve.kBitX) { X.x = this.X.x * +0.5f; X.y = this.X.y * +0.5f; X.z = this.X.z * +0.5f; }
                 else { X.x = this.X.x * -0.5f; X.y = this.X.y * -0.5f; X.z = this.X.z * -0.5f; }
-                if ((corner & 2) == 2) { Y.x = this.Y.x * +0.5f; Y.y = this.Y.y * +0.5f; Y.z = this.Y.z * +0.5f; }
+                if ((corner & Solve.kBitY) == Solve.kBitY) { Y.x = this.Y.x * +0.5f; Y.y = this.Y.y * +0.5f; Y.z = this.Y.z * +0.5f; }
                 else { Y.x = this.Y.x * -0.5f; Y.y = this.Y.y * -0.5f; Y.z = this.Y.z * -0.5f; }
-                if ((corner & 4) == 4) { Z.x = this.Z.x * +0.5f; Z.y = this.Z.y * +0.5f; Z.z = this.Z.z * +0.5f; }
+                if ((corner & Solve.kBitZ) == Solve.kBitZ) { Z.x = this.Z.x * +0.5f; Z.y = this.Z.y * +0.5f; Z.z = this.Z.z * +0.5f; }
                 else { Z.x = this.Z.x * -0.5f; Z.y = this.Z.y * -0.5f; Z.z = this.Z.z * -0.5f; }
                 Point result;
                 // Example: with Center at the origin, unit world axes and Size (2,4,6), corner 5
@@ -117,18 +117,18 @@ namespace Facepunch.Geometry
             minX = minY = minZ = float.PositiveInfinity;
             maxX = maxY = maxZ = float.NegativeInfinity;
 
-            for (int corner = 0; corner < 8; corner++)
+            for (int corner = Solve.kCornerBegin; corner < Solve.kCornerEnd; corner++)
             {
                 Point point;
                 point.x = this.Center.x;
                 point.y = this.Center.y;
                 point.z = this.Center.z;
 
-                if ((corner & 1) == 1) { point.x += _X.x; point.y += _X.y; point.z += _X.z; }
+                if ((corner & Solve.kBitX) == Solve.kBitX) { point.x += _X.x; point.y += _X.y; point.z += _X.z; }
                 else { point.x += _mX.x; point.y += _mX.y; point.z += _mX.z; }
-                if ((corner & 2) == 2) { point.x += _Y.x; point.y += _Y.y; point.z += _Y.z; }
+                if ((corner & Solve.kBitY) == Solve.kBitY) { point.x += _Y.x; point.y += _Y.y; point.z += _Y.z; }
                 else { point.x += _mY.x; point.y += _mY.y; point.z += _mY.z; }
-                if ((corner & 4) == 4) { point.x += _Z.x; point.y += _Z.y; point.z += _Z.z; }
+                if ((corner & Solve.kBitZ) == Solve.kBitZ) { point.x += _Z.x; point.y += _Z.y; point.z += _Z.z; }
                 else { point.x += _mZ.x; point.y += _mZ.y; point.z += _mZ.z; }
 
                 if (minX > point.x)

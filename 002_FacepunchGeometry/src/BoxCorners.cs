@@ -222,18 +222,18 @@ namespace Facepunch.Geometry
         {
             get
             {
-                if ((corner & 0b001) == 0b001)
+                if ((corner & Solve.kBitX) == Solve.kBitX)
                 {
-                    if ((corner & 0b010) == 0b010)
+                    if ((corner & Solve.kBitY) == Solve.kBitY)
                     {
-                        if ((corner & 0b100) == 0b100)
+                        if ((corner & Solve.kBitZ) == Solve.kBitZ)
                             return this.RUF;
                         else
                             return this.RUB;
                     }
                     else
                     {
-                        if ((corner & 0b100) == 0b100)
+                        if ((corner & Solve.kBitZ) == Solve.kBitZ)
                             return this.RDF;
                         else
                             return this.RDB;
@@ -241,16 +241,16 @@ namespace Facepunch.Geometry
                 }
                 else
                 {
-                    if ((corner & 0b010) == 0b010)
+                    if ((corner & Solve.kBitY) == Solve.kBitY)
                     {
-                        if ((corner & 0b100) == 0b100)
+                        if ((corner & Solve.kBitZ) == Solve.kBitZ)
                             return this.LUF;
                         else
                             return this.LUB;
                     }
                     else
                     {
-                        if ((corner & 0b100) == 0b100)
+                        if ((corner & Solve.kBitZ) == Solve.kBitZ)
                             return this.LDF;
                         else
                             return this.LDB;
@@ -262,11 +262,11 @@ namespace Facepunch.Geometry
             // field by field.
             set
             {
-                if ((corner & 0b001) == 0b001)
+                if ((corner & Solve.kBitX) == Solve.kBitX)
                 {
-                    if ((corner & 0b010) == 0b010)
+                    if ((corner & Solve.kBitY) == Solve.kBitY)
                     {
-                        if ((corner & 0b100) == 0b100)
+                        if ((corner & Solve.kBitZ) == Solve.kBitZ)
                         {
                             this.RUF.x = value.x;
                             this.RUF.y = value.y;
@@ -281,7 +281,7 @@ namespace Facepunch.Geometry
                     }
                     else
                     {
-                        if ((corner & 0b100) == 0b100)
+                        if ((corner & Solve.kBitZ) == Solve.kBitZ)
                         {
                             this.RDF.x = value.x;
                             this.RDF.y = value.y;
@@ -297,9 +297,9 @@ namespace Facepunch.Geometry
                 }
                 else
                 {
-                    if ((corner & 0b010) == 0b010)
+                    if ((corner & Solve.kBitY) == Solve.kBitY)
                     {
-                        if ((corner & 0b100) == 0b100)
+                        if ((corner & Solve.kBitZ) == Solve.kBitZ)
                         {
                             this.LUF.x = value.x;
                             this.LUF.y = value.y;
@@ -314,7 +314,7 @@ namespace Facepunch.Geometry
                     }
                     else
                     {
-                        if ((corner & 0b100) == 0b100)
+                        if ((corner & Solve.kBitZ) == Solve.kBitZ)
                         {
                             this.LDF.x = value.x;
                             this.LDF.y = value.y;

@@ -294,7 +294,7 @@ namespace Facepunch.Geometry
         Vector BD = new Vector(B.B.x - B.A.x, B.B.y - B.A.y, B.B.z - B.A.z);
         if (BD.x > -kEps && BD.x < kEps && BD.y > -kEps && BD.y < kEps && BD.z > -kEps && BD.z < kEps)
         {
-          BFraction = 0;
+          BFraction = kZero;
           solved = true;
           Vector bStartFromA = new Vector(B.A.x - A.A.x, B.A.y - A.A.y, B.A.z - A.A.z);
           AFraction = (bStartFromA.x * AD.x + bStartFromA.y * AD.y + bStartFromA.z * AD.z) / (AD.x * AD.x + AD.y * AD.y + AD.z * AD.z);
@@ -368,7 +368,7 @@ namespace Facepunch.Geometry
         Vector BD = new Vector(B.B.x - B.A.x, B.B.y - B.A.y, B.B.z - B.A.z);
         if (BD.x > -kEps && BD.x < kEps && BD.y > -kEps && BD.y < kEps && BD.z > -kEps && BD.z < kEps)
         {
-          BFraction = 0;
+          BFraction = kZero;
           solved = true;
           Vector bStartFromA = new Vector(B.A.x - A.A.x, B.A.y - A.A.y, B.A.z - A.A.z);
           float rawFraction = (bStartFromA.x * AD.x + bStartFromA.y * AD.y + bStartFromA.z * AD.z) / (AD.x * AD.x + AD.y * AD.y + AD.z * AD.z);

@@ -40,7 +40,7 @@ public static class BodyParts
 	/// Must equal kCount; every array built here has kCount entries and is indexed directly by the
 	/// part value.
 	/// </summary>
-	public const BodyPart kEnd = (BodyPart)120;
+	public const BodyPart kEnd = BodyPart._enumcount;
 	public const BodyPart kIterInit = (BodyPart)(-1);
 
 	public const BodyPart kOrganBegin = kOrganFirst;
@@ -67,7 +67,7 @@ public static class BodyParts
 	/// The range counts must match their Begin and End values, for example kSidedCount 102 = 120
 	/// minus the value of L_Lung, which is then 18.
 	/// </summary>
-	public const int kCount = 120;
+	public const int kCount = (int)BodyPart._enumcount;
 	public const int kOrganCount = 7;
 	public const int kDefinedCount = 119;
 	public const int kSidedCount = 102;
@@ -182,8 +182,7 @@ public static class BodyParts
 		niceNames[(int)BodyPart.L_Clavical] = "left shoulder";
 		niceNames[(int)BodyPart.R_Clavical] = "right shoulder";
 
-		// The slot just before Spine1 has no enum member of its own, so it is set by its index.
-		niceNames[(int)BodyPart.Spine1 - 1] = niceNames[(int)BodyPart.Spine1] = "torso";
+		niceNames[(int)BodyPart.Spine0] = niceNames[(int)BodyPart.Spine1] = "torso";
 		niceNames[(int)BodyPart.Spine2] = niceNames[(int)BodyPart.Spine3] = niceNames[(int)BodyPart.Spine4] = niceNames[(int)BodyPart.Spine5] = "chest";
 
 		niceNames[(int)BodyPart.Stomache] = "gut";

@@ -13,9 +13,9 @@ public class HitBoxesTestCast : MonoBehaviour
     public float originMarkSize = 0.25f, enterMarkSize = 0.15f, impactRadius2 = 0.025f, normalLength = 0.25f;
     public float distance = 20f;
     /// <summary>
-    /// -5 clears only bit 2 of the mask, so every layer but layer 2 is hit by default.
+    /// Raycast2's default mask (-5) clears only bit 2, so every layer but layer 2 is hit by default.
     /// </summary>
-    public LayerMask layers = -5;
+    public LayerMask layers = Physics2.kDefaultRaycast2Layers;
 
     public UnityEngine.Object hitObject;
 

@@ -407,13 +407,13 @@ public static class Intersect3D
 		Vector3 p43 = p4 - p3;
 		// Each component is compared against the smallest positive float, so only an exactly zero
 		// vector or denormal-sized values are rejected.
-		if (p43.x > -1.401298E-45f && p43.x < 1.401298E-45f && p43.y > -1.401298E-45f && p43.y < 1.401298E-45f && p43.z > -1.401298E-45f && p43.z < 1.401298E-45f)
+		if (p43.x > -epsilon && p43.x < epsilon && p43.y > -epsilon && p43.y < epsilon && p43.z > -epsilon && p43.z < epsilon)
 		{
 			fractions = default(Vector2);
 			return false;
 		}
 		Vector3 p21 = p2 - p1;
-		if (p21.x > -1.401298E-45f && p21.x < 1.401298E-45f && p21.y > -1.401298E-45f && p21.y < 1.401298E-45f && p21.z > -1.401298E-45f && p21.z < 1.401298E-45f)
+		if (p21.x > -epsilon && p21.x < epsilon && p21.y > -epsilon && p21.y < epsilon && p21.z > -epsilon && p21.z < epsilon)
 		{
 			fractions = default(Vector2);
 			return false;
@@ -443,14 +443,14 @@ public static class Intersect3D
 	{
 		Vector3 p13 = p1 - p3;
 		Vector3 p43 = p4 - p3;
-		if (p43.x > -1.401298E-45f && p43.x < 1.401298E-45f && p43.y > -1.401298E-45f && p43.y < 1.401298E-45f && p43.z > -1.401298E-45f && p43.z < 1.401298E-45f)
+		if (p43.x > -epsilon && p43.x < epsilon && p43.y > -epsilon && p43.y < epsilon && p43.z > -epsilon && p43.z < epsilon)
 		{
 			pa = default(Vector3);
 			pb = default(Vector3);
 			return false;
 		}
 		Vector3 p21 = p2 - p1;
-		if (p21.x > -1.401298E-45f && p21.x < 1.401298E-45f && p21.y > -1.401298E-45f && p21.y < 1.401298E-45f && p21.z > -1.401298E-45f && p21.z < 1.401298E-45f)
+		if (p21.x > -epsilon && p21.x < epsilon && p21.y > -epsilon && p21.y < epsilon && p21.z > -epsilon && p21.z < epsilon)
 		{
 			pa = default(Vector3);
 			pb = default(Vector3);
@@ -484,7 +484,7 @@ public static class Intersect3D
 	{
 		Vector3 p13 = p1 - p3;
 		Vector3 p43 = p4 - p3;
-		if (p43.x > -1.401298E-45f && p43.x < 1.401298E-45f && p43.y > -1.401298E-45f && p43.y < 1.401298E-45f && p43.z > -1.401298E-45f && p43.z < 1.401298E-45f)
+		if (p43.x > -epsilon && p43.x < epsilon && p43.y > -epsilon && p43.y < epsilon && p43.z > -epsilon && p43.z < epsilon)
 		{
 			pa = default(Vector3);
 			pb = default(Vector3);
@@ -492,7 +492,7 @@ public static class Intersect3D
 			return false;
 		}
 		Vector3 p21 = p2 - p1;
-		if (p21.x > -1.401298E-45f && p21.x < 1.401298E-45f && p21.y > -1.401298E-45f && p21.y < 1.401298E-45f && p21.z > -1.401298E-45f && p21.z < 1.401298E-45f)
+		if (p21.x > -epsilon && p21.x < epsilon && p21.y > -epsilon && p21.y < epsilon && p21.z > -epsilon && p21.z < epsilon)
 		{
 			fractions = default(Vector2);
 			pa = default(Vector3);
@@ -548,12 +548,12 @@ public static class Intersect3D
 	public static bool ShortestFractionsBetweenRays(Ray3D x, Ray3D y, out Vector2 fractions)
 	{
 		Vector3 offset = x.origin - y.origin;
-		if (y.direction.x > -1.401298E-45f && y.direction.x < 1.401298E-45f && y.direction.y > -1.401298E-45f && y.direction.y < 1.401298E-45f && y.direction.z > -1.401298E-45f && y.direction.z < 1.401298E-45f)
+		if (y.direction.x > -epsilon && y.direction.x < epsilon && y.direction.y > -epsilon && y.direction.y < epsilon && y.direction.z > -epsilon && y.direction.z < epsilon)
 		{
 			fractions = default(Vector2);
 			return false;
 		}
-		if (x.direction.x > -1.401298E-45f && x.direction.x < 1.401298E-45f && x.direction.y > -1.401298E-45f && x.direction.y < 1.401298E-45f && x.direction.z > -1.401298E-45f && x.direction.z < 1.401298E-45f)
+		if (x.direction.x > -epsilon && x.direction.x < epsilon && x.direction.y > -epsilon && x.direction.y < epsilon && x.direction.z > -epsilon && x.direction.z < epsilon)
 		{
 			fractions = default(Vector2);
 			return false;

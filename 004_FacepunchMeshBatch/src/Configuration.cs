@@ -11,7 +11,7 @@ namespace Facepunch.MeshBatch
 		/// Only the squared value is pushed to the dynamic instance code, and only through the
 		/// setter below.
 		/// </summary>
-		private static float DynamicStartDistanceValue = 78.29432f;
+		private static float DynamicStartDistanceValue = MeshBatchInstanceDynamic.kDefaultMinimumToDistance;
 		public static float DynamicStartDistance
 		{
 			get

@@ -108,14 +108,14 @@ namespace Facepunch.MeshBatch.Internal
             if (!this.Iter.Running)
             {
                 RESULT_CODE = this.First.AsyncFinish(deleteBuffers, out RESULTS);
-                if ((((byte)RESULT_CODE) & 1) == 0)
+                if ((RESULT_CODE & ResultCode.State_Pending) == 0)
                 {
                     CURRENT = this.First;
                     this.First = this.First.Next;
                     if ((this.Remaining -= 1) == 0)
                     {
                         this = default(JobList);
-                        RESULT = (JobListOrder)(((byte)RESULT_CODE) | 192);
+                        RESULT = (JobListOrder)RESULT_CODE | JobListOrder.Advance_End;
                     }
                     else
                     {
@@ -144,7 +144,7 @@ namespace Facepunch.MeshBatch.Internal
                 }
                 this.Iter.Next = CURRENT.Next;
                 RESULT_CODE = CURRENT.AsyncFinish(deleteBuffers, out RESULTS);
-                if ((((byte)RESULT_CODE) & 1) == 0)
+                if ((RESULT_CODE & ResultCode.State_Pending) == 0)
                 {
                     // Unlinks the finished job from the middle. Last is moved back when the tail
                     // is removed, so a later Queue appends to a live node.
@@ -156,7 +156,7 @@ namespace Facepunch.MeshBatch.Internal
                     if ((this.Remaining -= 1) == this.Iter.Pos)
                     {
                         this.Iter = default(JobListIterator);
-                        RESULT = (JobListOrder)(((byte)RESULT_CODE) | 128);
+                        RESULT = (JobListOrder)RESULT_CODE | JobListOrder.Advance_Wait;
                     }
                     else
                     {

@@ -85,7 +85,7 @@ namespace Facepunch.MeshBatch.Internal
             this.VertexFlags = VERTEX_FLAGS;
             this.Topology = TOPOLOGY;
             this.Indices = new int[INDEX_COUNT];
-            if ((((byte)VERTEX_FLAGS) & 1) == 1)
+            if ((VERTEX_FLAGS & VertexFlags.Position) == VertexFlags.Position)
             {
                 this.Position = new Vector3[VERTEX_COUNT];
             }
@@ -93,7 +93,7 @@ namespace Facepunch.MeshBatch.Internal
             {
                 this.Position = null;
             }
-            if ((((byte)VERTEX_FLAGS) & 2) == 2)
+            if ((VERTEX_FLAGS & VertexFlags.Texcoord) == VertexFlags.Texcoord)
             {
                 this.Texcoord = new Vector2[VERTEX_COUNT];
             }
@@ -101,7 +101,7 @@ namespace Facepunch.MeshBatch.Internal
             {
                 this.Texcoord = null;
             }
-            if ((((byte)VERTEX_FLAGS) & 4) == 4)
+            if ((VERTEX_FLAGS & VertexFlags.Normal) == VertexFlags.Normal)
             {
                 this.Normal = new Vector3[VERTEX_COUNT];
             }
@@ -109,7 +109,7 @@ namespace Facepunch.MeshBatch.Internal
             {
                 this.Normal = null;
             }
-            if ((((byte)VERTEX_FLAGS) & 8) == 8)
+            if ((VERTEX_FLAGS & VertexFlags.Tangent) == VertexFlags.Tangent)
             {
                 this.Tangent = new Vector4[VERTEX_COUNT];
             }
@@ -117,7 +117,7 @@ namespace Facepunch.MeshBatch.Internal
             {
                 this.Tangent = null;
             }
-            if ((((byte)VERTEX_FLAGS) & 16) == 16)
+            if ((VERTEX_FLAGS & VertexFlags.Color) == VertexFlags.Color)
             {
                 this.Color = new Color[VERTEX_COUNT];
             }

@@ -71,7 +71,7 @@ namespace Facepunch.MeshBatch.Runtime.Sealed
             if (Application.isPlaying)
             {
                 Gizmos.color = Color.magenta;
-                Gizmos.DrawWireSphere(lastMovePosition, 4F);
+                Gizmos.DrawWireSphere(lastMovePosition, kMinDistanceBetweenChanges);
 
                 {
                     Vector3 point, forward;

@@ -88,7 +88,7 @@ namespace Facepunch.Geometry
         /// </summary>
         public void GetBounds(out Point Center, out Scale Size)
         {
-            Vector _X, _Y, _Z, _mX, _mY, _mZ, _c;
+            Vector _X, _Y, _Z, _mX, _mY, _mZ;
             Scale _h;
 
             float

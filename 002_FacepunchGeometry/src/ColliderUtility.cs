@@ -195,17 +195,17 @@ namespace Facepunch.Geometry
                 {
                     case 0:
                         capsule.Line.A.x = center.x - a; capsule.Line.B.x = center.x + a;
-                        float y1 = center.y; capsule.Line.A.y = y1; capsule.Line.B.y = y1;
-                        float z1 = center.z; capsule.Line.A.z = z1; capsule.Line.B.z = z1;
+                        capsule.Line.A.y = capsule.Line.B.y = center.y;
+                        capsule.Line.A.z = capsule.Line.B.z = center.z;
                         break;
                     case 1:
-                        float x2 = center.x; capsule.Line.A.x = x2; capsule.Line.B.x = x2;
+                        capsule.Line.A.x = capsule.Line.B.x = center.x;
                         capsule.Line.A.y = center.y - a; capsule.Line.B.y = center.y + a;
-                        float z2 = center.z; capsule.Line.A.z = z2; capsule.Line.B.z = z2;
+                        capsule.Line.A.z = capsule.Line.B.z = center.z;
                         break;
                     default:
-                        float x3 = center.x; capsule.Line.A.x = x3; capsule.Line.B.x = x3;
-                        float y3 = center.y; capsule.Line.A.y = y3; capsule.Line.B.y = y3;
+                        capsule.Line.A.x = capsule.Line.B.x = center.x;
+                        capsule.Line.A.y = capsule.Line.B.y = center.y;
                         capsule.Line.A.z = center.z - a; capsule.Line.B.z = center.z + a;
                         break;
                 }

@@ -333,7 +333,6 @@ namespace Facepunch.Geometry
     static bool FiniteClosestA(Line A, out float AFraction, Line B, out float BFraction)
     {
       bool solved;
-      float clampedA;
       Vector AD = new Vector(A.B.x - A.A.x, A.B.y - A.A.y, A.B.z - A.A.z);
       if (AD.x > -kEps && AD.x < kEps && AD.y > -kEps && AD.y < kEps && AD.z > -kEps && AD.z < kEps)
       {
@@ -408,7 +407,6 @@ namespace Facepunch.Geometry
           {
             aFraction = kZero;
           }
-          clampedA = aFraction;
           // B is projected from the clamped point on A, not from the unclamped infinite solution.
           float rawFraction = (offsetDotDirB + dirADotDirB * aFraction) / dirBLengthSq;
           if (rawFraction >= kOne)
@@ -423,7 +421,7 @@ namespace Facepunch.Geometry
           {
             BFraction = rawFraction;
           }
-          AFraction = clampedA;
+          AFraction = aFraction;
         }
       }
       return solved;

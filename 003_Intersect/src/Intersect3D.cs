@@ -602,13 +602,9 @@ public static class Intersect3D
 		// the cylinder wall. Only the two end spheres can bound the hit in that case.
 		if (quadA == 0f)
 		{
-			Vector3 originCenter = capsuleLine.origin;
-			float originRadius = capsuleRadius;
-			Vector3 destinationCenter = capsuleLine.destination;
-			float destinationRadius = capsuleRadius;
 			// The ray is treated as a hit only if it crosses both end spheres. The entry is the
 			// earlier of the two entries and the exit is the later of the two exits.
-			if (RayCircleInfinite((Ray3D)ray, originCenter, originRadius, out var originEnter, out var originExit) == IntersectHint.None || RayCircleInfinite((Ray3D)ray, destinationCenter, destinationRadius, out var destinationEnter, out var destinationExit) == IntersectHint.None)
+			if (RayCircleInfinite((Ray3D)ray, capsuleLine.origin, capsuleRadius, out var originEnter, out var originExit) == IntersectHint.None || RayCircleInfinite((Ray3D)ray, capsuleLine.destination, capsuleRadius, out var destinationEnter, out var destinationExit) == IntersectHint.None)
 			{
 				percent_0 = 0f;
 				cap_0 = 0f;
@@ -775,8 +771,7 @@ public static class Intersect3D
 	public static IntersectHint RayCapsuleInfiniteInvert(Ray ray, Line3D capsuleLine, float capsuleRadius, out float _p1, out float _p2, out float cap_0, out float cap_1)
 	{
 		ray.direction = -ray.direction;
-		IntersectHint result = RayCapsuleInfiniteForward(ray, capsuleLine, capsuleRadius, out _p1, out _p2, out cap_0, out cap_1);
-		return result;
+		return RayCapsuleInfiniteForward(ray, capsuleLine, capsuleRadius, out _p1, out _p2, out cap_0, out cap_1);
 	}
 
 	/// <summary>

@@ -186,8 +186,7 @@ namespace Facepunch.MeshBatch.Internal
             {
                 get
                 {
-                    TimeSpan ELAPSED = this.TimerRun.Elapsed;
-                    return ELAPSED;
+                    return this.TimerRun.Elapsed;
                 }
             }
 
@@ -195,8 +194,7 @@ namespace Facepunch.MeshBatch.Internal
             {
                 get
                 {
-                    TimeSpan ELAPSED = this.TimerThread.Elapsed;
-                    return ELAPSED;
+                    return this.TimerThread.Elapsed;
                 }
             }
 
@@ -204,8 +202,7 @@ namespace Facepunch.MeshBatch.Internal
             {
                 get
                 {
-                    TimeSpan ELAPSED = this.TimerThread.Elapsed - this.TimerRun.Elapsed;
-                    return ELAPSED;
+                    return this.TimerThread.Elapsed - this.TimerRun.Elapsed;
                 }
             }
 
@@ -213,8 +210,7 @@ namespace Facepunch.MeshBatch.Internal
             {
                 get
                 {
-                    ulong JOBS_COMPLETED = this.JobsAborted > this.JobsProcessed ? 0UL : this.JobsProcessed - this.JobsAborted;
-                    return JOBS_COMPLETED;
+                    return this.JobsAborted > this.JobsProcessed ? 0UL : this.JobsProcessed - this.JobsAborted;
                 }
             }
 
@@ -222,8 +218,7 @@ namespace Facepunch.MeshBatch.Internal
             {
                 get
                 {
-                    bool Running = this.WasStarted && (!(this.HasExited));
-                    return Running;
+                    return this.WasStarted && (!(this.HasExited));
                 }
             }
 
@@ -233,8 +228,7 @@ namespace Facepunch.MeshBatch.Internal
                 {
                     // Unlike Running, also requires that the worker thread has actually entered
                     // its entry point.
-                    bool ThreadRunning = this.WasStarted && (!(this.HasExited)) && (this.HasBegun);
-                    return ThreadRunning;
+                    return this.WasStarted && (!(this.HasExited)) && (this.HasBegun);
                 }
             }
         }

@@ -163,7 +163,7 @@ namespace Facepunch.MeshBatch.Runtime.Sealed
 
 				if (needsCreating)
 				{
-					var go = new GameObject(kGameObjectName, typeof(MeshBatchQuitHandler))
+					new GameObject(kGameObjectName, typeof(MeshBatchQuitHandler))
 					{
 						hideFlags = kHideFlags
 					};

@@ -206,8 +206,8 @@ namespace Facepunch.Actor
 				if (representation != null && representation is Mesh)
 				{
 					// Because of the else, a mesh that is both m_Mesh and still named m_MeshName
-					// sets only actualNameIndex; that case ends in the branch at 228 and reports a
-					// change.
+					// sets only actualNameIndex; that case ends in the actualNameIndex branch below
+					// and reports a change.
 					if (representation.name == m_MeshName)
 					{
 						actualNameIndex = i;

@@ -417,9 +417,9 @@ public class BodyPartMap<T> : BodyPartMapBase, ICollection<BodyPartPair<T>>, IDi
 	}
 	
 	bool ICollection<KeyValuePair<BodyPart, T>>.Contains(KeyValuePair<BodyPart, T> item) {
-		int bpi = Mask_IndexOf(item.Key);
-		if (bpi != -1)
-			return list.IndexOf(item.Value, bpi, 1) == bpi;
+		int index = Mask_IndexOf(item.Key);
+		if (index != -1)
+			return list.IndexOf(item.Value, index, 1) == index;
 		
 		return false;
 	}
@@ -438,12 +438,11 @@ public class BodyPartMap<T> : BodyPartMapBase, ICollection<BodyPartPair<T>>, IDi
 	}
 	
 	bool ICollection<KeyValuePair<BodyPart, T>>.Remove(KeyValuePair<BodyPart, T> item) {
-		int bpi = Mask_IndexOf(item.Key);
-		int i = bpi;
-		if (bpi != -1 && list.IndexOf(item.Value, i, 1) == i) {
+		int index = Mask_IndexOf(item.Key);
+		if (index != -1 && list.IndexOf(item.Value, index, 1) == index) {
 			// The mask is changed first, and then the value at that same slot is removed.
 			Mask_Remove(item.Key);
-			list.RemoveAt(i);
+			list.RemoveAt(index);
 			return true;
 		}
 		
@@ -462,9 +461,9 @@ public class BodyPartMap<T> : BodyPartMapBase, ICollection<BodyPartPair<T>>, IDi
 	}
 	
 	bool ICollection<BodyPartPair<T>>.Contains(BodyPartPair<T> item) {
-		int bpi = Mask_IndexOf(item.key);
-		if (bpi != -1)
-			return list.IndexOf(item.value, bpi, 1) == bpi;
+		int index = Mask_IndexOf(item.key);
+		if (index != -1)
+			return list.IndexOf(item.value, index, 1) == index;
 		
 		return false;
 	}
@@ -482,11 +481,10 @@ public class BodyPartMap<T> : BodyPartMapBase, ICollection<BodyPartPair<T>>, IDi
 	}
 	
 	bool ICollection<BodyPartPair<T>>.Remove(BodyPartPair<T> item) {
-		int bpi = Mask_IndexOf(item.key);
-		int i = bpi;
-		if (bpi != -1 && list.IndexOf(item.value, i, 1) == i) {
+		int index = Mask_IndexOf(item.key);
+		if (index != -1 && list.IndexOf(item.value, index, 1) == index) {
 			Mask_Remove(item.key);
-			list.RemoveAt(i);
+			list.RemoveAt(index);
 			return true;
 		}
 		

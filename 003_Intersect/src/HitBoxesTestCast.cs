@@ -68,17 +68,17 @@ public class HitBoxesTestCast : MonoBehaviour
             Gizmos.color = impact;
             // The hit point is world space while the matrix is local, so it is brought into local
             // space first; otherwise the gizmo matrix would transform it twice.
-            Vector3 inv = transform.InverseTransformPoint(hitpoint);
-            Gizmos.DrawLine(Vector3.zero, inv);
-            Gizmos.DrawWireSphere(inv, impactRadius2);
+            Vector3 hitPointLocal = transform.InverseTransformPoint(hitpoint);
+            Gizmos.DrawLine(Vector3.zero, hitPointLocal);
+            Gizmos.DrawWireSphere(hitPointLocal, impactRadius2);
             Gizmos.color = point;
-            DrawEnter(inv.z, enterMarkSize);
+            DrawEnter(hitPointLocal.z, enterMarkSize);
 
             // Normals go through InverseTransformDirection, not the point transform, so
             // translation is ignored; renormalizing undoes any scale in the transform.
             Vector3 normal = transform.InverseTransformDirection(test.normal).normalized;
             Gizmos.color = this.normal;
-            Gizmos.DrawLine(inv, inv + normal * normalLength);
+            Gizmos.DrawLine(hitPointLocal, hitPointLocal + normal * normalLength);
 
             Gizmos.color = impact;
 

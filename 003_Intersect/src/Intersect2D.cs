@@ -295,16 +295,16 @@ public static class Intersect2D
         Ray2D ray = new Ray2D(p1.x, p1.y, p2.x - p1.x, p2.y - p1.y);
         intersection0 = p1;
         intersection1 = p2;
-        float p, p3;
-        return HandleIntersectionToPoints(RayCircle(ray, circle, radius, out p, out p3), ref ray, p, p3, ref intersection0, ref intersection1);
+        float fraction0, fraction1;
+        return HandleIntersectionToPoints(RayCircle(ray, circle, radius, out fraction0, out fraction1), ref ray, fraction0, fraction1, ref intersection0, ref intersection1);
     }
     public static IntersectHint LineCircle(Vector2 p1, Vector2 p2, Vector2 circle, float radius, out Line2D intersection)
     {
         Ray2D ray = new Ray2D(p1.x, p1.y, p2.x - p1.x, p2.y - p1.y);
         intersection.origin = p1;
         intersection.destination = p2;
-        float p, p3;
-        return HandleIntersectionToPoints(RayCircle(ray, circle, radius, out p, out p3), ref ray, p, p3, ref intersection.origin, ref intersection.destination);
+        float fraction0, fraction1;
+        return HandleIntersectionToPoints(RayCircle(ray, circle, radius, out fraction0, out fraction1), ref ray, fraction0, fraction1, ref intersection.origin, ref intersection.destination);
     }
     public static IntersectHint LineCircle(Vector2 p1, Vector2 p2, Vector2 circle, float radius, out Ray2D intersection)
     {
@@ -314,8 +314,8 @@ public static class Intersect2D
         // reference, then it is converted back to an offset below. Removing that conversion would
         // return a point where an offset is expected.
         intersection.direction = p2;
-        float p, p3;
-        IntersectHint intersect = HandleIntersectionToPoints(RayCircle(ray, circle, radius, out p, out p3), ref ray, p, p3, ref intersection.origin, ref intersection.direction);
+        float fraction0, fraction1;
+        IntersectHint intersect = HandleIntersectionToPoints(RayCircle(ray, circle, radius, out fraction0, out fraction1), ref ray, fraction0, fraction1, ref intersection.origin, ref intersection.direction);
         intersection.direction.x = intersection.direction.x - intersection.origin.x;
         intersection.direction.y = intersection.direction.y - intersection.origin.y;
         return intersect;
@@ -326,23 +326,23 @@ public static class Intersect2D
         Ray2D ray = line.ray;
         intersection0 = line.origin;
         intersection1 = line.destination;
-        float p, p3;
-        return HandleIntersectionToPoints(RayCircle(ray, circle, radius, out p, out p3), ref ray, p, p3, ref intersection0, ref intersection1);
+        float fraction0, fraction1;
+        return HandleIntersectionToPoints(RayCircle(ray, circle, radius, out fraction0, out fraction1), ref ray, fraction0, fraction1, ref intersection0, ref intersection1);
     }
     public static IntersectHint LineCircle(Line2D line, Vector2 circle, float radius, out Line2D intersection)
     {
         Ray2D ray = line.ray;
         intersection = line;
-        float p, p3;
-        return HandleIntersectionToPoints(RayCircle(ray, circle, radius, out p, out p3), ref ray, p, p3, ref intersection.origin, ref intersection.destination);
+        float fraction0, fraction1;
+        return HandleIntersectionToPoints(RayCircle(ray, circle, radius, out fraction0, out fraction1), ref ray, fraction0, fraction1, ref intersection.origin, ref intersection.destination);
     }
     public static IntersectHint LineCircle(Line2D line, Vector2 circle, float radius, out Ray2D intersection)
     {
         Ray2D ray = line.ray;
         intersection.origin = line.origin;
         intersection.direction = line.destination;
-        float p, p3;
-        IntersectHint intersect = HandleIntersectionToPoints(RayCircle(ray, circle, radius, out p, out p3), ref ray, p, p3, ref intersection.origin, ref intersection.direction);
+        float fraction0, fraction1;
+        IntersectHint intersect = HandleIntersectionToPoints(RayCircle(ray, circle, radius, out fraction0, out fraction1), ref ray, fraction0, fraction1, ref intersection.origin, ref intersection.direction);
         intersection.direction.x = intersection.direction.x - intersection.origin.x;
         intersection.direction.y = intersection.direction.y - intersection.origin.y;
         return intersect;

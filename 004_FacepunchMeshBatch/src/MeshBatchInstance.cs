@@ -491,14 +491,14 @@ namespace Facepunch.MeshBatch
 				{
 					_physicalCollider = bodyCollider;
 
-					MeshBatchPhysicMaterial material2;
+					MeshBatchPhysicMaterial physicMaterialAsset;
 					var pmaterial = bodyCollider.sharedMaterial;
-					var checkDefault = false;
+					var foundMatchingAsset = false;
 					if (pmaterial)
 					{
-						if (checkDefault = id.LocateMatchingAsset(bodyCollider.sharedMaterial, out material2))
+						if (foundMatchingAsset = id.LocateMatchingAsset(bodyCollider.sharedMaterial, out physicMaterialAsset))
 						{
-							_physicalMaterial = material2;
+							_physicalMaterial = physicMaterialAsset;
 						}
 						else
 						{
@@ -507,14 +507,14 @@ namespace Facepunch.MeshBatch
 					}
 					// Falls back to the default physic material when the collider has none or its
 					// material has no matching asset.
-					if (!checkDefault)
+					if (!foundMatchingAsset)
 					{
 						pmaterial = id.FindDefaultPhysicMaterial();
 						if (pmaterial)
 						{
-							if (id.LocateMatchingAsset(pmaterial, out material2))
+							if (id.LocateMatchingAsset(pmaterial, out physicMaterialAsset))
 							{
-								_physicalMaterial = material2;
+								_physicalMaterial = physicMaterialAsset;
 							}
 							else
 							{
@@ -523,11 +523,11 @@ namespace Facepunch.MeshBatch
 						}
 					}
 					var mc = bodyCollider as MeshCollider;
-					MeshBatchModel model2;
-					if (mc && id.LocateMatchingAsset(mc.sharedMesh, out model2))
+					MeshBatchModel modelAsset;
+					if (mc && id.LocateMatchingAsset(mc.sharedMesh, out modelAsset))
 					{
 						physicAssetFound = true;
-						_physicalModel = model2;
+						_physicalModel = modelAsset;
 					}
 				}
 
@@ -538,11 +538,11 @@ namespace Facepunch.MeshBatch
 					var path = id.GetAssetPath(gameObject.transform.root.gameObject);
 					var file = Path.GetFileNameWithoutExtension(path);
 					path = path.Remove(path.LastIndexOf("/") + 1);
-					var path2 = path + string.Format("{0}.", file) + "mBM.asset";
-					var model2 = id.Load(path2, typeof(MeshBatchModel)) as MeshBatchModel;
-					if (model2)
+					var modelAssetPath = path + string.Format("{0}.", file) + "mBM.asset";
+					var modelAsset = id.Load(modelAssetPath, typeof(MeshBatchModel)) as MeshBatchModel;
+					if (modelAsset)
 					{
-						_physicalModel = model2;
+						_physicalModel = modelAsset;
 					}
 				}
 				// When only one of the two models was found it is used for both sides, so
@@ -738,22 +738,22 @@ namespace Facepunch.MeshBatch
 		public bool RemoveTargets()
 		{
 			if (ShuttingDown) return false;
-			var x = false;
+			var removedAny = false;
 			if (Graphical.IsBound)
 			{
 				Graphical.BoundTarget.UnbindBatchInstance(this);
 				RemoveBinding(BatchMode.Graphical);
 				Graphical.BoundTarget = null;
-				x = true;
+				removedAny = true;
 			}
 			if (Physical.IsBound)
 			{
 				Physical.BoundTarget.UnbindBatchInstance(this);
 				RemoveBinding(BatchMode.Physical);
 				Physical.BoundTarget = null;
-				x = true;
+				removedAny = true;
 			}
-			return x;
+			return removedAny;
 		}
 		public bool RemoveGraphicalTarget()
 		{

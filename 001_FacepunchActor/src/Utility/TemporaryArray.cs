@@ -58,13 +58,13 @@ namespace Facepunch.Actor.Utility
 			{
 				// The slot table grows to exactly size + 1: asking for 8 with 5 slots gives 9,
 				// copying the old 5.
-				var kb = new T[size + 1][];
+				var grown = new T[size + 1][];
 				for (int i = 0; i < bySizeSize; i++)
 				{
-					kb[i] = bySize[i];
+					grown[i] = bySize[i];
 				}
-				bySize = kb;
-				bySizeSize = kb.Length;
+				bySize = grown;
+				bySizeSize = grown.Length;
 				array = bySize[size] = new T[size];
 			}
 			else

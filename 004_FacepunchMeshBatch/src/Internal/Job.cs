@@ -125,9 +125,9 @@ namespace Facepunch.MeshBatch.Internal
 			{
 				launchStatus = Scheduler.Process(job);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				Debug.LogException(ex2);
+				Debug.LogException(ex);
 				launchStatus = LaunchStatus.Failure;
 			}
 			if (launchStatus == LaunchStatus.Failure)
@@ -227,22 +227,22 @@ namespace Facepunch.MeshBatch.Internal
 		}
 		public ResultCode AsyncFinish(bool deleteBuffers, out Result[] result)
 		{
-			ResultCode result2;
+			ResultCode code;
 			lock (StateLock)
 			{
 				if (__State == JobState.Complete)
 				{
-					result2 = Finish(deleteBuffers, out result);
+					code = Finish(deleteBuffers, out result);
 				}
 				else
 				{
 					result = null;
 					// PendingAbortion means an abort was requested but the job has not yet reached
 					// Complete.
-					result2 = ((!__Aborted) ? ResultCode.State_Pending : ResultCode.PendingAbortion);
+					code = ((!__Aborted) ? ResultCode.State_Pending : ResultCode.PendingAbortion);
 				}
 			}
-			return result2;
+			return code;
 		}
 		public ResultCode SynchronousFinish(bool deleteBuffers, out Result[] result)
 		{

@@ -60,13 +60,13 @@ namespace Facepunch.MeshBatch.Internal
                 List<Job> faults = null;
                 for (int i = 0; i < REMAINING; i++)
                 {
-                    Job next = CURRENT;
-                    CURRENT = next.Next;
-                    next.Next = null;
-                    next.InList = false;
-                    if (!next.AbortWhereUnsuccessfullyCompleted())
+                    Job job = CURRENT;
+                    CURRENT = job.Next;
+                    job.Next = null;
+                    job.InList = false;
+                    if (!job.AbortWhereUnsuccessfullyCompleted())
                     {
-                        (faults ?? (faults = new List<Job>())).Add(next);
+                        (faults ?? (faults = new List<Job>())).Add(job);
                     }
                 }
 
@@ -76,11 +76,11 @@ namespace Facepunch.MeshBatch.Internal
             {
                 for (int i = 0; i < REMAINING; i++)
                 {
-                    Job next = CURRENT;
-                    CURRENT = next.Next;
-                    next.Next = null;
-                    next.InList = false;
-                    next.Abort();
+                    Job job = CURRENT;
+                    CURRENT = job.Next;
+                    job.Next = null;
+                    job.InList = false;
+                    job.Abort();
                 }
 
                 return null;

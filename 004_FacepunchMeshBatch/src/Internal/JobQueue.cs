@@ -179,9 +179,9 @@ namespace Facepunch.MeshBatch.Internal
                     Job CURRENT = this.First;
                     for (int STOP = this.Remaining, i = 0; i < STOP; i++)
                     {
-                        Job NEXT = CURRENT;
-                        CURRENT = NEXT.ProcessorNext;
-                        NEXT.Abort();
+                        Job JOB = CURRENT;
+                        CURRENT = JOB.ProcessorNext;
+                        JOB.Abort();
                     }
                     // Set before draining, so the last Dequeue wakes this caller and idle workers
                     // then leave their loop.

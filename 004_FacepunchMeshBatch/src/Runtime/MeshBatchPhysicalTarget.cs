@@ -148,10 +148,10 @@ namespace Facepunch.MeshBatch.Runtime
                 }
             }
 
-            foreach (Layout I in Temporary.IDToLayout.Values)
+            foreach (Layout LAYOUT in Temporary.IDToLayout.Values)
             {
                 Job JOB_OUT;
-                var  STATUS = Job.Start(I.ToBatchArray(), out JOB_OUT);
+                var  STATUS = Job.Start(LAYOUT.ToBatchArray(), out JOB_OUT);
 
                 // A layout whose job could not launch has its material's merged output removed, so
                 // no stale collider stays for it.
@@ -159,12 +159,12 @@ namespace Facepunch.MeshBatch.Runtime
                 {
                     // The layout rides on the job as MainLock, and OnJobAccomplished reads it back
                     // to find the material and instances.
-                    JOB_OUT.MainLock = I;
+                    JOB_OUT.MainLock = LAYOUT;
                     ProcessingJobs.Queue( JOB_OUT );
                 }
 
                 else if (MadePhysicalMerger)
-                    PhysicalMerger.Remove( (MeshBatchPhysicMaterial) I.Tag );
+                    PhysicalMerger.Remove( (MeshBatchPhysicMaterial) LAYOUT.Tag );
             }
         }
 

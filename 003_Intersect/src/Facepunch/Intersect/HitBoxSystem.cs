@@ -65,23 +65,23 @@ namespace Facepunch.Intersect
         {
             if (colliders.MoveNext())
             {
-                HitShape ms;
+                HitShape shape;
                 Collider current = colliders.Current;
                 try
                 {
-                    ms = new HitShape(current);
+                    shape = new HitShape(current);
                 }
                 catch (Exception ex)
                 {
-                    ms = null;
+                    shape = null;
                     Debug.LogError(ex.Message, current);
                 }
-                if (ms != null)
+                if (shape != null)
                 {
                     // The deeper call allocates the array, so slot i is filled after it returns;
                     // three good shapes give a length-3 array filled in indices 2, 1, 0.
                     HitShape[] itemArray = _FromColliders(colliders, i + 1);
-                    itemArray[i] = ms;
+                    itemArray[i] = shape;
                     return itemArray;
                 }
                 return _FromColliders(colliders, i);

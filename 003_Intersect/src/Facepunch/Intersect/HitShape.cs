@@ -95,17 +95,17 @@ namespace Facepunch.Intersect
 		public void SetupTransform()
 		{
 			Vector3 s = _transform.lossyScale;
-			Vector3 a = new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z));
+			Vector3 absScale = new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z));
 			scaledCenter = Vector3.Scale(center, s);
-			scaledSize = Vector3.Scale(size, a);
+			scaledSize = Vector3.Scale(size, absScale);
 			switch (_kind)
 			{
 			case HitShapeKind.Sphere:
-				scaledRadius = radius * Mathf.Max(a.x, a.y, a.z);
+				scaledRadius = radius * Mathf.Max(absScale.x, absScale.y, absScale.z);
 				break;
 			case HitShapeKind.Capsule:
-				scaledRadius = radius * (direction == 0 ? Mathf.Max(a.y, a.z) : direction == 1 ? Mathf.Max(a.x, a.z) : Mathf.Max(a.x, a.y));
-				scaledHeight = height * a[direction];
+				scaledRadius = radius * (direction == 0 ? Mathf.Max(absScale.y, absScale.z) : direction == 1 ? Mathf.Max(absScale.x, absScale.z) : Mathf.Max(absScale.x, absScale.y));
+				scaledHeight = height * absScale[direction];
 				break;
 			}
 		}

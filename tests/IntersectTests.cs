@@ -51,6 +51,7 @@ namespace Facepunch.Tests
 			Assert.True(BodyPart.Heart.IsOrgan() && !BodyPart.Head.IsSided());
 			var info = BodyPart.R_Lung.GetInfo();
 			Assert.True(info.defined && info.organ && info.sided && info.right && !info.left && !info.bone);
+			Assert.True(BodyPart.Hip.GetInfo().bone && BodyPart.L_Clavical.IsBone() && BodyPart.R_Foot.GetInfo().bone && !BodyPart.Undefined.IsBone());
 			Assert.Equal(BodyPart.Spine5, info.parent);
 			Assert.Equal(BodyPart.R_Lung, info.part);
 			Assert.Equal(BodyPart.L_Lung, info.other);

@@ -133,11 +133,11 @@ public static class BodyParts
 
 	public static bool IsBone(this BodyPart part)
 	{
-		// Parts before the organs count as bones only above Scalp; parts after them count as bones
-		// only past the last foot part R_Toe1, up to kDefinedLast.
+		// Every defined part outside the organ range is a bone: from kDefinedFirst up to the
+		// organs, and from past kOrganLast up to kDefinedLast.
 		if(part < kOrganFirst)
-			return part > BodyPart.Scalp;
-		return part > BodyPart.R_Toe1 && part <= kDefinedLast;
+			return part >= kDefinedFirst;
+		return part > kOrganLast && part <= kDefinedLast;
 	}
 
 	public static bool IsDefined(this BodyPart part)

@@ -216,6 +216,7 @@ namespace Facepunch.Tests
 			EnvironmentPreset missing;
 			Assert.False(resources.GetPreset("Fog", out missing));
 			Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => resources.GetPresetIndex("Fog"));
+			Assert.Equal(new EnvironmentPreset[] { clear, null, storm, clear }, resources.presets);
 		}
 
 		[Fact]

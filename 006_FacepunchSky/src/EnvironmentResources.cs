@@ -74,9 +74,9 @@ namespace Facepunch.Sky
 
 		private void InvalidatePresets()
 		{
-			// Starts off pointing at the serialized array, which grooming then compacts before it
-			// is resized away.
-			groomed = presets; // copy original
+			// Grooming compacts in place, so it works on a copy and the serialized array keeps
+			// its entries.
+			groomed = (EnvironmentPreset[])presets?.Clone(); // copy original
 			int groomedCount = GroomPresetList(ref groomed, this);
 
 			// now rebuild dictionary:

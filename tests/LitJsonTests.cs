@@ -32,6 +32,8 @@ namespace Facepunch.Tests
 			Assert.Equal(0.25f, (float)d["f"]);
 			Assert.True((bool)d["ok"]);
 			Assert.Null(d["none"]);
+			string text; int number; JsonDict obj;
+			Assert.False(d.GetProperty("none", out text) || d.GetProperty("none", out number) || d.GetProperty("none", out obj));
 			Assert.Equal(4, d["list"].Count);
 			Assert.Equal(2, (int)d["list"][1][0]);
 			Assert.False((bool)d["list"][2]["x"]);

@@ -225,7 +225,7 @@ namespace LitJson
 		/// </summary>
 		public bool GetProperty(string prop_name,out JsonDict value) {
 			JsonData temp;
-			if (GetProperty(prop_name,out temp)) {
+			if (GetProperty(prop_name,out temp) && temp != null) {
 				if (temp.inst.Type == JsonType.Object) {
 					value = (JsonDict)temp.inst.ObjectValue;
 					return true;
@@ -247,7 +247,7 @@ namespace LitJson
         public bool GetProperty(string prop_name, out JsonArray value)
         {
             JsonData temp;
-            if (GetProperty(prop_name, out temp))
+            if (GetProperty(prop_name, out temp) && temp != null)
             {
                 if (temp.inst.Type == JsonType.Array)
                 {
@@ -268,7 +268,7 @@ namespace LitJson
         public bool GetProperty(string prop_name, out JsonArray value, bool allowDictionaryValues)
         {
             JsonData temp;
-            if (GetProperty(prop_name, out temp))
+            if (GetProperty(prop_name, out temp) && temp != null)
             {
                 if (temp.inst.Type == JsonType.Array)
                 {
@@ -299,7 +299,7 @@ namespace LitJson
 		/// </summary>
 		public bool GetProperty(string prop_name,out string   value) {
 			JsonData val;
-			if (GetProperty(prop_name,out val)) {
+			if (GetProperty(prop_name,out val) && val != null) {
 				switch (val.inst.Type) {
 				case JsonType.Object: break;
 				case JsonType.Array: break;
@@ -314,7 +314,7 @@ namespace LitJson
 		}
 		public bool GetProperty(string prop_name,out int      value) {
 			JsonData val;
-			if (GetProperty(prop_name,out val)) {
+			if (GetProperty(prop_name,out val) && val != null) {
 				switch (val.inst.Type) {
 				case JsonType.Object: break;
 				case JsonType.Array: break;
@@ -328,7 +328,7 @@ namespace LitJson
 		}
 		public bool GetProperty(string prop_name,out float    value) {
 			JsonData val;
-			if (GetProperty(prop_name,out val)) {
+			if (GetProperty(prop_name,out val) && val != null) {
 				switch (val.inst.Type) {
 				case JsonType.Object: break;
 				case JsonType.Array: break;
@@ -342,7 +342,7 @@ namespace LitJson
 		}
 		public bool GetProperty(string prop_name,out bool     value) {
 			JsonData val;
-			if (GetProperty(prop_name,out val)) {
+			if (GetProperty(prop_name,out val) && val != null) {
 				switch (val.inst.Type) {
 				case JsonType.Object: break;
 				case JsonType.Array: break;
@@ -360,7 +360,7 @@ namespace LitJson
 		/// </summary>
 		public bool GetProperty(string prop_name,out object   value) {
 			JsonData val;
-			if (GetProperty(prop_name,out val)) {
+			if (GetProperty(prop_name,out val) && val != null) {
 				value = val.inst.BoxedValue;
 				return true;
 			}
@@ -374,7 +374,7 @@ namespace LitJson
 		/// </summary>
 		public bool GetProperty(string prop_name,out ValueType value) {
 			JsonData val;
-			if (GetProperty(prop_name,out val)) {
+			if (GetProperty(prop_name,out val) && val != null) {
 				switch (val.inst.Type) {
 				case JsonType.Object: break;
 				case JsonType.Array: break;

@@ -13,8 +13,8 @@ namespace LitJson.Binary
     static class Binary
     {
 		/// <summary>
-		/// Number of bits used to encode a token kind; JsonToken values 0 to 11 do not all fit in 3
-		/// bits.
+		/// Number of bits used to encode a token kind: the written kinds are BinaryToken values,
+		/// and all eight of them, 0 to 7, fit in 3 bits.
 		/// </summary>
 		public const Int32 TokenBits = 3;
 		

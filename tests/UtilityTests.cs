@@ -204,6 +204,12 @@ namespace Facepunch.Tests
 			m.MultiplyPoint(ref p, out expectedPoint);
 			m.MultiplyPoint(ref p);
 			Assert.Equal(expectedPoint, p);
+			m.MultiplyPoint3x4(ref p, out expectedPoint);
+			m.MultiplyPoint3x4(ref p);
+			Assert.Equal(expectedPoint, p);
+			m.MultiplyVector(ref p, out expectedPoint);
+			m.MultiplyVector(ref p);
+			Assert.Equal(expectedPoint, p);
 
 			double fov = 90, aspect = 2, near = 1, far = 3;
 			Matrix4x4G.Perspective(ref fov, ref aspect, ref near, ref far, out m);

@@ -65,6 +65,10 @@ namespace Facepunch.Tests
 			Near(1, Solve.InfiniteDistanceSquared(L(0, 0, 0, 0, 2, 0), L(1, 5, 0, 1, 3, 0)));
 			var box = B(new Point(0, 0, 0), new Scale(2, 2, 2), Quaternion.identity);
 			Assert.True(Solve.Intersect(box, C(L(-0.5f, 0, 0, 0.5f, 0, 0), 0.1f)));
+			// Thin capsules across the box, 0.07 beside its corner and 0.21 beside it.
+			Assert.True(Solve.Intersect(box, C(L(-5, 3.5f, 0, 3.5f, -5, 0), 0.1f)));
+			Assert.True(Solve.Intersect(box, C(L(-5, 7.1f, 0, 7.1f, -5, 0), 0.1f)));
+			Assert.False(Solve.Intersect(box, C(L(-5, 7.3f, 0, 7.3f, -5, 0), 0.1f)));
 		}
 
 		[Fact]

@@ -699,8 +699,8 @@ namespace Facepunch.Geometry
     /// <summary>
     /// The capsule segment is moved into Box's local frame, and each endpoint is clamped into the
     /// box. The box and capsule meet when the squared distance between the clamped segment and the
-    /// original segment is at most radius². Only the endpoints are clamped; interior points of the
-    /// segment are not.
+    /// original segment is at most radius². Only the endpoints are clamped, so a segment that
+    /// crosses the box, or passes beside an edge, is caught by the line and edge tests after it.
     /// </summary>
     public static bool IntersectDirect(Box Box, Capsule Capsule)
     {
@@ -724,7 +724,23 @@ namespace Facepunch.Geometry
       clampedSegment.B.x = localSegment.B.x < minB.x ? minB.x : localSegment.B.x > maxB.x ? maxB.x : localSegment.B.x;
       clampedSegment.B.y = localSegment.B.y < minB.y ? minB.y : localSegment.B.y > maxB.y ? maxB.y : localSegment.B.y;
       clampedSegment.B.z = localSegment.B.z < minB.z ? minB.z : localSegment.B.z > maxB.z ? maxB.z : localSegment.B.z;
-      return FiniteDistanceSquared(clampedSegment, localSegment) <= Capsule.Radius * Capsule.Radius;
+      if (FiniteDistanceSquared(clampedSegment, localSegment) <= Capsule.Radius * Capsule.Radius || IntersectDirect(Box, Capsule.Line))
+        return true;
+      // A segment that neither crosses the box nor comes closest at an end comes closest to one of
+      // the box's twelve edges. Each runs from a corner along an axis whose bit that corner leaves
+      // clear.
+      for (int bits = kCornerBegin; bits < kCornerEnd; bits++)
+        for (int axisBit = kBitX; axisBit <= kBitZ; axisBit <<= 1)
+          if ((bits & axisBit) == 0)
+          {
+            int end = bits | axisBit;
+            Line edge;
+            edge.A = new Point((bits & kBitX) == kBitX ? maxB.x : minB.x, (bits & kBitY) == kBitY ? maxB.y : minB.y, (bits & kBitZ) == kBitZ ? maxB.z : minB.z);
+            edge.B = new Point((end & kBitX) == kBitX ? maxB.x : minB.x, (end & kBitY) == kBitY ? maxB.y : minB.y, (end & kBitZ) == kBitZ ? maxB.z : minB.z);
+            if (FiniteDistanceSquared(edge, localSegment) <= Capsule.Radius * Capsule.Radius)
+              return true;
+          }
+      return false;
     }
     /// <summary>
     /// The segment is moved into Box's local frame, so the test becomes an axis-aligned one against

@@ -107,7 +107,7 @@ namespace Facepunch.Tests
 		}
 
 		[Fact]
-		public void TangentsStayFiniteUnderAnExactQuarterTurn()
+		public void TangentsStayFiniteWhereAPivotIsZero()
 		{
 			var yaw = Matrix4x4.identity;
 			yaw.m00 = 0; yaw.m02 = 1; yaw.m20 = -1; yaw.m22 = 0;
@@ -116,6 +116,12 @@ namespace Facepunch.Tests
 			var r = Assert.Single(Merge(layout));
 
 			Assert.Equal(new Vector4(0, 0, -1, -1), r.Tangent[0]);
+			// Swapping the z and w rows leaves a zero third pivot until the rows swap back.
+			var zw = Matrix4x4.identity;
+			zw.m22 = 0; zw.m23 = 1; zw.m32 = 1; zw.m33 = 0;
+			layout = new Layout(BatchMode.Graphical);
+			layout.AddGraphical(Quad(VertexFlags.Position | VertexFlags.Tangent), zw, null);
+			Assert.Equal(new Vector4(1, 0, 0, -1), Assert.Single(Merge(layout)).Tangent[0]);
 		}
 
 		[Fact]

@@ -526,7 +526,7 @@ namespace Facepunch.MeshBatch.Internal
 						i23 -= factor2 * i13;
 						i33 -= factor3 * i13;
 					}
-					if (a31 * a31 > a21 * a21)
+					if (a32 * a32 > a22 * a22)
 					{
 						SwapRows(ref a30, ref a31, ref a32, ref a33, ref a20, ref a21, ref a22, ref a23);
 						SwapRows(ref i30, ref i31, ref i32, ref i33, ref i20, ref i21, ref i22, ref i23);

@@ -127,7 +127,7 @@ namespace Facepunch.Tests
 		}
 
 		[Fact]
-		public void SetJsonTypeGivesAContainerThatTakesMembers()
+		public void SetJsonTypeStartsAnEmptyValueOfTheNewType()
 		{
 			var obj = new JsonData();
 			obj.SetJsonType(JsonType.Object);
@@ -138,6 +138,14 @@ namespace Facepunch.Tests
 			arr.Add(3);
 			Assert.Equal("{\"a\":2}", obj.ToJson());
 			Assert.Equal("[3]", arr.ToJson());
+			var number = new JsonData();
+			number.Int = 5;
+			number.SetJsonType(JsonType.Float);
+			number.Float = 1.5f;
+			Assert.Equal(1.5f, ((System.IConvertible)number).ToSingle(null));
+			var text = new JsonData();
+			text.SetJsonType(JsonType.String);
+			Assert.False(text.Equals(new JsonData("x")));
 		}
 
 		[Fact]

@@ -1199,7 +1199,7 @@ namespace LitJson
 			case JsonType.Array:
                     return ((IList<JsonData>)this.inst.ObjectValue).Equals(x.inst.ObjectValue);
 			case JsonType.String:
-                    return ((string)this.inst.ObjectValue).Equals(x.inst.ObjectValue);
+                    return (string)this.inst.ObjectValue == (string)x.inst.ObjectValue;
 			case JsonType.Int:
 			case JsonType.Float:
 			case JsonType.Boolean: 
@@ -1235,6 +1235,7 @@ namespace LitJson
 			case JsonType.Float:
 			case JsonType.Boolean: 
 					inst.Union = new JsonUnion();
+					inst.ObjectValue = null;
 				break;
 			case JsonType.None:
 				break;

@@ -733,11 +733,10 @@ namespace Facepunch.Geometry
         for (int axisBit = kBitX; axisBit <= kBitZ; axisBit <<= 1)
           if ((bits & axisBit) == 0)
           {
-            int end = bits | axisBit;
             Line edge;
-            edge.A = new Point((bits & kBitX) == kBitX ? maxB.x : minB.x, (bits & kBitY) == kBitY ? maxB.y : minB.y, (bits & kBitZ) == kBitZ ? maxB.z : minB.z);
-            edge.B = new Point((end & kBitX) == kBitX ? maxB.x : minB.x, (end & kBitY) == kBitY ? maxB.y : minB.y, (end & kBitZ) == kBitZ ? maxB.z : minB.z);
-            if (FiniteDistanceSquared(edge, localSegment) <= Capsule.Radius * Capsule.Radius)
+            edge.A = Box[bits];
+            edge.B = Box[bits | axisBit];
+            if (FiniteDistanceSquared(edge, Capsule.Line) <= Capsule.Radius * Capsule.Radius)
               return true;
           }
       return false;
